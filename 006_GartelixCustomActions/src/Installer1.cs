@@ -58,6 +58,7 @@ namespace Gartelix.CustomActions
 
 			// Setup after event handlers
 			AfterUninstall += new InstallEventHandler(gartelixAfterUninstallHandler);
+			BeforeUninstall += new InstallEventHandler(gartelixBeforeUninstallHandler);
 		}
 
 		private void gartelixBeforeUninstallHandler(object sender, InstallEventArgs e)
@@ -71,6 +72,9 @@ namespace Gartelix.CustomActions
 
 		private void gartelixAfterUninstallHandler(object sender, InstallEventArgs e)
 		{
+			LaunchWebBrowser();
+			RemoveInstalledFolder();
+			RemoveUserInstantFolder();
 		}
 
 
