@@ -2891,7 +2891,7 @@ namespace Gartelix.Client.AutoShare
             {
                 try
                 {
-                    string path_screensaver_exe = ConfigManager.Instance.InstallDir + "\\GartelixPhotoPlayer.exe";
+                    string path_screensaver_exe = ConfigManager.Instance.InstallDir + "\\FenveRia.exe";
 
                     ProcessStartInfo start = new ProcessStartInfo(path_screensaver_exe);
                     // Trailing backslashes are cut because a backslash just before the closing
