@@ -176,8 +176,9 @@ namespace ScreenSaver
                 if (!File.Exists(photoPlayerPath))
                     photoPlayerPath = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\" + ScreenSaver.Properties.Resources.PhotoPlayerApp;
 
-                // Example: /s /d "C:\Pics" /nr /m "C:\Themes\t.xml" /sn "Stylish".
-                string argStr = "/s " + "/d " + "\"" + photoDirToDisplay + "\"";
+                // Example: /s /d "C:\Pics" /nr /m "C:\Themes\t.xml" /sn "Stylish". A trailing
+                // backslash ("D:\") is cut, as it would escape the closing quote.
+                string argStr = "/s " + "/d " + "\"" + photoDirToDisplay.TrimEnd('\\') + "\"";
                 if (!ScreenSaver.Properties.Settings.Default.IncludeSubDirectory)
                 {
                     argStr = argStr + " /nr";
