@@ -5,8 +5,8 @@ using System.Windows.Input;
 namespace SlideshowEngine
 {
 	/// <summary>
-	/// A black cover over one other monitor while the slideshow plays; a key or click on it ends
-	/// the whole show.
+	/// A black cover over one other monitor while the slideshow plays; a key or click on it closes
+	/// the slideshow window, which closes the covers.
 	/// </summary>
 	public partial class Window2 : Window
 	{
@@ -17,12 +17,12 @@ namespace SlideshowEngine
 
 		void Window_KeyDown( object sender, KeyEventArgs e )
 		{
-			Application.Current.Shutdown();
+			Application.Current.MainWindow.Close();
 		}
 
 		void Window_MouseDown( object sender, MouseButtonEventArgs e )
 		{
-			Application.Current.Shutdown();
+			Application.Current.MainWindow.Close();
 		}
 	}
 }
