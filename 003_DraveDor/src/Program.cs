@@ -65,7 +65,7 @@ namespace DraveDor
 						// Reads from the HKEY_USERS\.DEFAULT hive, not the current user; a missing
 						// key or value gives an empty string or null, and Process.Start then
 						// throws into the catch.
-						string uninstallUrl = GetUsersValue("uninstallUrl");
+						string uninstallUrl = GetUsersValue("uninstallURL");
 						Process.Start(uninstallUrl);
 						DBG.INFO("Launch survey page.");
 					} catch (Exception e) {

@@ -14,8 +14,8 @@ namespace ElneRel
 	{
 		public static string UpdatePath = String.Empty;
 
-		[DllImport("User32.Dll", EntryPoint="SetForegroundWindow")]
-		private static extern int SetForegroundWindow(IntPtr hWnd);
+		// Through the maker's user32 wrapper, which does nothing where user32 is missing (Mono).
+		private static int SetForegroundWindow(IntPtr hWnd) { return Galvilix.Interop.User32.SetForegroundWindow(hWnd); }
 
 		[STAThread]
 		static void Main()
