@@ -1,0 +1,31 @@
+using System;
+using System.Collections;
+
+namespace Galvilix.DataClad.DataAccess
+{
+	/// <summary>The file patterns of the known file kinds, by kind id.</summary>
+	public sealed class KnownApplicationsHelper
+	{
+		public static readonly KnownApplicationsHelper Instance = new KnownApplicationsHelper();
+
+		/// <summary>Photos.</summary>
+		public static readonly Guid ImageTypes = new Guid("4510D4AF-2510-402C-80B5-BAE99A74DDEE");
+		/// <summary>Videos.</summary>
+		public static readonly Guid VideoTypes = new Guid("951B8A15-B83B-4AD3-B0D6-0F0D594F6B12");
+
+		private readonly Hashtable mTypes = new Hashtable();
+
+		private KnownApplicationsHelper()
+		{
+			mTypes[ImageTypes] = new string[] { "*.JPG", "*.JPEG", "*.PNG", "*.GIF", "*.BMP", "*.TIF", "*.TIFF" };
+			mTypes[VideoTypes] = new string[] { "*.AVI", "*.MOV", "*.MP4", "*.WMV", "*.MPG", "*.MPEG", "*.3GP", "*.M4V" };
+		}
+
+		/// <summary>A new copy of the kind's patterns (callers change them), or null for an unknown kind.</summary>
+		public string[] GetFileTypes(Guid kind)
+		{
+			string[] types = (string[])mTypes[kind];
+			return types == null ? null : (string[])types.Clone();
+		}
+	}
+}
