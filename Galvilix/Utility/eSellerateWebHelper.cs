@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -7,7 +6,8 @@ using System.Text;
 namespace Galvilix.Utility
 {
 	/// <summary>
-	/// The product-key check at the licence vendor's web service (appSettings "eSellerateUrl"). The
+	/// The product-key check at the licence vendor's web service (setting "eSellerateUrl": the user's
+	/// ServerConfiguration settings, else the program's appSettings). The
 	/// service answers "valid" or "invalid" for a serial number of the publisher; any other answer or
 	/// no answer counts as invalid.
 	/// </summary>
@@ -15,7 +15,7 @@ namespace Galvilix.Utility
 	{
 		public static bool ValidateSerialNumber (string serialNumber, string name, string company, string publisherKey)
 		{
-			string url = ConfigurationManager.AppSettings["eSellerateUrl"];
+			string url = ConfigManager.Instance.GetServer("eSellerateUrl");
 			if (string.IsNullOrEmpty(url) || string.IsNullOrEmpty(serialNumber))
 				return false;
 			try {
