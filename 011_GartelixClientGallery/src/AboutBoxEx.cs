@@ -34,7 +34,7 @@ namespace Gartelix.Client.Gallery
                 mServer.Text = AutoShareSettingsManager.Instance.ServerUrl;
             else
                 mServer.Text = Galvilix.Utility.ConfigManager.Instance.GetSettingStr(
-                    ConfigManager.ConfigFile.CLIENT_USER_SETTINGS, "AutoShareSettings", "ServerUrl", string.Empty);
+                    ConfigManager.ConfigFile.Client, "AutoShareSettings", "ServerUrl", string.Empty);
         }
         #endregion
 

@@ -607,7 +607,7 @@ namespace Gartelix.Client.Gallery
 
         public AddPermission GetAddPermission()
         {
-            AddPermission permission1 = this.radioButton1.Checked ? AddPermission.ADD_PERMISSION_OWNER_ONLY : AddPermission.ADD_PERMISSION_INVITEE;
+            AddPermission permission1 = this.radioButton1.Checked ? AddPermission.OnlyMe : AddPermission.PeopleIInvite;
             return permission1;
         }
 

@@ -9,10 +9,8 @@ namespace Gartelix.Client.Gallery
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Rendering;
     using Gartelix;
-    using Gartelix.Client.UI.Common;
     using DevComponents.DotNetBar.Bookmark;
     using System.Net.Sockets;
-    using Gartelix.Client.Component;
     using Galvilix.Utility;
 
     /// <summary>

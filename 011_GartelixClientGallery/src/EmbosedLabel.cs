@@ -152,7 +152,7 @@ namespace Gartelix.Client.Gallery
                 // The rule line is painted before any text so the text draws over it.
                 if (ShowLine)
                 {
-                    if (AlignmentMode == TextAlignMode.Text)
+                    if (AlignmentMode == TextAlignMode.Line)
                     {
                         // In text mode, LinePosition.Y is used directly as the line's top.
                         var horizantalLineRectangle = new Rectangle((int) LinePosition.X, LinePosition.Y, Width, LineThickness);
@@ -203,7 +203,7 @@ namespace Gartelix.Client.Gallery
                     }
                 }
 
-                if (mAlignmentMode == TextAlignMode.Text)
+                if (mAlignmentMode == TextAlignMode.Line)
                 {
 
                     var sFormat = new StringFormat();
@@ -591,7 +591,7 @@ namespace Gartelix.Client.Gallery
 
             // Draws at a point in text mode and inside a clipping rectangle in rectangle mode. The
             // width is returned for either mode so callers can advance x.
-            if (mAlignmentMode == TextAlignMode.Text)
+            if (mAlignmentMode == TextAlignMode.Line)
             {
                 objGraphics.DrawString(sText, objFont, objBrush, sngPosX, sngPosY, sf);
             }

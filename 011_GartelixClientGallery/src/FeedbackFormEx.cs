@@ -40,11 +40,11 @@ namespace Gartelix.Client.Gallery
         private TextBoxX mProblemDescriptionTextBox;
         private SpecialButton mDontSendButton;
         private SpecialButton mSendButton;
-        private Galvilix.Utility.EmbosedLabel embosedLabel3;
-        private Galvilix.Utility.EmbosedLabel mProductKeyLink;
-        private Galvilix.Utility.EmbosedLabel embosedLabel4;
+        private EmbosedLabel embosedLabel3;
+        private EmbosedLabel mProductKeyLink;
+        private EmbosedLabel embosedLabel4;
         private PictureBox pictureBox1;
-        private Galvilix.Utility.EmbosedLabel embosedLabel5;
+        private EmbosedLabel embosedLabel5;
         private System.ComponentModel.IContainer components;
         public Galvilix.Utility.ErrorReport Report
         {
@@ -63,23 +63,23 @@ namespace Gartelix.Client.Gallery
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FeedbackFormEx));
-            Galvilix.Utility.LableTextEx lableTextEx1 = new Galvilix.Utility.LableTextEx();
-            Galvilix.Utility.LableTextEx lableTextEx2 = new Galvilix.Utility.LableTextEx();
+            LableTextEx lableTextEx1 = new LableTextEx();
+            LableTextEx lableTextEx2 = new LableTextEx();
             this.mEmailTextBox = new System.Windows.Forms.TextBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.embosedLabel5 = new Galvilix.Utility.EmbosedLabel();
+            this.embosedLabel5 = new EmbosedLabel();
             this.label1 = new System.Windows.Forms.Label();
             this.mSubjectTextBox = new System.Windows.Forms.TextBox();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.mSendButton = new Galvilix.Utility.SpecialButton(this.components);
-            this.mDontSendButton = new Galvilix.Utility.SpecialButton(this.components);
-            this.embosedLabel1 = new Galvilix.Utility.EmbosedLabel();
-            this.embosedLabel2 = new Galvilix.Utility.EmbosedLabel();
+            this.mSendButton = new SpecialButton(this.components);
+            this.mDontSendButton = new SpecialButton(this.components);
+            this.embosedLabel1 = new EmbosedLabel();
+            this.embosedLabel2 = new EmbosedLabel();
             this.mProblemDescriptionTextBox = new DevComponents.DotNetBar.Controls.TextBoxX();
-            this.embosedLabel3 = new Galvilix.Utility.EmbosedLabel();
-            this.mProductKeyLink = new Galvilix.Utility.EmbosedLabel();
-            this.embosedLabel4 = new Galvilix.Utility.EmbosedLabel();
+            this.embosedLabel3 = new EmbosedLabel();
+            this.mProductKeyLink = new EmbosedLabel();
+            this.embosedLabel4 = new EmbosedLabel();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.panel2.SuspendLayout();
@@ -111,7 +111,7 @@ namespace Gartelix.Client.Gallery
             // embosedLabel5
             // 
             this.embosedLabel5.AlignmentHorizantal = System.Drawing.StringAlignment.Center;
-            this.embosedLabel5.AlignmentMode = Galvilix.Utility.TextAlignMode.Rectangle;
+            this.embosedLabel5.AlignmentMode = TextAlignMode.Rectangle;
             this.embosedLabel5.AlignmentVertical = System.Drawing.StringAlignment.Center;
             this.embosedLabel5.AutoHeight = 19;
             this.embosedLabel5.AutoScrollParent = false;
@@ -165,7 +165,7 @@ namespace Gartelix.Client.Gallery
             // 
             this.mSendButton.ActiveControl = null;
             this.mSendButton.BackColor = System.Drawing.Color.Transparent;
-            this.mSendButton.ButtonState = Galvilix.Utility.SpecialButtonState.Normal;
+            this.mSendButton.ButtonState = SpecialButtonState.Normal;
             this.mSendButton.CheckState = false;
             this.mSendButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.mSendButton.DisabledForeColor = System.Drawing.Color.WhiteSmoke;
@@ -183,7 +183,7 @@ namespace Gartelix.Client.Gallery
             // 
             this.mDontSendButton.ActiveControl = null;
             this.mDontSendButton.BackColor = System.Drawing.Color.Transparent;
-            this.mDontSendButton.ButtonState = Galvilix.Utility.SpecialButtonState.Normal;
+            this.mDontSendButton.ButtonState = SpecialButtonState.Normal;
             this.mDontSendButton.CheckState = false;
             this.mDontSendButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.mDontSendButton.DisabledForeColor = System.Drawing.Color.WhiteSmoke;
@@ -200,7 +200,7 @@ namespace Gartelix.Client.Gallery
             // embosedLabel1
             // 
             this.embosedLabel1.AlignmentHorizantal = System.Drawing.StringAlignment.Near;
-            this.embosedLabel1.AlignmentMode = Galvilix.Utility.TextAlignMode.Rectangle;
+            this.embosedLabel1.AlignmentMode = TextAlignMode.Rectangle;
             this.embosedLabel1.AlignmentVertical = System.Drawing.StringAlignment.Center;
             this.embosedLabel1.AutoHeight = 19;
             this.embosedLabel1.AutoScrollParent = false;
@@ -232,7 +232,7 @@ namespace Gartelix.Client.Gallery
             // embosedLabel2
             // 
             this.embosedLabel2.AlignmentHorizantal = System.Drawing.StringAlignment.Near;
-            this.embosedLabel2.AlignmentMode = Galvilix.Utility.TextAlignMode.Rectangle;
+            this.embosedLabel2.AlignmentMode = TextAlignMode.Rectangle;
             this.embosedLabel2.AlignmentVertical = System.Drawing.StringAlignment.Center;
             this.embosedLabel2.AutoHeight = 16;
             this.embosedLabel2.AutoScrollParent = false;
@@ -275,7 +275,7 @@ namespace Gartelix.Client.Gallery
             // embosedLabel3
             // 
             this.embosedLabel3.AlignmentHorizantal = System.Drawing.StringAlignment.Near;
-            this.embosedLabel3.AlignmentMode = Galvilix.Utility.TextAlignMode.Rectangle;
+            this.embosedLabel3.AlignmentMode = TextAlignMode.Rectangle;
             this.embosedLabel3.AlignmentVertical = System.Drawing.StringAlignment.Center;
             this.embosedLabel3.AutoHeight = 16;
             this.embosedLabel3.AutoScrollParent = false;
@@ -307,7 +307,7 @@ namespace Gartelix.Client.Gallery
             // mProductKeyLink
             // 
             this.mProductKeyLink.AlignmentHorizantal = System.Drawing.StringAlignment.Near;
-            this.mProductKeyLink.AlignmentMode = Galvilix.Utility.TextAlignMode.Rectangle;
+            this.mProductKeyLink.AlignmentMode = TextAlignMode.Rectangle;
             this.mProductKeyLink.AlignmentVertical = System.Drawing.StringAlignment.Center;
             this.mProductKeyLink.AutoHeight = 14;
             this.mProductKeyLink.AutoScrollParent = false;
@@ -341,7 +341,7 @@ namespace Gartelix.Client.Gallery
             // embosedLabel4
             // 
             this.embosedLabel4.AlignmentHorizantal = System.Drawing.StringAlignment.Near;
-            this.embosedLabel4.AlignmentMode = Galvilix.Utility.TextAlignMode.Rectangle;
+            this.embosedLabel4.AlignmentMode = TextAlignMode.Rectangle;
             this.embosedLabel4.AlignmentVertical = System.Drawing.StringAlignment.Center;
             this.embosedLabel4.AutoHeight = 18;
             this.embosedLabel4.AutoScrollParent = false;
@@ -372,7 +372,7 @@ namespace Gartelix.Client.Gallery
             lableTextEx2.TextFont = new System.Drawing.Font("Arial", 9F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lableTextEx2.TextTop = 0;
             lableTextEx2.TopPadding = 0;
-            this.embosedLabel4.LabelTextList.AddRange(new Galvilix.Utility.LableTextEx[] {
+            this.embosedLabel4.LabelTextList.AddRange(new LableTextEx[] {
             lableTextEx1,
             lableTextEx2});
             this.embosedLabel4.LineColor1 = System.Drawing.Color.White;

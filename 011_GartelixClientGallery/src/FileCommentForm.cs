@@ -8,12 +8,10 @@ using DevComponents.DotNetBar;
 
 using Galvilix.DataClad;
 using Galvilix.Utility;
-using Resource = Gartelix.Client.Gallery.Properties.Resources;
+using Resource = Gartelix.Client.Gallery.Resource;
 
 namespace Gartelix.Client.Gallery
 {
-    public delegate void AddFileCommentHandler(GalleryCommentInfo cInfo, int shareId, out int commentId);
-
     public class FileCommentForm : Form
     {
         private const int WM_NCLBUTTONDOWN = 0xA1;
@@ -190,7 +188,7 @@ namespace Gartelix.Client.Gallery
 
         private void AddFileComment(GalleryCommentInfo info)
         {
-            FileCommentItemCtrl fileCommentItemCtrl = new FileCommentItemCtrl(info);
+            FileCommentItemCtrlEx fileCommentItemCtrl = new FileCommentItemCtrlEx(info);
             fileCommentItemCtrl.Dock = DockStyle.Top;
             itemPanel2.Controls.Add(fileCommentItemCtrl);
         }

@@ -12,8 +12,6 @@ namespace Gartelix.Client.Gallery
   using DevComponents.DotNetBar.Bookmark;
 
   using Gartelix;
-  using Gartelix.Client.UI.Common;
-  using Gartelix.Client.Component;
   using Galvilix.Utility;
 
   /// <summary>

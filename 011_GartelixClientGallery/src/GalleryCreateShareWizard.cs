@@ -12,8 +12,6 @@ using DevComponents.DotNetBar;
 
 namespace Gartelix.Client.Gallery
 {
-    public delegate void NotifyStatusHandler(string message, object paramList, int current, int total);
-
     public class GalleryCreateShareWizard : Office2007Form
     {
         #region Variables
@@ -545,7 +543,7 @@ namespace Gartelix.Client.Gallery
             string[] videoTypes = KnownApplicationsHelper.Instance.GetFileTypes(new Guid("951B8A15-B83B-4AD3-B0D6-0F0D594F6B12"));
             System.Collections.ArrayList knownExtensions = new System.Collections.ArrayList();
             // Any type other than Image returns the video extensions.
-            if (type == FileType.Image)
+            if (type == FileType.IMAGE)
             {
                 knownExtensions.AddRange(imageTypes);
             }

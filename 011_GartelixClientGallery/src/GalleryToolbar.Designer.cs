@@ -50,7 +50,7 @@ namespace Gartelix.Client.Gallery
       // 
       // btnInvitees
       // 
-      this.btnInvitees.Image = global::Resource.btnInviteeOn;
+      this.btnInvitees.Image = global::Gartelix.Client.Gallery.Resource.btnInviteeOn;
       this.btnInvitees.Location = new System.Drawing.Point(199, 0);
       this.btnInvitees.Name = "btnInvitees";
       this.btnInvitees.Size = new System.Drawing.Size(97, 19);
@@ -61,7 +61,7 @@ namespace Gartelix.Client.Gallery
       // 
       // pictureBox1
       // 
-      this.pictureBox1.Image = global::Resource.btnSep1;
+      this.pictureBox1.Image = global::Gartelix.Client.Gallery.Resource.btnSep1;
       this.pictureBox1.Location = new System.Drawing.Point(198, -2);
       this.pictureBox1.Name = "pictureBox1";
       this.pictureBox1.Size = new System.Drawing.Size(1, 21);
@@ -71,7 +71,7 @@ namespace Gartelix.Client.Gallery
       // 
       // btnShareActivity
       // 
-      this.btnShareActivity.Image = global::Resource.btnActivityOff;
+      this.btnShareActivity.Image = global::Gartelix.Client.Gallery.Resource.btnActivityOff;
       this.btnShareActivity.Location = new System.Drawing.Point(100, 0);
       this.btnShareActivity.Name = "btnShareActivity";
       this.btnShareActivity.Size = new System.Drawing.Size(97, 19);
@@ -82,7 +82,7 @@ namespace Gartelix.Client.Gallery
       // 
       // btnSharingCircle
       // 
-      this.btnSharingCircle.Image = global::Resource.btnShareOn;
+      this.btnSharingCircle.Image = global::Gartelix.Client.Gallery.Resource.btnShareOn;
       this.btnSharingCircle.Location = new System.Drawing.Point(1, 0);
       this.btnSharingCircle.Name = "btnSharingCircle";
       this.btnSharingCircle.Size = new System.Drawing.Size(97, 19);
@@ -93,7 +93,7 @@ namespace Gartelix.Client.Gallery
       // 
       // pictureBox5
       // 
-      this.pictureBox5.Image = global::Resource.btnSep1;
+      this.pictureBox5.Image = global::Gartelix.Client.Gallery.Resource.btnSep1;
       this.pictureBox5.Location = new System.Drawing.Point(99, -2);
       this.pictureBox5.Name = "pictureBox5";
       this.pictureBox5.Size = new System.Drawing.Size(1, 21);
@@ -103,7 +103,7 @@ namespace Gartelix.Client.Gallery
       // 
       // btnGallery
       // 
-      this.btnGallery.Image = global::Resource.btnGalleryOff;
+      this.btnGallery.Image = global::Gartelix.Client.Gallery.Resource.btnGalleryOff;
       this.btnGallery.Location = new System.Drawing.Point(1, 0);
       this.btnGallery.Name = "btnGallery";
       this.btnGallery.Size = new System.Drawing.Size(97, 19);
@@ -114,7 +114,7 @@ namespace Gartelix.Client.Gallery
       // 
       // btnUserActivity
       // 
-      this.btnUserActivity.Image = global::Resource.btnActivityOff;
+      this.btnUserActivity.Image = global::Gartelix.Client.Gallery.Resource.btnActivityOff;
       this.btnUserActivity.Location = new System.Drawing.Point(100, 0);
       this.btnUserActivity.Name = "btnUserActivity";
       this.btnUserActivity.Size = new System.Drawing.Size(97, 19);
@@ -125,7 +125,7 @@ namespace Gartelix.Client.Gallery
       // 
       // pictureBox2
       // 
-      this.pictureBox2.Image = global::Resource.btnSep1;
+      this.pictureBox2.Image = global::Gartelix.Client.Gallery.Resource.btnSep1;
       this.pictureBox2.Location = new System.Drawing.Point(0, -1);
       this.pictureBox2.Name = "pictureBox2";
       this.pictureBox2.Size = new System.Drawing.Size(1, 21);
@@ -135,7 +135,7 @@ namespace Gartelix.Client.Gallery
       // 
       // pictureBox3
       // 
-      this.pictureBox3.Image = global::Resource.btnSep1;
+      this.pictureBox3.Image = global::Gartelix.Client.Gallery.Resource.btnSep1;
       this.pictureBox3.Location = new System.Drawing.Point(296, 0);
       this.pictureBox3.Name = "pictureBox3";
       this.pictureBox3.Size = new System.Drawing.Size(1, 21);

@@ -4,7 +4,6 @@ namespace Gartelix.Client.Gallery
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using Properties;
 
     /// <summary>
     /// Two-state image button. A click flips CurrentStat, swaps the shown image and then raises

@@ -255,7 +255,7 @@ namespace Gartelix.Client.Gallery
         /// </summary>
         private void ShowGridView()
         {
-            GridViewForm gridViewForm = new GridViewForm(mParentCtrl.GetCachedListOfImagesPath());
+            GridPreviewForm gridViewForm = new GridPreviewForm(mParentCtrl.GetCachedListOfImagesPath());
             gridViewForm.ShowDialog();
         }
 

@@ -13,18 +13,6 @@ using Galvilix.DataClad.DataAccess;
 
 namespace Gartelix.Client.Gallery
 {
-    public delegate void ResizeHandler(int size);
-    public delegate void ClearImageHandler();
-    public delegate void GalleryActionHandler(GalleryActionOptions option);
-    /// <summary>
-    /// The handler fills commentId through the out parameter.
-    /// </summary>
-    public delegate void AddFileCommentHandler(GalleryCommentInfo info, long shareId, out int commentId);
-    public delegate void ToolbarActionHandler(GalleryToolbarOptions option);
-    public delegate void GallerySearchHandler(string searchText, GallerySearchOptions option);
-    public delegate void ShareJoinRequestHandler(JoinShareRequestedInfo info);
-    public delegate void DragAndDropHandler(List<GalleryFileInfo> lGalleryFileInfo, ArrayList lFolders);
-
     public class MainGalleryCtrl : UserControl
     {
         #region CTOR

@@ -43,7 +43,7 @@ namespace Gartelix.Client.Gallery
         private string mShareName = string.Empty;
         private string mOwnerName = string.Empty;
         private bool bJoinClicked = false;
-        private Galvilix.Utility.AutoShareTask mTask = null;
+        private Galvilix.Utility.AutoShareTask mTask;
         private SharingCircleCtrl mParentCtrl = null;
 
         #endregion
@@ -524,10 +524,4 @@ namespace Gartelix.Client.Gallery
             mRefreshThread.Start();
         }
     }
-
-
-    #region EVENTS_DELEGATES
-
-    public delegate void ShareTitleCtrl_ClickEventHandler(object sender, EventArgs e);
-    #endregion
 }

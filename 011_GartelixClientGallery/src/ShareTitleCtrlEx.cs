@@ -5,7 +5,6 @@ using System.Drawing;
 
 using Microsoft.Win32;
 
-using Gartelix.Client.Gallery.Properties;
 
 using Galvilix.DataClad;
 using Galvilix.DataClad.Providers;

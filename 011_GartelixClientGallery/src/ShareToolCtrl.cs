@@ -3,7 +3,6 @@ namespace Gartelix.Client.Gallery
     using System;
     using System.Drawing;
     using System.Windows.Forms;
-    using Properties;
 
     /// <summary>
     /// Toolbar panel with Create and Join picture buttons that raises ToolbarButtonClicked with the

@@ -13,11 +13,6 @@ using Galvilix.DataClad;
 
 namespace Gartelix.Client.Gallery
 {
-    public delegate void SharingCircleCtrl_ClickEventHandler(object sender, SharingCircleCtrlArgs args);   
-    /// <summary>
-    /// isExtend is true when the list is being expanded and false when it is being collapsed.
-    /// </summary>
-    public delegate void ExpandImage_ClickHandler(object sender, bool isExtend); 
 
     public partial class SharingCircleCtrlEx : UserControl
     {

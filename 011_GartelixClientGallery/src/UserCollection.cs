@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using Gartelix.Client.Gallery.GalleryService;
 
-using PSO = Gartelix.Client.Gallery.GalleryService.PhysicalStorageObject;
-using PSR = Gartelix.Client.Gallery.GalleryService.PhysicalStorageReference;
 using System.Windows.Forms;
 using System.IO.Compression;
 
-using Gartelix.Client.Gallery.EmailPhotoService;
-using Gartelix.Client.Gallery.GalleryService.FeedService;
 using System.Xml.Serialization;
 
 
