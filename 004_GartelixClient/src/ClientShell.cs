@@ -103,7 +103,8 @@ namespace Gartelix.Client
             // 
             // The solution for now is to mask out the active exception so that we don't throw when encountering
             // a Nan or +-Inf that simply passes through without being nefarious.
-            _controlfp(_MCW_EW, _EM_INVALID );
+            // msvcrt is Windows only: where it is missing (Mono) the FPU keeps its default masks.
+            try { _controlfp(_MCW_EW, _EM_INVALID ); } catch (Exception) { DBG.INFO("_controlfp not available"); }
 		}
 		#endregion
 
@@ -266,7 +267,7 @@ namespace Gartelix.Client
                 throw new ConfigurationException("Missing required setting in app.config: 'Remoting Name'");
             }
             properties["name"] = name;
-            properties["pipe"] = pipe;
+            properties["portName"] = pipe;
             // added to support vista service->user security
             System.Security.Principal.SecurityIdentifier worldSid = new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.WorldSid, null);
             string worldAccount = worldSid.Translate(typeof(System.Security.Principal.NTAccount)).ToString();
