@@ -11,8 +11,14 @@ namespace Gartelix.Tests
 {
 	/// <summary>
 	/// Starts the stand-in gallery server on a free loopback port with its own data folder, and points
-	/// the client's settings (kept in a temporary configuration folder) at it.
+	/// the client's settings (kept in a temporary configuration folder) at it. The configuration
+	/// folder is the process's, so these tests run alone, after the others.
 	/// </summary>
+	[CollectionDefinition("GalleryServer", DisableParallelization = true)]
+	public class GalleryServerCollection : ICollectionFixture<GalleryServerFixture>
+	{
+	}
+
 	public sealed class GalleryServerFixture : IDisposable
 	{
 		readonly Process mServer;
@@ -76,7 +82,8 @@ namespace Gartelix.Tests
 	}
 
 	/// <summary>The client's gallery helpers against the stand-in gallery server: accounts, shares, files, comments, feeds, licence.</summary>
-	public class GalleryLinkTests : IClassFixture<GalleryServerFixture>
+	[Collection("GalleryServer")]
+	public class GalleryLinkTests
 	{
 		readonly GalleryServerFixture mServer;
 

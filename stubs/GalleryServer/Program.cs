@@ -77,6 +77,8 @@ namespace GalleryServer
 				} else if (!mFeeds.Handle(segments, baseUrl, response)) {
 					Send(response, 404, "text/plain", Encoding.UTF8.GetBytes("Not found"));
 				}
+			} catch (ObjectDisposedException) {
+				// The listener already answered (411 to a POST without a length) and closed the response.
 			} catch (Exception ex) {
 				Console.Error.WriteLine(ex);
 				try {
