@@ -76,7 +76,6 @@ namespace Gartelix.Client.Gallery
             Region frmRegion = new Region(gp);
             this.Region = frmRegion;
             gp.Dispose();
-            frmRegion.Dispose();
         }
 
         protected override void OnPaint(PaintEventArgs e) 
