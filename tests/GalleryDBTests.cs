@@ -11,7 +11,12 @@ namespace Gartelix.Tests
 	{
 		static IGalleryDB NewDB ()
 		{
-			return GallerySqlFactory.Instance.GetGalleryDB(Path.Combine(TestPaths.NewTempDir(), "Gallery.db3"), "sqlite", true);
+			return NewDB(Path.Combine(TestPaths.NewTempDir(), "Gallery.db3"));
+		}
+
+		static IGalleryDB NewDB (string file)
+		{
+			return GallerySqlFactory.Instance.GetGalleryDB(file, "sqlite", true);
 		}
 
 		static GallerySharingCircle Circle (string owner, string name)
@@ -44,7 +49,8 @@ namespace Gartelix.Tests
 		[Fact]
 		public void UserCircleAndFilesAreReadBack ()
 		{
-			IGalleryDB db = NewDB();
+			string file = Path.Combine(TestPaths.NewTempDir(), "Gallery.db3");
+			IGalleryDB db = NewDB(file);
 			GalleryUserInfo owner = new GalleryUserInfo();
 			owner.UserId = 0;
 			owner.UserName = "anna";
@@ -57,6 +63,8 @@ namespace Gartelix.Tests
 			AddFile(db, shareId, "/tmp/pics/a.jpg");
 			AddFile(db, shareId, "/tmp/pics/b.jpg");
 
+			// The client's next start opens the existing file without creating it.
+			db = GallerySqlFactory.Instance.GetGalleryDB(file, "sqlite", false);
 			GalleryUserInfo user = Assert.Single(db.GetGalleryUserInfo());
 			Assert.Equal("anna", user.UserName);
 			Assert.Equal(new string[] { "anna@example.com", "a@example.org" }, user.Emails);
