@@ -737,7 +737,7 @@ namespace Galvilix.BMU.Tools
 
                 return DateTime.MinValue;
             }
-            catch (System.Management.ManagementException e)
+            catch (Exception e) // ManagementException on Windows; Mono has no WMI (NotImplementedException)
             {
                 DBG.ERROR("An error occurred while querying for WMI data: " + e.Message);
                 return DateTime.MinValue;
