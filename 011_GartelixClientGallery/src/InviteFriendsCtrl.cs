@@ -81,7 +81,7 @@ namespace Gartelix.Client.Gallery
                 ArrayList emails = GetInvitationEmailList();
                 foreach (string email in form.GetCheckedEmails())
                 {
-                    if (!emails.Contains(email))
+                    if (!string.IsNullOrEmpty(email) && !emails.Contains(email))
                         emails.Add(email);
                 }
                 mEmailsText.Text = string.Join(", ", (string[])emails.ToArray(typeof(string)));

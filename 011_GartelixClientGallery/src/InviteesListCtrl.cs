@@ -72,7 +72,7 @@ namespace Gartelix.Client.Gallery
                     all.Add(recipient.email);
                 foreach (string email in form.GetCheckedEmails())
                 {
-                    if (!all.Exists(delegate(string e) { return string.Compare(e, email, true) == 0; }))
+                    if (!string.IsNullOrEmpty(email) && !all.Exists(delegate(string e) { return string.Compare(e, email, true) == 0; }))
                     {
                         added.Add(email);
                         all.Add(email);
