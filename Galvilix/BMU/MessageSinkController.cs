@@ -38,6 +38,8 @@ namespace Galvilix.BMU
 		private ProcessingRules mRules = new ProcessingRules();
 		private bool mPollFeed;
 		private string mDownloadFolder;
+		private string mShareOwner;
+		private bool mPlanOnServerChecked;
 
 		private readonly object mLock = new object();
 		private readonly Queue<Message> mQueue = new Queue<Message>();
@@ -93,6 +95,7 @@ namespace Galvilix.BMU
 			Hashtable config = ReadSettings();
 			mName = (config["Name"] as string) ?? (config["ShareName"] as string) ?? mId.ToString();
 			mDownloadFolder = config["DownloadFolder"] as string;
+			mShareOwner = config["ShareOwner"] as string;
 			mProvider.Init(new ProviderInfo(mId, mRegisteredProvider.Id, mName, mRegisteredProvider.Name, PathToSettings()));
 			mProvider.Config(config);
 
@@ -137,7 +140,8 @@ namespace Galvilix.BMU
 				mWorker.Name = "Plan " + mName;
 				mWorker.IsBackground = true;
 				mWorker.Start();
-				mTimer = new Timer(new TimerCallback(Timer_Tick), null, 0, mPollInterval);
+				// The first scan waits a settle time, so that a client attaching to the new plan sees its events.
+				mTimer = new Timer(new TimerCallback(Timer_Tick), null, mSettleTime, mPollInterval);
 			}
 			RaiseStatusChanged();
 		}
@@ -206,6 +210,7 @@ namespace Galvilix.BMU
 			}
 			try
 			{
+				CreatePlanOnServer();
 				foreach (PathSpec spec in ProcessingRulesHelper.PathsForRules(mRules, true))
 				{
 					if (!Directory.Exists(spec.Path))
@@ -231,6 +236,31 @@ namespace Galvilix.BMU
 				{
 					mVerifying = false;
 				}
+			}
+		}
+
+		/// <summary>
+		/// Once a run: a plan on a share of the signed-in user makes sure the share exists on the
+		/// server (the provider remembers when it does).
+		/// </summary>
+		private void CreatePlanOnServer()
+		{
+			if (mPlanOnServerChecked || string.IsNullOrEmpty(mShareOwner) ||
+				!string.Equals(mShareOwner, ConfigManager.Instance.UserName, StringComparison.OrdinalIgnoreCase))
+			{
+				return;
+			}
+			mPlanOnServerChecked = true;
+			try
+			{
+				if (!mProvider.GetCreatePlanOnServer() && mProvider.CreatePlanOnServer())
+				{
+					mProvider.SetCreatePlanOnServer(true);
+				}
+			}
+			catch (Exception e)
+			{
+				DBG.ERROR("MessageSinkController - share not created on the server: " + e.Message);
 			}
 		}
 

@@ -275,3 +275,12 @@ namespace Galvilix.DataClad
 		void Resume();
 	}
 }
+
+namespace Galvilix.DataClad
+{
+	/// <summary>Puts shares into a share list (the subscribe page's tree) from a worker thread.</summary>
+	public delegate void AddToShareListDelegate(string[] sharePlans, bool creating, bool initialized, bool url);
+
+	/// <summary>Fetches the shares a user can subscribe to.</summary>
+	public delegate System.Collections.Generic.List<Galvilix.Utility.ShareSummary> DelegateDownloadShareList();
+}

@@ -15,10 +15,15 @@ namespace Galvilix.Utility
 		{
 		}
 
-		/// <summary>The folder holding every plan's folder.</summary>
+		/// <summary>The folder holding every plan's folder (created when missing).</summary>
 		public string InstancesDir
 		{
-			get { return ConfigManager.Instance.AppDataPath("instances"); }
+			get
+			{
+				string dir = ConfigManager.Instance.AppDataPath("instances");
+				Directory.CreateDirectory(dir);
+				return dir;
+			}
 		}
 
 		/// <summary>A file of the plan's folder.</summary>

@@ -6,12 +6,12 @@ namespace Galvilix.DataClad.DataAccess
 	/// <summary>The file patterns of the known file kinds, by kind id.</summary>
 	public sealed class KnownApplicationsHelper
 	{
-		public static readonly KnownApplicationsHelper Instance = new KnownApplicationsHelper();
-
 		/// <summary>Photos.</summary>
 		public static readonly Guid ImageTypes = new Guid("4510D4AF-2510-402C-80B5-BAE99A74DDEE");
 		/// <summary>Videos.</summary>
 		public static readonly Guid VideoTypes = new Guid("951B8A15-B83B-4AD3-B0D6-0F0D594F6B12");
+
+		public static readonly KnownApplicationsHelper Instance = new KnownApplicationsHelper();
 
 		private readonly Hashtable mTypes = new Hashtable();
 

@@ -15,7 +15,7 @@ using System.Web;
 
 namespace Gartelix.Server.Providers
 {
-    public class ShareProvider : BackupProviderBase
+    public partial class ShareProvider : BackupProviderBase
     {
         /// <summary>
         /// File name of the profile image; nothing in this file reads it.
@@ -75,8 +75,8 @@ namespace Gartelix.Server.Providers
         /// The counters start at zero. mUserId starts as the empty GUID until Config reads an
         /// InstanceID.
         /// </summary>
-        public ShareProvider()
-            : base()
+        public ShareProvider(string Id)
+            : base(Id)
         {
             mUserId = Guid.Empty.ToString();
             mFilter = new Hashtable();
@@ -418,16 +418,6 @@ namespace Gartelix.Server.Providers
             }
 
 
-        }
-
-        /// <summary>
-        /// Always reports the destination as available with unlimited space, whatever configuration
-        /// is passed in.
-        /// </summary>
-        public static SpaceInfo GetSpaceInformation(Settings config)
-        {
-            return new SpaceInfo(ProviderDestinationStatus.Available,
-                false, ulong.MaxValue, ulong.MaxValue, 0);
         }
 
         protected override IFileStore2 CreateFileStore()

@@ -10,19 +10,17 @@ using Galvilix.Utility;
 namespace Gartelix.Server.Providers
 {
 	/// <summary>
-	/// Share provider that reports a fixed OK status and needs no configuration checks.
+	/// Share provider that reports a fixed OK status and needs no configuration checks. The engine
+	/// part of the class (its base, the id constructor's body, uploads and downloads) is in
+	/// ShareProvider.2.cs.
 	/// </summary>
-	public class ShareProvider : AbstractProvider
+	public partial class ShareProvider : BackupProviderBase
 	{
 		/// <summary>
 		/// The default id is the same string CommitConfiguration falls back to when no
 		/// provider_type is given.
 		/// </summary>
-		public ShareProvider():base("65A93041-ECCC-4AF3-B252-0DA99AF6F11A")
-		{
-		}
-
-		public ShareProvider(string Id):base(Id)
+		public ShareProvider():this("65A93041-ECCC-4AF3-B252-0DA99AF6F11A")
 		{
 		}
 
