@@ -53,18 +53,6 @@ namespace Gartelix.Client.Gallery
 		}
 	}
 
-	/// <summary>
-	/// What a share downloads: THUMBNAILS, FULL_RESOLUTION, or the files that meet the criteria
-	/// (CRITERIOS, which the gallery view names ByAttribute). Stored as its number in filter_type.
-	/// </summary>
-	public enum AutoDownloadFilterOptions
-	{
-		THUMBNAILS = 0,
-		FULL_RESOLUTION = 1,
-		CRITERIOS = 2,
-		ByAttribute = CRITERIOS,
-	}
-
 	/// <summary>The unit of the size criterion, shown by name in a combo whose index is cast back to it.</summary>
 	public enum AutoDownloadFilterBySizeOptions
 	{

@@ -6,16 +6,19 @@ namespace Galvilix.Utility
 	[Serializable]
 	public enum AutoDownloadFilterOptions
 	{
-		FilterAll,
+		// The form of a share's downloads, stored as its number in the gallery's filter_type.
+		THUMBNAILS = 0,
+		FULL_RESOLUTION = 1,
+		CRITERIOS = 2,
+		ByAttribute = CRITERIOS,
+		FilterBy = CRITERIOS,
+		FULL = FULL_RESOLUTION,
+		DownloadThumbnailImage = THUMBNAILS,
+		DownloadFullImage = FULL_RESOLUTION,
+		// Which items a subscription downloads, stored by name in its config.
+		FilterAll = 3,
 		PopularPhotos,
 		RecentPhotos,
-		PopularAndRecentPhotos,
-		FilterBy,
-		ByAttribute,
-		CRITERIOS,
-		FULL,
-		THUMBNAILS,
-		DownloadFullImage,
-		DownloadThumbnailImage
+		PopularAndRecentPhotos
 	}
 }
