@@ -74,21 +74,21 @@ namespace Gartelix.Tests
 			string launcher = Install("001_GalvilixBMUTools", "BMULauncher.exe");
 			string dir = Path.GetDirectoryName(launcher);
 			FakeProgram(dir, "GartelixShare.exe");
+			FakeProgram(dir, "ElneRel.exe");
 			string home = TestPaths.NewTempDir();
 			string invitation = Path.Combine(home, "holiday.gartelix");
 			File.WriteAllText(invitation, "<Invitation><User>anna</User><ShareName>Holiday</ShareName><ShareURL>http://gallery.example/share/17</ShareURL></Invitation>");
 			string malformed = Path.Combine(home, "broken.gartelix");
 			File.WriteAllText(malformed, "<Invitation><User>bob</User>");
 
+			TestPaths.RunExe(launcher, "\"" + malformed + "\"", home);
+			Assert.True(WaitFor(() => File.Exists(Path.Combine(dir, "GartelixShare.exe.args")), 10));
+			Assert.False(File.Exists(SettingsFile(home)));
+
 			TestPaths.RunExe(launcher, "\"" + invitation + "\"", home);
 			XmlDocument settings = new XmlDocument();
 			settings.Load(SettingsFile(home));
 			Assert.Equal("rss/anna/Holiday", settings.SelectSingleNode("//key[@name='AutoSubscriptionPlan']").InnerText);
-
-			TestPaths.RunExe(launcher, "\"" + malformed + "\"", home);
-			settings.Load(SettingsFile(home));
-			Assert.Equal("rss/anna/Holiday", settings.SelectSingleNode("//key[@name='AutoSubscriptionPlan']").InnerText);
-			Assert.True(WaitFor(() => File.Exists(Path.Combine(dir, "GartelixShare.exe.args")), 10));
 		}
 
 		/// <summary>Runs ElneRel against the stand-in gallery server offering <paramref name="version"/>; returns the user's home.</summary>
