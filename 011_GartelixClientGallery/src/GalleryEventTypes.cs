@@ -81,31 +81,6 @@ namespace Gartelix.Client.Gallery
 		}
 	}
 
-	/// <summary>The progress of one file the client downloads into a share.</summary>
-	public class DownloadProgressInfo
-	{
-		public string UniqueName;
-		public string ShareName;
-		public string OwnerName;
-		public string Uploader;
-		public string FilePath;
-		public string FileName;
-		public int CurrneProgress;
-		public int TotalFiles;
-		public int ProcessedFiles;
-
-		public DownloadProgressInfo( string uniqueName, string shareName, string ownerName, string uploader, string filePath, string fileName, int progress )
-		{
-			UniqueName = uniqueName;
-			ShareName = shareName;
-			OwnerName = ownerName;
-			Uploader = uploader;
-			FilePath = filePath;
-			FileName = fileName;
-			CurrneProgress = progress;
-		}
-	}
-
 	public class JoinShareRequestedInfo
 	{
 		public string UserName;
