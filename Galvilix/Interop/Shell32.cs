@@ -7,6 +7,8 @@ namespace Galvilix.Interop
 	/// <summary>Process memory housekeeping of the shell.</summary>
 	public static partial class Shell32
 	{
+		public const int SW_SHOWNORMAL = 1;
+
 		[DllImport("kernel32.dll")]
 		static extern bool SetProcessWorkingSetSize (IntPtr process, IntPtr minimum, IntPtr maximum);
 

@@ -8,7 +8,7 @@ namespace Galvilix.Interop
 	public struct Win32LastInputInfo
 	{
 		public uint cbSize;
-		public uint dwTime;
+		public int dwTime;
 
 		public static readonly int SizeOf = Marshal.SizeOf(typeof(Win32LastInputInfo));
 	}
@@ -19,12 +19,14 @@ namespace Galvilix.Interop
 		[DllImport("user32.dll", EntryPoint = "GetLastInputInfo")]
 		static extern bool NativeGetLastInputInfo (ref Win32LastInputInfo info);
 
-		public static bool GetLastInputInfo (ref Win32LastInputInfo info)
+		public static bool GetLastInputInfo (out Win32LastInputInfo info)
 		{
+			info = new Win32LastInputInfo();
+			info.cbSize = (uint)Win32LastInputInfo.SizeOf;
 			try {
 				return NativeGetLastInputInfo(ref info);
 			} catch (Exception e) when (e is DllNotFoundException || e is EntryPointNotFoundException) {
-				info.dwTime = (uint)Environment.TickCount;
+				info.dwTime = Environment.TickCount;
 				return true;
 			}
 		}
