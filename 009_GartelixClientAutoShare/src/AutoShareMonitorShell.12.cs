@@ -20,11 +20,8 @@ using Galvilix.DataClad.UI;
 using Galvilix.DataClad.DataAccess;
 using Galvilix.BMU;
 using Galvilix.BMU.Configuration;
-using Galvilix.BMU.Utility;
 
 using Gartelix.Client.Gallery;
-using Gartelix.Client.ConfigService;
-using Gartelix.Client.Gallery.Storage;
 using Message = Galvilix.DataClad.MessageQueue.Message;
 
 namespace Gartelix.Client.AutoShare

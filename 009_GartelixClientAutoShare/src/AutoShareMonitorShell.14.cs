@@ -17,9 +17,6 @@ using DevComponents.DotNetBar.Rendering;
 using System.Security.Permissions;
 using System.ServiceProcess;
 
-using Gartelix.Client.TrayMenu;
-using Gartelix.Client.Tasks;
-using Gartelix.Client.PCSetup;
 using Microsoft.Win32;
 
 namespace Gartelix.Client.AutoShare

@@ -18,13 +18,11 @@ using Microsoft.Win32;
 
 using Galvilix.DataClad;
 using Galvilix.DataClad.DataAccess;
-using Galvilix.DataClad.Engine;
 using Galvilix.DataClad.Providers;
 using Galvilix.Interop;
 using Galvilix.Utility;
 
 using Gartelix.Client.Gallery;
-using Gartelix.Client.Tutorial;
 
 namespace Gartelix.Client.AutoShare
 {

@@ -14,17 +14,12 @@ using System.Xml.Serialization;
 using DevComponents.DotNetBar;
 using Gartelix;
 using Gartelix.Client.AutoShare;
-using Gartelix.Client.AutoShark;
 using Gartelix.Client.Gallery;
-using Gartelix.NetConnect;
 using Microsoft.Win32;
 using Galvilix.BMU;
 using Galvilix.DataClad;
 using Galvilix.DataClad.MessageQueue;
-using Galvilix.DataClad.ShareManagement;
-using Galvilix.DataClad.SharingCircle;
 using Galvilix.DataClad.Utility;
-using Galvilix.DataClad.WebService;
 using Galvilix.Interop;
 using Galvilix.Utility;
 

@@ -762,7 +762,7 @@ namespace Gartelix.Client.AutoShare
                                 if (availableStore <= maxBytes)
                                 {
                                     DBG.INFO(String.Format("Storage Info - Available:{0} bytes Max:{1} bytes ", availableStore, maxBytes));
-                                    DBG.INFO(String.Format("Storage Info - Available:{0} Max: {1} ", Formatter.Instance.BytesToKBMBGB(availableStore), Formatter.Instance.BytesToKBMBGB(maxBytes)));
+                                    DBG.INFO(String.Format("Storage Info - Available:{0} Max: {1} ", Galvilix.Utility.Formatter.Instance.BytesToKBMBGB(availableStore), Galvilix.Utility.Formatter.Instance.BytesToKBMBGB(maxBytes)));
                                     ConfigManager.Instance.AvailableStorage = availableStore;
                                 }
                                 else

@@ -15,23 +15,14 @@ using Microsoft.Win32;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
-using Galvilix.About;
 using Galvilix.BMU;
 using Galvilix.DataClad;
 using Galvilix.DataClad.DataAccess;
 using Galvilix.DataClad.Providers;
-using Galvilix.DataClad.Providers.LocalFile;
-using Galvilix.DataClad.Providers.LocalFile.Windows;
 using Galvilix.DataClad.Utility;
-using Galvilix.Licensing;
 using Galvilix.Interop;
-using Galvilix.Presentation;
 using Galvilix.Utility;
-using Galvilix.Diagnostics;
-using Galvilix.Preferences;
-using Shell32;
 using Gartelix.Client.Gallery;
-using Galvilix.Security.PLAP;
 
 namespace Gartelix.Client.AutoShare
 {
@@ -197,8 +188,10 @@ namespace Gartelix.Client.AutoShare
 
         private void AttachToSyncController()
         {
-            mBMUService = new Galvilix.BMU.BMUService(System.Configuration.ConfigurationManager.AppSettings.Get("Gartelix.Server.ServiceInternalName"));
-            mBMUService.DoOnStart();
+            // The engine runs in this process: its service host (002) takes its name from the
+            // setting Gartelix.Server.ServiceInternalName itself.
+            mBMUService = new Gartelix.Server.GartelixService();
+            mBMUService.DoOnStart(new string[0]);
 
             Trace.Assert(AutoShareShell.Instance.Facade.GetEngineController() != null);
             AutoShareShell.Instance.Facade.GetEngineController().OnMessageSinkAdded += new MessageSinksChangedHandler(mEngineController_OnMessageSinkAdded);

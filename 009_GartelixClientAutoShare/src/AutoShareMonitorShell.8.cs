@@ -18,7 +18,6 @@ using Galvilix.DataClad;
 using Galvilix.DataClad.Utility;
 
 using Galvilix.Utility;
-using Galvilix.Utility.BitMath;
 using Galvilix.Interop;
 using Galvilix.BMU;
 using Gartelix.Client.Gallery;
@@ -661,7 +660,7 @@ namespace Gartelix.Client.AutoShare
                     GetSubscriptionPlanInfo(ConfigManager.Instance.UserName);
                 }
 
-                using(mRegistration = new RegistrationInfoEx())
+                using(mRegistration = new RegistrationInfo())
                 {
                     result = mRegistration.ShowDialog(mGartelixMain);
                 }
@@ -671,14 +670,14 @@ namespace Gartelix.Client.AutoShare
                     // The action is read after the using block, so only plain properties of the
                     // disposed dialog are touched here; the field is cleared before acting so a
                     // later call builds a new dialog.
-                    RegistrationInfoEx.ActionType action = mRegistration.Action;
+                    RegistrationInfo.ActionType action = mRegistration.Action;
                     mRegistration = null;
 
-                    if (action == RegistrationInfoEx.ActionType.ActionPurchase)
+                    if (action == RegistrationInfo.ActionType.UPGRADE)
                     {
                         DoPurchase();
                     }
-                    else if(action == RegistrationInfoEx.ActionType.ActionRegister)
+                    else if(action == RegistrationInfo.ActionType.PRODUCT_KEY)
                     {
                         ShowRegisterEmailForm();
                     }

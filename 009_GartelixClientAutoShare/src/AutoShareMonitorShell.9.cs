@@ -57,12 +57,12 @@ namespace Gartelix.Client.AutoShare
 					{
 						share.subject = ruleConfig["InviteSubject"].ToString();
 					}
-					// "0" means private (Group view) and "1" means public. The reattach code reads
+					// "0" means private (seen by the people I invite) and "1" means public. The reattach code reads
 					// "0" back as private, so these codes must stay in step with it.
-					share.is_public = (gsc.ViewPermission == ViewPermission.Group ? "0" : "1");
-					// "3" marks community add access (Everyone) and "1" marks anything else. The
+					share.is_public = (gsc.ViewPermission == ViewPermission.PeopleIInvite ? "0" : "1");
+					// "3" marks community add access (the people I invite may add) and "1" marks anything else. The
 					// reattach code treats only "3" as community access.
-					share.share_perm = (gsc.AddPermission == AddPermission.Everyone ? "3" : "1");
+					share.share_perm = (gsc.AddPermission == AddPermission.PeopleIInvite ? "3" : "1");
 					if (gsc.InvitationList != null && gsc.InvitationList.Count > 0)
 					{
 						if (share.recipients == null)
@@ -336,8 +336,8 @@ namespace Gartelix.Client.AutoShare
 				string message = gsc.InvitationDescription;
 				string description = string.Empty;
 				bool sendcopy = false;
-				bool isprivate = (gsc.ViewPermission == ViewPermission.Group ? true : false);
-				bool community_access = (gsc.AddPermission == AddPermission.Everyone ? true : false);
+				bool isprivate = (gsc.ViewPermission == ViewPermission.PeopleIInvite ? true : false);
+				bool community_access = (gsc.AddPermission == AddPermission.PeopleIInvite ? true : false);
 				
 				string inviteList = ProcessEmailList(gsc.InvitationList);
 				string photo_resize = string.Empty;

@@ -30,9 +30,10 @@ namespace Gartelix.Client.AutoShare
     [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.InheritanceDemand, Name = "FullTrust")]
     public partial class AutoShareMonitorShell : Form
     {
-        private Galvilix.BMU.BMUService mBMUService;
+        private Gartelix.Server.GartelixService mBMUService;
         private GalleryMainFormEx mGartelixMain;
-        private MiniMainForm mMiniGartelixMain;
+        // issue 9: MiniMainForm is out of the build for now; this unused field returns with it.
+        // private MiniMainForm mMiniGartelixMain;
         private AboutBoxEx mAbout;
         private string mGalleryDBPath = string.Empty;
         public String mProductName;
@@ -60,7 +61,7 @@ namespace Gartelix.Client.AutoShare
 
         private EvalForm mEvalForm;
 
-        private RegistrationInfoEx mRegistration;
+        private RegistrationInfo mRegistration;
 
         private FeedbackFormEx mFeedbackForm;
 

@@ -27,6 +27,7 @@ namespace Gartelix.Client.Gallery
 		public List<ShareRecipient> ShareRecipientList
 		{
 			get { return mShareRecipientList; }
+			set { lock( mCacheLock ) mShareRecipientList = value ?? new List<ShareRecipient>( ); }
 		}
 
 		/// <summary>Adds a recipient the database has just stored, replacing the one of the same share and e-mail.</summary>

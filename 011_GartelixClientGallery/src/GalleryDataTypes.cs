@@ -10,6 +10,8 @@ namespace Gartelix.Client.Gallery
 	{
 		public long UserId = -1;
 		public string UserName;
+		/// <summary>The client's id of the user's control in the left navigation (not stored).</summary>
+		public string UniqueName;
 		public int InvitedUser;
 		public string ProfileImagePath;
 		public string AvatarImageURL;

@@ -65,6 +65,8 @@ namespace Gartelix.Client.Gallery
 	public class AutoDownloadFileFilterInfo
 	{
 		public PhotoFilter Photo = new PhotoFilter( );
+		/// <summary>The filter of the share's videos (the same fields as the photos').</summary>
+		public PhotoFilter Video = new PhotoFilter( );
 
 		public class PhotoFilter
 		{

@@ -16,10 +16,10 @@ namespace Galvilix.Utility
 	{
 		public static readonly Branding Instance = new Branding();
 
-		public enum NameType { ProductName, AppShortDescription, AppProduct, AutoBackup, AutoShare, AUTO_SHARE_NAME, BackupProduct, COPYRIGHT, COPYRIGHT_NOTICE, Company, DisplayReceiveNotification, ExeCompany, ExtendedProductName, Name, PRODUCT_NAME, Product }
+		public enum NameType { ProductName, AppShortDescription, AppProduct, AutoBackup, AutoShare, AUTO_SHARE_NAME, BackupProduct, COPYRIGHT, COPYRIGHT_NOTICE, Company, DisplayReceiveNotification, ExeCompany, ExtendedProductName, Name, PRODUCT_NAME, Product, AutoSync, AutoUpdate }
 		public enum ImageType { BackupLauncherHeader, PoweredByLogo, AutoShare32, Desktop, DialogHeaderImage, GartelixDSLogoImage, LOGO_OUTLOOK_JOIN_32, LOGO_SPLASH, POWERED_BY_GARTELIX, RegisterIcon, TopPanel, UpIconLarge }
-		public enum ColorType { HyperlinkText, DarkHighlight, DestinationListBoxBack, DestinationPanelSelect, FreeTrialExpiredButtonText, LinkLabelShadowColor, PaleHighlight, Splitter }
-		public enum IconType { Default, Autoshare, SmallIcon }
+		public enum ColorType { HyperlinkText, DarkHighlight, DestinationListBoxBack, DestinationPanelSelect, FreeTrialExpiredButtonText, LinkLabelShadowColor, PaleHighlight, Splitter, Hyperlink }
+		public enum IconType { Default, Autoshare, SmallIcon, EvnoNia }
 		public enum URLType { ProductFeedback, TechSupport }
 		public enum EmailType { ProductSupport }
 		public enum Config { ShowMenuIcons }

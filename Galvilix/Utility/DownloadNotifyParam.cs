@@ -12,6 +12,14 @@ namespace Galvilix.Utility
 		public string FileUrl;
 		public string MetaTimeStamp;
 		public object Msg;
+		/// <summary>The gallery's cache picture of the file, set by the client.</summary>
+		public string FileCachePath;
+
+		/// <summary>The feed item's time (MetaTimeStamp).</summary>
+		public string Timestamp
+		{
+			get { return MetaTimeStamp; }
+		}
 
 		public DownloadNotifyParam(string shareName, string shareOwner, string fileLocalPath, string fileUrl, string metaTimeStamp, object msg)
 		{

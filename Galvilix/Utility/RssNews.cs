@@ -49,6 +49,11 @@ namespace Galvilix.Utility
 
 	public class ShareFeedList : List<ShareFeed>
 	{
+		/// <summary>The object the client locks while it reads and changes the list.</summary>
+		public object SyncRoot
+		{
+			get { return ((System.Collections.ICollection)this).SyncRoot; }
+		}
 	}
 
 	/// <summary>News for a user: invitations, picture changes.</summary>

@@ -18,6 +18,10 @@ namespace Galvilix.DataClad.DataAccess
 		bool InstanceExists(string title, DateTime pubDate);
 		bool SetSelected(string path, bool selected);
 		ArrayList GetSelected();
+		/// <summary>The selected files' paths (the client's name for GetSelected).</summary>
+		ArrayList CreateAndPopulateSelectedFilesTable();
+		/// <summary>Takes a file off the selected files (the client deleted it from its share).</summary>
+		bool RemoveSelectedFile(string path);
 	}
 
 	/// <summary>
@@ -181,6 +185,16 @@ namespace Galvilix.DataClad.DataAccess
 				Save();
 				return true;
 			}
+		}
+
+		public ArrayList CreateAndPopulateSelectedFilesTable()
+		{
+			return GetSelected();
+		}
+
+		public bool RemoveSelectedFile(string path)
+		{
+			return SetSelected(path, false);
 		}
 
 		public ArrayList GetSelected()
