@@ -139,7 +139,7 @@ namespace Gartelix.Client.AutoShare {
 			if (AutoShareSettingsManager.Instance.ServerUrl != string.Empty) {
 				mServer.Text = AutoShareSettingsManager.Instance.ServerUrl;
 			} else {
-				mServer.Text = ConfigManager.Instance.GetSettingStr(Galvilix.Utility.ConfigManager.ConfigFile.CLIENT_CONFIG, "AutoShareSettings", "ServerUrl", "");
+				mServer.Text = ConfigManager.Instance.GetSettingStr(Galvilix.Utility.ConfigManager.ConfigFile.Client, "AutoShareSettings", "ServerUrl", "");
 			}
 		}
 

@@ -4,7 +4,7 @@ namespace Gartelix.Client.AutoShare
     /// Typed access to the client's strings and pictures (FormStrings.resx). The art is missing
     /// from the sources, so the pictures are blank placeholders under Resources\.
     /// </summary>
-    internal class FormStrings
+    internal partial class FormStrings
     {
         private static System.Resources.ResourceManager resourceMan;
         private static System.Globalization.CultureInfo resourceCulture;

@@ -3375,7 +3375,7 @@ namespace Gartelix.Client.AutoShare
                 else
                 {
                     // When the file is not an image, its shell icon is drawn instead.
-                    icon = ExtractIcon.GetFileIcon(imageFilename, ExtractIcon.IconSize.ICONSIZE_LARGE, false);
+                    icon = ExtractIcon.GetFileIcon(imageFilename, ExtractIcon.IconSize.Large, false);
                     theSourceImage = icon.ToBitmap();
                     
 

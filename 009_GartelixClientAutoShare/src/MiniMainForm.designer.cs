@@ -125,7 +125,7 @@ namespace Gartelix.Client.AutoShare
 			try
 			{
 				JobInfo[] jobs = AutoShareShell.Instance.Facade.EnumJobs(
-					Gartelix.Client.Gallery.ProviderType.Picasa);
+					Galvilix.DataClad.ProviderType.InboundShare);
 				foreach( JobInfo ji in jobs )
 				{
 					AddJob( ji );

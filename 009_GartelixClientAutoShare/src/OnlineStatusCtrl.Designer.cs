@@ -56,7 +56,7 @@ namespace Gartelix.Client.AutoShare
             // embosedLabel1
             // 
             this.embosedLabel1.AlignmentHorizantal = System.Drawing.StringAlignment.Near;
-            this.embosedLabel1.AlignmentMode = Gartelix.Client.Gallery.TextAlignMode.Top_Left;
+            this.embosedLabel1.AlignmentMode = Gartelix.Client.Gallery.TextAlignMode.Rectangle;
             this.embosedLabel1.AlignmentVertical = System.Drawing.StringAlignment.Center;
             this.embosedLabel1.BackColor = System.Drawing.Color.Transparent;
             this.embosedLabel1.Dock = System.Windows.Forms.DockStyle.Fill;

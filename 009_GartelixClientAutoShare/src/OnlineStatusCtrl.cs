@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Galvilix.Utility.ConfigManager;
 using Gartelix.Client.Gallery;
 
 namespace Gartelix.Client.AutoShare

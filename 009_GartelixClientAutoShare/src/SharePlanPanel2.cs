@@ -24,6 +24,7 @@ using Galvilix.DataClad.DataAccess;
 using Galvilix.DataClad.UI;
 using DevComponents.DotNetBar;
 using StatusCode = Galvilix.DataClad.Utility.StatusCode;
+using QueueStats = Galvilix.DataClad.Utility.QueueStats;
 
 namespace Gartelix.Client.AutoShare
 {
@@ -1493,7 +1494,7 @@ namespace Gartelix.Client.AutoShare
             // Resuming also reconfigures the sink from the provider's InstanceID.
             if (!mMessageSinkController.IsPaused())
             {
-                mMessageSinkController.Pause(-1, true);
+                mMessageSinkController.Pause();
                 mStatusLabel.Visible = true;
             }
             else
@@ -1680,7 +1681,7 @@ namespace Gartelix.Client.AutoShare
                                 rule.Path = folder;
                                 string[] extns = GetExtensionsForDraggedFolders(); 
                                 PathSpec pspac = new PathSpec( rule.Path, true, string.Empty, extns, (string[])rule.Exceptions.ToArray( typeof( string ) ) );
-                                ProcessingRulesHelper.AddRuleWithFilters( tempRules, Guid.NewGuid(), true, false, ConfigurationManager.AppSettings["RuleType"], rule.Path, ProcessingRulesAction.Upload.ToString(), this.MessageSinkController.GetMessageSinkId(), pspac );
+                                ProcessingRulesHelper.AddRuleWithFilters( tempRules, Guid.NewGuid(), true, false, ConfigurationManager.AppSettings["RuleType"], rule.Path, ProcessingRulesAction.Include.ToString(), this.MessageSinkController.GetMessageSinkId(), pspac );
                                 configEngine = true;
 
                                 DirectoryInfo dir = new DirectoryInfo( folder );
@@ -2233,7 +2234,6 @@ namespace Gartelix.Client.AutoShare
             this.Controls.Add(this.gradientPanel1);
             this.Name = "SharePlanPanel2";
             this.Size = new System.Drawing.Size(528, 109);
-            this.Load += new System.EventHandler(this.SharePlanPanel2_Load);
             this.mBasePanel.ResumeLayout(false);
             this.mBasePanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.mThumbnailImage)).EndInit();

@@ -8,7 +8,7 @@ namespace Galvilix.DataClad.UI
 	/// A scrolling list of panels stacked from the top, each in a slot Border pixels wider on
 	/// every side; a click on a panel selects it.
 	/// </summary>
-	public class PanelListBox : Panel
+	public partial class PanelListBox : Panel
 	{
 		protected int mSelectedPanelIndex = -1;
 		protected bool mDrawBorder = true;
