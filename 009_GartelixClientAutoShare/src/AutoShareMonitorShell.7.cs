@@ -486,7 +486,7 @@ namespace Gartelix.Client.AutoShare
             {
                 StringBuilder message = new StringBuilder();
                 message.AppendFormat(resourcesFormStrings.GetString("BackupFailed.Text"), Path.GetFileName(args.File), controller.GetName());
-                object[] arguments = { message.ToString(), Path.GetFileName(args.File), ActivityTypes.Share };
+                object[] arguments = { message.ToString(), Path.GetFileName(args.File), ActivityTypes.Share, null };
                 DBG.VERBOSE(message.ToString());
                 BeginInvoke(mDelegateActivityMessage, arguments);
             }

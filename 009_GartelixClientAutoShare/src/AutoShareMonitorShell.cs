@@ -487,7 +487,8 @@ namespace Gartelix.Client.AutoShare
             // 
             // mBMUServiceController
             // 
-            this.mBMUServiceController.ServiceName = "AutoSyncService";
+            // Mono has no service control manager: there, naming the controller throws.
+            try { this.mBMUServiceController.ServiceName = "AutoSyncService"; } catch (NotImplementedException) { }
 
             // 
             // mBackgroundServerSync
