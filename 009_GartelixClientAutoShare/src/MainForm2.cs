@@ -2363,7 +2363,7 @@ namespace Gartelix.Client.AutoShare
                         string windowCaption = string.Format(resourcesFormStrings.GetString("CloseWindowCaption.Text"), mProductName);
                         // The balloon shows for 10000 ms, ten seconds, and the window closes right
                         // after.
-                        mShell.NotifyIcon.ShowBalloon(windowCaption, windowText, NotifyIconEx.NotifyInfoFlags.Info, 10000);
+                        mShell.NotifyIcon.ShowBalloon(windowCaption, windowText, NotifyIconEx.NotifyInfoFlags.Info, 10000, Guid.Empty, null);
                         this.Close();
                     }
                     break;

@@ -10,6 +10,11 @@ namespace Galvilix.Interop
 			get { return (Control.ModifierKeys & Keys.Shift) == Keys.Shift; }
 		}
 
+		public static bool AltKey
+		{
+			get { return (Control.ModifierKeys & Keys.Alt) == Keys.Alt; }
+		}
+
 		public static bool ControlKey
 		{
 			get { return (Control.ModifierKeys & Keys.Control) == Keys.Control; }

@@ -85,6 +85,13 @@ namespace Galvilix.Utility
 			}
 		}
 
+		/// <summary>The key's value as a number, else the default (also when the text is no number).</summary>
+		public int GetSettingInt(string section, string key, int defaultValue)
+		{
+			int value;
+			return int.TryParse(GetSettingStr(section, key, null), out value) ? value : defaultValue;
+		}
+
 		public void SaveSettingStr(string section, string key, string value)
 		{
 			lock (typeof(Settings))

@@ -7,5 +7,7 @@ namespace Galvilix.BMU.Configuration
 	public class WizardConfigInfo
 	{
 		public Guid JobID;
+		/// <summary>The registered providers by name (ProviderConfigInfo2), as the main window loads them.</summary>
+		public System.Collections.Hashtable ProvidersHash = new System.Collections.Hashtable();
 	}
 }
