@@ -32,8 +32,7 @@ namespace Gartelix.Client.AutoShare
     {
         private Gartelix.Server.GartelixService mBMUService;
         private GalleryMainFormEx mGartelixMain;
-        // issue 9: MiniMainForm is out of the build for now; this unused field returns with it.
-        // private MiniMainForm mMiniGartelixMain;
+        private MiniMainForm mMiniGartelixMain;
         private AboutBoxEx mAbout;
         private string mGalleryDBPath = string.Empty;
         public String mProductName;
