@@ -165,6 +165,7 @@ namespace DevComponents.DotNetBar
 		public Bar()
 		{
 			Items = new SubItemsCollection(this, RebuildStrip);
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			Controls.Add(mStrip);
 		}
 
