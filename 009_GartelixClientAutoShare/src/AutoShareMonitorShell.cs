@@ -720,6 +720,7 @@ namespace Gartelix.Client.AutoShare
                 // since the share activities thread must initialize some lists that are used by the
                 // avatar downloader thread.
                 InitializeBackgroundSyncThread();
+                DoAutoSubscriptionPlan(); // an invitation recorded by the launcher before this start
             }
             
             // Balloon handlers are attached before the startup balloon is shown so clicks on it
@@ -740,6 +741,8 @@ namespace Gartelix.Client.AutoShare
                 bJustMigrated = false;
                 if (mGartelixMain != null) mGartelixMain.ShowTutorialVideos();
             }
+            // Application.Run shows the window again after Load, so it is hidden once more when Load has returned.
+            this.BeginInvoke(new MethodInvoker(Hide));
         }
 
         //Check to see if any local shared data is on the server

@@ -19,7 +19,9 @@ namespace Galvilix.DataClad.Utility
 		Paused                  = 0x00000003,
 		Idle                    = 0x00000004,
 		Online                  = 0x00000005,
-		Running                 = 0x00000006,
+		// The engine's Running is the idle state that the tray shows as Online (up to date): only
+		// a plan's state above it (Synchronizing, errors) changes the tray.
+		Running                 = 0x00000005,
 		Active                  = 0x00000007,
 		Synchronizing           = 0x00000008,
 		Warning                 = 0x00000009,
