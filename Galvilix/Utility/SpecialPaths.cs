@@ -5,7 +5,9 @@ namespace Galvilix.Utility
 {
 	/// <summary>
 	/// The named folders that settings and rules write as tokens: [GartelixShare] (the product's
-	/// folder of shared photos, in the user's pictures), [MyPictures], [CurrentUserFolder], [System].
+	/// folder of shared photos, in the user's pictures), [ElvaRo] (the client's folder of downloaded
+	/// shares, in the user's documents, where the screen saver looks too), [MyPictures],
+	/// [CurrentUserFolder], [System].
 	/// </summary>
 	public static class SpecialPaths
 	{
@@ -22,8 +24,13 @@ namespace Galvilix.Utility
 				pictures = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Pictures");
 			}
 			string product = Branding.Instance.GetName(Branding.NameType.ProductName);
+			if (string.IsNullOrEmpty(product))
+			{
+				product = "Gartelix Share";
+			}
 			return path
-				.Replace("[GartelixShare]", Path.Combine(pictures, string.IsNullOrEmpty(product) ? "Gartelix Share" : product))
+				.Replace("[ElvaRo]", Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), product))
+				.Replace("[GartelixShare]", Path.Combine(pictures, product))
 				.Replace("[MyPictures]", pictures)
 				.Replace("[CurrentUserFolder]", Environment.GetFolderPath(Environment.SpecialFolder.UserProfile))
 				.Replace("[System]", Environment.GetFolderPath(Environment.SpecialFolder.System));
