@@ -296,9 +296,21 @@ namespace Gartelix.Client.AutoShare
             Hashtable ruleConfig = new Hashtable();
             UpdateRuleConfigFromGSC(ref ruleConfig, mGalleryCreateSharingCircle);
             mCreateSharingCircleRuleConfig = ruleConfig;
-            AutoShareShell.Instance.Facade.AddJob(ruleConfig, (ProcessingRules)ruleConfig["configured_rules"]);
+            JobInfo job = AutoShareShell.Instance.Facade.AddJob(ruleConfig, (ProcessingRules)ruleConfig["configured_rules"]);
             CreateFolderShortcuts(ruleConfig);
             UpdateCacheAndDB(mGalleryCreateSharingCircle, ruleConfig);
+            // the photos picked in the wizard are queued to the new plan now; its folder rules only see later changes
+            if (job != null && mGalleryCreateSharingCircle.SharingCircleMetadata != null)
+            {
+                DoUploadSelectedFiles(job.Id, new ArrayList(mGalleryCreateSharingCircle.SharingCircleMetadata.ConvertAll(delegate(GalleryFileMetadata gm) { return gm.FileName; })));
+            }
+            // the wizard closes on SUCCESS; the new circle joins the manager's left navigation
+            mGalleryCreateShareWizard.OnSetStatusMessage(job != null ? "SUCCESS" : "FAIL", null, 0, 0);
+            GallerySharingCircle circle = GalleryCacheManager.Instance.GetGallerySharingCircle(ConfigManager.Instance.UserName, mGalleryCreateSharingCircle.SharingCircleName);
+            if (job != null && mGartelixMain != null && circle != null)
+            {
+                mGartelixMain.AddShareToLeftNavigation(circle.ShareSummaryInfo);
+            }
         }
 
         /// <summary>The join-share wizard for the shares the user was invited to.</summary>
@@ -363,6 +375,7 @@ namespace Gartelix.Client.AutoShare
         {
             using (RegisterGalleryUser register = new RegisterGalleryUser())
             {
+                register.OnNotifyStatus += delegate(string message, object paramList, int current, int total) { regGalleryUser_OnNotifyStatus(message); };
                 mOpenModalForm = register;
                 register.ShowDialog(mGartelixMain);
                 mOpenModalForm = null;

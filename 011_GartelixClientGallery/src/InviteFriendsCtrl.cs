@@ -78,7 +78,7 @@ namespace Gartelix.Client.Gallery
             {
                 if (form.ShowDialog(this) != DialogResult.OK)
                     return;
-                ArrayList emails = GetInvitationEmailList();
+                ArrayList emails = GetInvitationEmailList() ?? new ArrayList();
                 foreach (string email in form.GetCheckedEmails())
                 {
                     if (!string.IsNullOrEmpty(email) && !emails.Contains(email))
@@ -88,13 +88,16 @@ namespace Gartelix.Client.Gallery
             }
         }
 
-        /// <summary>The addresses typed or picked, split at commas, semicolons and blanks.</summary>
+        /// <summary>
+        /// The addresses typed or picked, split at commas, semicolons and blanks; null when there
+        /// are none, so the wizard creates the circle without invitations.
+        /// </summary>
         public ArrayList GetInvitationEmailList()
         {
             ArrayList emails = new ArrayList();
             foreach (string email in mEmailsText.Text.Split(new char[] { ',', ';', ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
                 emails.Add(email);
-            return emails;
+            return emails.Count > 0 ? emails : null;
         }
 
         public string GetInviteSubject()

@@ -15,10 +15,11 @@ namespace Galvilix.DataClad.DataAccess
 
 		private readonly Hashtable mTypes = new Hashtable();
 
+		/// <summary>Lower-case, as the gallery and share screens look up "*" + the lower-cased extension.</summary>
 		private KnownApplicationsHelper()
 		{
-			mTypes[ImageTypes] = new string[] { "*.JPG", "*.JPEG", "*.PNG", "*.GIF", "*.BMP", "*.TIF", "*.TIFF" };
-			mTypes[VideoTypes] = new string[] { "*.AVI", "*.MOV", "*.MP4", "*.WMV", "*.MPG", "*.MPEG", "*.3GP", "*.M4V" };
+			mTypes[ImageTypes] = new string[] { "*.jpg", "*.jpeg", "*.png", "*.gif", "*.bmp", "*.tif", "*.tiff" };
+			mTypes[VideoTypes] = new string[] { "*.avi", "*.mov", "*.mp4", "*.wmv", "*.mpg", "*.mpeg", "*.3gp", "*.m4v" };
 		}
 
 		/// <summary>A new copy of the kind's patterns (callers change them), or null for an unknown kind.</summary>
