@@ -1,0 +1,485 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Galvilix.Utility;
+using Gartelix.Client.AutoShare;
+using Gartelix.Client.Gallery;
+using Xunit;
+
+namespace Gartelix.Tests
+{
+	/// <summary>
+	/// Works the manager window (GalleryMainFormEx) of the client that ClientHost runs, inside the
+	/// client's application domain: its controls are clicked on the window's thread, and a modal
+	/// screen is worked from here while the window's thread runs it.
+	/// </summary>
+	public class ManagerDriver : MarshalByRefObject
+	{
+		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+		AutoShareMonitorShell mShell;
+
+		public override object InitializeLifetimeService ()
+		{
+			return null;
+		}
+
+		public ManagerDriver ()
+		{
+			foreach (Form form in Application.OpenForms) {
+				if (form is AutoShareMonitorShell)
+					mShell = (AutoShareMonitorShell)form;
+			}
+		}
+
+		static object Get (object owner, string name)
+		{
+			return owner.GetType().GetField(name, Any).GetValue(owner);
+		}
+
+		static object Call (object owner, string name, params object[] args)
+		{
+			return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
+		}
+
+		T Ui<T> (Func<T> work)
+		{
+			return (T)mShell.Invoke(work);
+		}
+
+		void Ui (MethodInvoker work)
+		{
+			mShell.Invoke(work);
+		}
+
+		GalleryMainFormEx Window {
+			get { return mShell.ManagerWindow; }
+		}
+
+		MainGalleryCtrlEx Gallery {
+			get { return (MainGalleryCtrlEx)Get(Window, "mGallery"); }
+		}
+
+		static IEnumerable<T> All<T> (Control parent) where T : Control
+		{
+			foreach (Control child in parent.Controls) {
+				if (child is T)
+					yield return (T)child;
+				foreach (T grandChild in All<T>(child))
+					yield return grandChild;
+			}
+		}
+
+		/// <summary>A modal screen of this type once it is open (null after the wait).</summary>
+		T WaitForm<T> (int seconds) where T : Form
+		{
+			DateTime until = DateTime.Now.AddSeconds(seconds);
+			while (DateTime.Now < until) {
+				T found = Ui(delegate {
+					foreach (Form form in Application.OpenForms) {
+						if (form is T && form.Visible)
+							return (T)form;
+					}
+					return null;
+				});
+				if (found != null)
+					return found;
+				Thread.Sleep(250);
+			}
+			return null;
+		}
+
+		bool WaitClosed (Form form, int seconds)
+		{
+			DateTime until = DateTime.Now.AddSeconds(seconds);
+			while (DateTime.Now < until) {
+				if (Ui(delegate { return form.IsDisposed || !form.Visible; }))
+					return true;
+				Thread.Sleep(250);
+			}
+			return false;
+		}
+
+		/// <summary>The tray's "Open Manager"; the circles of the left navigation as owner/share.</summary>
+		public string[] OpenManager ()
+		{
+			Ui(delegate {
+				foreach (MenuItem item in mShell.NotifyIcon.ContextMenu.MenuItems) {
+					if (item.Text.StartsWith("Open"))
+						item.PerformClick();
+				}
+			});
+			return Circles();
+		}
+
+		public string Describe (string share)
+		{
+			return Ui(delegate {
+				string text = " circles:" + string.Join(",", Circles()) + " user:" + ConfigManager.Instance.UserName;
+				GallerySharingCircle c = GalleryCacheManager.Instance.GetGallerySharingCircle(ConfigManager.Instance.UserName, share);
+				text += " circle:" + (c == null ? "null" : c.ShareId + " perm " + c.ShareSummaryInfo.share_perm + " guid " + c.ShareSummaryInfo.share_guid);
+				List<GalleryFileInfo> files = c == null ? null : GalleryCacheManager.Instance.GetShareFilesList(c.ShareId);
+				text += " files:" + (files == null ? "null" : files.Count.ToString());
+				foreach (Form f in Application.OpenForms)
+					text += " form:" + f.GetType().Name + "/" + f.Visible;
+				return text;
+			});
+		}
+
+		public void CloseManager ()
+		{
+			Ui(delegate { Window.Close(); });
+		}
+
+		/// <summary>The first file of the shown circle in the preview; its title.</summary>
+		public string Preview ()
+		{
+			return Ui(delegate {
+				Gallery.SelectFirstItem();
+				Call(Gallery, "Control_GalleryOptionsClicked", GalleryActionOptions.ShowPreview);
+				ImagePreviewCtrlEx preview = (ImagePreviewCtrlEx)Get(Gallery, "mImagePreviewCtrl");
+				return preview.Visible ? preview.ImageFileName : null;
+			});
+		}
+
+		/// <summary>The preview's ">" button; the title then shown.</summary>
+		public string PreviewNext ()
+		{
+			return Ui(delegate {
+				ImagePreviewCtrlEx preview = (ImagePreviewCtrlEx)Get(Gallery, "mImagePreviewCtrl");
+				preview.ImagePreviewRight();
+				return preview.ImageFileName;
+			});
+		}
+
+		/// <summary>Types a comment and a tag and picks a rating in the preview; what the preview then shows.</summary>
+		public string[] AddNotes (string comment, string tag, int rating)
+		{
+			return Ui(delegate {
+				ImagePreviewCtrlEx preview = (ImagePreviewCtrlEx)Get(Gallery, "mImagePreviewCtrl");
+				((TextBox)Get(preview, "mCommentText")).Text = comment;
+				Call(preview, "AddComment");
+				((TextBox)Get(preview, "mTagText")).Text = tag;
+				Call(preview, "AddTag");
+				((NumericUpDown)Get(preview, "mRatingValue")).Value = rating;
+				Call(preview, "AddRating");
+				List<string> shown = new List<string>();
+				foreach (object item in ((ListBox)Get(preview, "mCommentsList")).Items)
+					shown.Add(item.ToString());
+				shown.Add(((Label)Get(preview, "mTagsLabel")).Text);
+				shown.Add(((Label)Get(preview, "mRatingLabel")).Text);
+				return shown.ToArray();
+			});
+		}
+
+		/// <summary>A circle's menu item, whose form opens modally; the form once open.</summary>
+		T OpenFromMenu<T> (string owner, string share, GalleryActionOptions option) where T : Form
+		{
+			mShell.BeginInvoke(new MethodInvoker(delegate { Call(Window, "DoShareAction", ShareRow(owner, share), option); }));
+			return WaitForm<T>(20);
+		}
+
+		/// <summary>"Change Permissions": lets the people invited add photos; the circle's permission code afterwards.</summary>
+		public string LetMembersAdd (string owner, string share)
+		{
+			SharePermissionsForm form = OpenFromMenu<SharePermissionsForm>(owner, share, GalleryActionOptions.SharePermission);
+			Ui(delegate {
+				Call(form, "LabelOption3_Click", null, EventArgs.Empty);
+				Call(form, "btnSave_Click", null, EventArgs.Empty);
+			});
+			WaitClosed(form, 30);
+			return Ui(delegate { return GalleryCacheManager.Instance.GetGallerySharingCircle(owner, share).ShareSummaryInfo.share_perm; });
+		}
+
+		/// <summary>"View / Edit Members", then the invitees page's add: the address picked in the invitees form.</summary>
+		public void Invite (string owner, string share, string email)
+		{
+			Ui(delegate { Call(Window, "DoShareAction", ShareRow(owner, share), GalleryActionOptions.EditMembers); });
+			mShell.BeginInvoke(new MethodInvoker(delegate { ((InviteesListCtrl)Get(Gallery, "mInviteesListCtrl")).OpenAddInviteesForm(); }));
+			AddInviteesForm form = WaitForm<AddInviteesForm>(20);
+			Ui(delegate {
+				Call(form, "btnShare_Click", null, EventArgs.Empty);
+				EmailItemCtrl item = new EmailItemCtrl(CheckBoxType.EmailAddress, email);
+				item.Name = email;
+				((EmailSelectionCtrl)Get(form, "mEmailSelectionCtrl")).AddSelectedEmail(item);
+				Call(form, "btnSave_Click", null, EventArgs.Empty);
+			});
+			WaitClosed(form, 30);
+		}
+
+		/// <summary>The gallery's delete on its first file, answered Yes; the files shown afterwards.</summary>
+		public string[] DeleteFirstFile ()
+		{
+			mShell.BeginInvoke(new MethodInvoker(delegate {
+				Gallery.SelectFirstItem();
+				Call(Gallery, "Control_GalleryOptionsClicked", GalleryActionOptions.DeleteFile);
+			}));
+			MessageBoxEx box = WaitForm<MessageBoxEx>(20);
+			Ui(delegate {
+				box.DialogResult = DialogResult.Yes;
+				box.Close();
+			});
+			WaitClosed(box, 10);
+			Thread.Sleep(1000);
+			return GalleryFiles(0, 0);
+		}
+
+		public string[] Circles ()
+		{
+			return Ui(delegate {
+				List<string> names = new List<string>();
+				foreach (ShareTitleCtrlEx share in All<ShareTitleCtrlEx>((Control)Get(Window, "mLeftNavigation")))
+					names.Add(share.OwnerName + "/" + share.ShareName);
+				return names.ToArray();
+			});
+		}
+
+		ShareTitleCtrlEx ShareRow (string owner, string share)
+		{
+			foreach (ShareTitleCtrlEx row in All<ShareTitleCtrlEx>((Control)Get(Window, "mLeftNavigation"))) {
+				if (row.OwnerName == owner && row.ShareName == share)
+					return row;
+			}
+			throw new ArgumentException("no circle " + owner + "/" + share);
+		}
+
+		/// <summary>Clicks a circle in the left navigation; the names of its files in the gallery (waits for count of them).</summary>
+		public string[] ShowShare (string owner, string share, int count, int seconds)
+		{
+			Ui(delegate { ShareRow(owner, share).PerformControlClick(ShareRow(owner, share)); });
+			return GalleryFiles(count, seconds);
+		}
+
+		public string[] GalleryFiles (int count, int seconds)
+		{
+			DateTime until = DateTime.Now.AddSeconds(seconds);
+			string[] names;
+			do {
+				names = Ui(delegate {
+					List<string> found = new List<string>();
+					foreach (GalleryImageItemEx item in All<GalleryImageItemEx>(Gallery)) {
+						if (item.GetGalleryFileInfo() != null)
+							found.Add(item.GetGalleryFileInfo().FileName);
+					}
+					return found.ToArray();
+				});
+				if (names.Length >= count)
+					break;
+				Thread.Sleep(500);
+			} while (DateTime.Now < until);
+			return names;
+		}
+
+		/// <summary>The sign-up screen, filled and confirmed; its status line, and whether it closed signed up.</summary>
+		public string SignUp (string email, string userName, string password, out bool done)
+		{
+			mShell.BeginInvoke(new MethodInvoker(delegate { mShell.ShowRegisterUserForm(); }));
+			RegisterGalleryUser form = WaitForm<RegisterGalleryUser>(20);
+			Ui(delegate {
+				CreateUserCtrl create = (CreateUserCtrl)Get(form, "createUserCtrl");
+				create.mTextEmail.Text = email;
+				create.mUserName.Text = userName;
+				create.mTextPass.Text = password;
+				create.mTextConfirm.Text = password;
+				Call(form, "btnOK_Click", null, EventArgs.Empty);
+			});
+			done = WaitClosed(form, 5);
+			string status = Ui(delegate { return ((EmbosedLabel)Get(form, "mStatusCtrl")).LabelText; });
+			if (!done)
+				Ui(delegate { Call(form, "btnQuit_Click", null, EventArgs.Empty); });
+			return status;
+		}
+
+		/// <summary>
+		/// The manager's Create button: the wizard, given a name and the folder's files, then Next
+		/// and Finish; the wizard's status line when it stays open, else null.
+		/// </summary>
+		public string CreateShare (string name, string folder)
+		{
+			Ui(delegate { Call(Get(Window, "mShareTool"), "btnAddShare_Click", null, EventArgs.Empty); });
+			GalleryCreateShareWizard wizard = WaitForm<GalleryCreateShareWizard>(20);
+			Ui(delegate {
+				((TextBox)Get(wizard.mCreateSharingCircleCtrl, "textBox1")).Text = name;
+				if (folder != null) {
+					DataObject data = new DataObject(DataFormats.FileDrop, new string[] { folder });
+					Call(wizard.mCreateSharingCircleCtrl, "DragAndDropFiles", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+				}
+			});
+			// the files are added by a thread of the wizard
+			DateTime until = DateTime.Now.AddSeconds(20);
+			int count = folder != null ? Directory.GetFiles(folder).Length : 0;
+			while (DateTime.Now < until && Ui(delegate { return wizard.GetReferenceObject().SharingCircleMetadata.Count < count; }))
+				Thread.Sleep(250);
+			Ui(delegate { Call(wizard, "btnBackOrNext_Click", null, EventArgs.Empty); });
+			if (Ui(delegate { return wizard.mCurrentStep == CreateShareWizardSteps.InviteFriends; }))
+				Ui(delegate { Call(wizard, "btnCancelOrNext_Click", null, EventArgs.Empty); });
+			if (WaitClosed(wizard, 60))
+				return null;
+			string status = Ui(delegate { return ((EmbosedLabel)Get(wizard, "mStatusCtrl")).LabelText; });
+			Ui(delegate { wizard.Close(); });
+			return status;
+		}
+	}
+
+	/// <summary>The manager window opened from the tray of the running client, against the stand-in gallery server.</summary>
+	[Collection("GalleryServer")]
+	public class ManagerWindowTests : IClassFixture<ClientHost>
+	{
+		static string sOwnShare;
+		readonly GalleryServerFixture mServer;
+		readonly ClientHost mHost;
+		readonly ManagerDriver mDriver;
+
+		public ManagerWindowTests (GalleryServerFixture server, ClientHost host)
+		{
+			mServer = server;
+			mHost = host;
+			host.EnsureStarted(server);
+			AppDomain domain = (AppDomain)typeof(ClientHost).GetField("mDomain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host);
+			mDriver = (ManagerDriver)domain.CreateInstanceFromAndUnwrap(Path.Combine(domain.BaseDirectory, Path.GetFileName(typeof(ManagerDriver).Assembly.Location)),
+				typeof(ManagerDriver).FullName);
+			mDriver.OpenManager();
+		}
+
+		static string Unique (string prefix)
+		{
+			return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
+		}
+
+		static string NewPhotoFolder (params string[] names)
+		{
+			string folder = TestPaths.NewTempDir();
+			foreach (string name in names) {
+				using (System.Drawing.Bitmap photo = new System.Drawing.Bitmap(32, 24)) {
+					photo.SetPixel(1, 1, System.Drawing.Color.FromArgb(name.GetHashCode()));
+					photo.Save(Path.Combine(folder, name), System.Drawing.Imaging.ImageFormat.Jpeg);
+				}
+			}
+			return folder;
+		}
+
+		static string Digest (string owner, string share)
+		{
+			using (WebClientManager web = new WebClientManager())
+				return web.DoGetShareDigest(owner, share, 0, 1) ?? string.Empty;
+		}
+
+		/// <summary>Polls the server's digest of a circle until it holds (or, with present false, lacks) the text.</summary>
+		static bool WaitDigest (string owner, string share, string text, bool present, int seconds)
+		{
+			DateTime until = DateTime.Now.AddSeconds(seconds);
+			while (Digest(owner, share).Contains(text) != present) {
+				if (DateTime.Now > until)
+					return false;
+				Thread.Sleep(1000);
+			}
+			return true;
+		}
+
+		/// <summary>The user's circle made with the manager's create wizard on a folder of two photos (once a run).</summary>
+		string OwnShare ()
+		{
+			if (sOwnShare == null) {
+				string name = Unique("Trip");
+				Assert.Null(mDriver.CreateShare(name, NewPhotoFolder("dune.jpg", "palm.jpg")));
+				sOwnShare = name;
+			}
+			return sOwnShare;
+		}
+
+		[Fact]
+		public void CreateShareOnFolderUploadsItsPhotos ()
+		{
+			Assert.Contains("name", mDriver.CreateShare(string.Empty, null));
+
+			string name = OwnShare();
+			Assert.Contains(mHost.User + "/" + name, mDriver.Circles());
+			Assert.True(WaitDigest(mHost.User, name, "dune.jpg", true, 90), Digest(mHost.User, name));
+		}
+
+		[Fact]
+		public void OpenManagerShowsCirclesAndTheirFiles ()
+		{
+			string name = OwnShare();
+			Assert.True(WaitDigest(mHost.User, name, "palm.jpg", true, 90));
+			mDriver.CloseManager();
+
+			Assert.Contains(mHost.User + "/" + name, mDriver.OpenManager());
+			Assert.True(mDriver.ShowShare(mHost.User, name, 2, 30).Length > 0, mDriver.Describe(name));
+			Assert.Contains("palm.jpg", mDriver.ShowShare(mHost.User, name, 2, 30));
+		}
+
+		[Fact]
+		public void SignUpScreenRefusesBadEmail ()
+		{
+			bool done;
+			Assert.Contains("E-mail", mDriver.SignUp("not-an-address", Unique("signup"), "secret1", out done));
+			Assert.False(done);
+		}
+
+		[Fact]
+		public void CommentTagAndRatingShowAndReachServer ()
+		{
+			string name = OwnShare();
+			mDriver.ShowShare(mHost.User, name, 2, 30);
+			Assert.NotNull(mDriver.Preview());
+			Assert.True(WaitDigest(mHost.User, name, "palm.jpg", true, 90));
+
+			string[] shown = mDriver.AddNotes("Lovely light", "sunset", 4);
+			Assert.Contains(shown, delegate (string line) { return line.EndsWith(": Lovely light"); });
+			Assert.Contains("sunset", shown[shown.Length - 2]);
+			Assert.Contains("4.0", shown[shown.Length - 1]);
+			string digest = Digest(mHost.User, name);
+			Assert.Contains("Lovely light", digest);
+			Assert.Contains("sunset", digest);
+
+			// an empty comment is not sent
+			Assert.Equal(shown.Length, mDriver.AddNotes(string.Empty, string.Empty, 4).Length);
+		}
+
+		[Fact]
+		public void PreviewStepsThroughTheCirclesImages ()
+		{
+			string name = OwnShare();
+			mDriver.ShowShare(mHost.User, name, 2, 30);
+			string first = mDriver.Preview();
+			Assert.NotNull(first);
+			Assert.NotEqual(first, mDriver.PreviewNext());
+		}
+
+		[Fact]
+		public void ChangePermissionLetsInvitedPeopleAdd ()
+		{
+			string name = OwnShare();
+			// once the engine's plan has made the circle on the server
+			Assert.True(WaitDigest(mHost.User, name, "\"status\":\"ok\"", true, 60));
+			Assert.Equal("3", mDriver.LetMembersAdd(mHost.User, name));
+		}
+
+		[Fact]
+		public void InvitePersonAddsRecipientOnServer ()
+		{
+			string name = OwnShare();
+			string email = Unique("friend") + "@example.com";
+			mDriver.Invite(mHost.User, name, email);
+			using (WebClientManager web = new WebClientManager())
+				Assert.Contains(email, new ResponseParser(web.DoGetShareDetails(name, 3)).getShareDetails().recipients);
+		}
+
+		[Fact]
+		public void DeleteFileRemovesItFromCircleAndServer ()
+		{
+			string folder = NewPhotoFolder("gone.jpg");
+			string name = Unique("Old");
+			Assert.Null(mDriver.CreateShare(name, folder));
+			mDriver.ShowShare(mHost.User, name, 1, 30);
+			Assert.True(WaitDigest(mHost.User, name, "gone.jpg", true, 90));
+
+			Assert.DoesNotContain("gone.jpg", mDriver.DeleteFirstFile());
+			Assert.True(WaitDigest(mHost.User, name, "gone.jpg", false, 10));
+		}
+	}
+}
