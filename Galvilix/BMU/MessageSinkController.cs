@@ -442,13 +442,19 @@ namespace Galvilix.BMU
 
 		private void Unsubscribe(Delegate one)
 		{
-			OnProcessingBegin = (ProcessingEventHandler)Delegate.Remove(OnProcessingBegin, one);
-			OnProcessingFinish = (ProcessingEventHandler)Delegate.Remove(OnProcessingFinish, one);
-			OnProcessingProgress = (ProcessingProgressEventHandler)Delegate.Remove(OnProcessingProgress, one);
-			OnRestoreLocalFile = (RestoreLocalFileEventHandler)Delegate.Remove(OnRestoreLocalFile, one);
-			OnNotifyUser = (MessageSinkControllerNotifyUserHandler)Delegate.Remove(OnNotifyUser, one);
-			OnStatusChanged = (EngineControllerStatusChangedHandler)Delegate.Remove(OnStatusChanged, one);
-			OnNotifyDestinationStatus = (MessageSinkControllerNotifyDestinationStatusHandler)Delegate.Remove(OnNotifyDestinationStatus, one);
+			OnProcessingBegin = Without(OnProcessingBegin, one);
+			OnProcessingFinish = Without(OnProcessingFinish, one);
+			OnProcessingProgress = Without(OnProcessingProgress, one);
+			OnRestoreLocalFile = Without(OnRestoreLocalFile, one);
+			OnNotifyUser = Without(OnNotifyUser, one);
+			OnStatusChanged = Without(OnStatusChanged, one);
+			OnNotifyDestinationStatus = Without(OnNotifyDestinationStatus, one);
+		}
+
+		/// <summary>The handler less <paramref name="one"/>; Delegate.Remove throws across delegate types, so other types are left as they are.</summary>
+		private static T Without<T>(T handler, Delegate one) where T : Delegate
+		{
+			return handler != null && handler.GetType() == one.GetType() ? (T)Delegate.Remove(handler, one) : handler;
 		}
 
 		private void RaiseStatusChanged()
