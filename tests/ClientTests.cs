@@ -149,11 +149,12 @@ namespace Gartelix.Tests
 		}
 
 		/// <summary>The text of the last file the engine sent or received, once one arrives.</summary>
-		public string WaitAlertMessage (int seconds)
+		/// <summary>The last alert once it names <paramref name="text"/> (other plans of the shared client alert too).</summary>
+		public string WaitAlertMessage (string text, int seconds)
 		{
 			DateTime until = DateTime.Now.AddSeconds(seconds);
 			string message = string.Empty;
-			while (DateTime.Now < until && message.Length == 0) {
+			while (DateTime.Now < until && !message.Contains(text)) {
 				Thread.Sleep(500);
 				message = (string)mShell.Invoke(new Func<string>(delegate { return mShell.LastAlertMessage; }));
 			}
@@ -295,7 +296,7 @@ namespace Gartelix.Tests
 			string folder = TestPaths.NewTempDir();
 			mHost.Driver.AddPublishPlan("Beach", mHost.User, folder);
 			File.WriteAllBytes(Path.Combine(folder, "rose.jpg"), new byte[] { 0xFF, 0xD8, 1, 2, 3 });
-			string message = mHost.Driver.WaitAlertMessage(90);
+			string message = mHost.Driver.WaitAlertMessage("rose.jpg", 90);
 			Assert.Contains("rose.jpg", message);
 			Assert.Contains("Beach", message);
 		}
