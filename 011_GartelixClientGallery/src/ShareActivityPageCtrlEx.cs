@@ -30,12 +30,18 @@ namespace Gartelix.Client.Gallery
 
         public void UpdateShareFeeds(ShareListInfo info, string shareName, List<ShareFeed> feeds)
         {
-            mTitleLabel.Text = shareName;
+            ShowFeeds(shareName, feeds, delegate(ShareFeed feed) { return new ShareActivityItemCtrl(feed); });
+        }
+
+        /// <summary>The page's title and a row made by <paramref name="row"/> for each feed item.</summary>
+        protected void ShowFeeds(string title, List<ShareFeed> feeds, Func<ShareFeed, Control> row)
+        {
+            mTitleLabel.Text = title;
             mFeedsPanel.Controls.Clear();
             if (feeds == null)
                 return;
             foreach (ShareFeed feed in feeds)
-                mFeedsPanel.Controls.Add(new ShareActivityItemCtrl(feed));
+                mFeedsPanel.Controls.Add(row(feed));
         }
     }
 }

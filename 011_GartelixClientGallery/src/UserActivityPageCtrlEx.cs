@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 
 using Galvilix.Utility;
@@ -8,34 +7,11 @@ using Galvilix.Utility;
 namespace Gartelix.Client.Gallery
 {
     /// <summary>The news of one person across their circles: a row (UserActivityItemCtrl) for each feed item.</summary>
-    public class UserActivityPageCtrlEx : UserControl
+    public class UserActivityPageCtrlEx : ShareActivityPageCtrlEx
     {
-        private Label mTitleLabel = new Label();
-        private FlowLayoutPanel mFeedsPanel = new FlowLayoutPanel();
-
-        public UserActivityPageCtrlEx()
-        {
-            this.BackColor = Color.FromArgb(64, 64, 64);
-            this.ForeColor = Color.White;
-            mTitleLabel.Dock = DockStyle.Top;
-            mTitleLabel.Height = 32;
-            mTitleLabel.Font = new Font(this.Font.FontFamily, 14f, FontStyle.Bold);
-            mFeedsPanel.Dock = DockStyle.Fill;
-            mFeedsPanel.AutoScroll = true;
-            mFeedsPanel.FlowDirection = FlowDirection.TopDown;
-            mFeedsPanel.WrapContents = false;
-            this.Controls.Add(mFeedsPanel);
-            this.Controls.Add(mTitleLabel);
-        }
-
         public void UpdateUserFeeds(string userName, List<ShareFeed> feeds)
         {
-            mTitleLabel.Text = userName;
-            mFeedsPanel.Controls.Clear();
-            if (feeds == null)
-                return;
-            foreach (ShareFeed feed in feeds)
-                mFeedsPanel.Controls.Add(new UserActivityItemCtrl(feed));
+            ShowFeeds(userName, feeds, delegate(ShareFeed feed) { return new UserActivityItemCtrl(feed); });
         }
     }
 }
