@@ -182,12 +182,12 @@ namespace Gartelix.Tests
 			return WaitForm<T>(20);
 		}
 
-		/// <summary>"Change Permissions": lets the people invited add photos; the circle's permission code afterwards.</summary>
-		public string LetMembersAdd (string owner, string share)
+		/// <summary>"Change Permissions": who may add photos (the people invited, or only the owner); the circle's permission code afterwards.</summary>
+		public string SetAddPermission (string owner, string share, bool invitedMayAdd)
 		{
 			SharePermissionsForm form = OpenFromMenu<SharePermissionsForm>(owner, share, GalleryActionOptions.SharePermission);
 			Ui(delegate {
-				Call(form, "LabelOption3_Click", null, EventArgs.Empty);
+				Call(form, invitedMayAdd ? "LabelOption3_Click" : "LabelOption4_Click", null, EventArgs.Empty);
 				Call(form, "btnSave_Click", null, EventArgs.Empty);
 			});
 			WaitClosed(form, 30);
@@ -451,12 +451,20 @@ namespace Gartelix.Tests
 		}
 
 		[Fact]
-		public void ChangePermissionLetsInvitedPeopleAdd ()
+		public void ChangePermissionReachesServer ()
 		{
 			string name = OwnShare();
-			// once the engine's plan has made the circle on the server
-			Assert.True(WaitDigest(mHost.User, name, "\"status\":\"ok\"", true, 60));
-			Assert.Equal("3", mDriver.LetMembersAdd(mHost.User, name));
+			// the wizard made the circle on the server with its default: the people invited may add
+			Assert.True(SharePermission(name) == "3", SharePermission(name));
+
+			Assert.Equal("1", mDriver.SetAddPermission(mHost.User, name, false));
+			Assert.Equal("1", SharePermission(name));
+		}
+
+		string SharePermission (string name)
+		{
+			using (WebClientManager web = new WebClientManager())
+				return new ResponseParser(web.DoGetShareSummary(mHost.User, name, 1)).getShareInfo()[0].share_perm;
 		}
 
 		[Fact]

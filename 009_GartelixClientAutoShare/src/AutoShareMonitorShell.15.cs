@@ -296,6 +296,17 @@ namespace Gartelix.Client.AutoShare
             Hashtable ruleConfig = new Hashtable();
             UpdateRuleConfigFromGSC(ref ruleConfig, mGalleryCreateSharingCircle);
             mCreateSharingCircleRuleConfig = ruleConfig;
+            // the share is made on the server with the wizard's view and add permissions; the plan then finds it there
+            try
+            {
+                UpdateServer((string)ruleConfig["ShareName"], (string)ruleConfig["ShareDescription"], (string)ruleConfig["InviteEmailList"],
+                    (string)ruleConfig["InviteSubject"], (string)ruleConfig["InviteMessage"], (string)ruleConfig["provider_instance_id"], string.Empty, string.Empty,
+                    (bool)ruleConfig["InviteSendACopy"], !(bool)ruleConfig["PrivateShare"], (bool)ruleConfig["EnableCommunityAccess"] ? "3" : "1");
+            }
+            catch (Exception ex)
+            {
+                DBG.ERROR("CreateShareWizard_OnNotifyStatus() " + ex.Message);
+            }
             JobInfo job = AutoShareShell.Instance.Facade.AddJob(ruleConfig, (ProcessingRules)ruleConfig["configured_rules"]);
             CreateFolderShortcuts(ruleConfig);
             UpdateCacheAndDB(mGalleryCreateSharingCircle, ruleConfig);

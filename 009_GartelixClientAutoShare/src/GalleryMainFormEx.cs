@@ -419,7 +419,7 @@ namespace Gartelix.Client.AutoShare
 			ShareSummary summary = shareCtrl.ShareSummaryInfo;
 			bool own = summary.user_name == ConfigManager.Instance.UserName;
 			ShareType shareType = summary.is_public == "0" ? ShareType.Public : ShareType.Private;
-			// the permissions form calls "people I invite may add" Specific, the gallery database "3" (Member)
+			// the permissions form calls "people I invite may add" Specific, the gallery database "3" (Member), and "only me" "1" (Viewer)
 			SharePermission sharePerm = summary.share_perm == "3" ? SharePermission.Specific : SharePermission.Private;
 			switch (option)
 			{
@@ -445,7 +445,7 @@ namespace Gartelix.Client.AutoShare
 						{
 							bool success;
 							mShell.UpdateSharePermission(summary.user_name, summary.share_name, form.SelectedShareType,
-								form.SelectedSharePermission == SharePermission.Specific ? SharePermission.Member : form.SelectedSharePermission, out success);
+								form.SelectedSharePermission == SharePermission.Specific ? SharePermission.Member : SharePermission.Viewer, out success);
 						}
 					}
 					break;
