@@ -24,7 +24,7 @@ namespace Gartelix.Tests
 		public void FacadeListsAndRemovesTheEnginesPlans ()
 		{
 			string user = "facade" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			mServer.SignUpAndIn(user, user + "@example.com", "secret");
+			GalleryServerFixture.SignUpAndIn(user, user + "@example.com", "secret");
 			using (EngineService service = new EngineService())
 			using (GartelixClientFacade facade = new GartelixClientFacade(service.Url)) {
 				Guid id = Guid.NewGuid();
@@ -199,7 +199,7 @@ namespace Gartelix.Tests
 			if (Driver != null)
 				return;
 			User = "client" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			server.SignUpAndIn(User, User + "@example.com", "secret");
+			GalleryServerFixture.SignUpAndIn(User, User + "@example.com", "secret");
 			ConfigManager.Instance.ClientEmail = User + "@example.com";
 			using (WebClientManager web = new WebClientManager())
 				Assert.True(new ResponseParser(web.DoCreateShare(User + "@example.com", "Beach", "Sand", string.Empty, string.Empty, string.Empty)).isValidStatus());

@@ -219,7 +219,7 @@ namespace Gartelix.Tests
 		public void PublishPlanUploadsNewPhoto ()
 		{
 			string user = Unique("alice");
-			mServer.SignUpAndIn(user, user + "@example.com", "secret");
+			GalleryServerFixture.SignUpAndIn(user, user + "@example.com", "secret");
 			string folder = TestPaths.NewTempDir();
 			using (EngineService service = new EngineService()) {
 				PlanEventRecorder recorder = new PlanEventRecorder();
@@ -240,7 +240,7 @@ namespace Gartelix.Tests
 		public void SubscribePlanDownloadsOtherUsersPhoto ()
 		{
 			string bob = Unique("bob");
-			mServer.SignUpAndIn(bob, bob + "@example.com", "secret");
+			GalleryServerFixture.SignUpAndIn(bob, bob + "@example.com", "secret");
 			string photo = Path.Combine(TestPaths.NewTempDir(), "harbour.jpg");
 			File.WriteAllBytes(photo, new byte[] { 0xFF, 0xD8, 9, 8, 7, 6 });
 			using (WebClientManager web = new WebClientManager()) {
@@ -250,7 +250,7 @@ namespace Gartelix.Tests
 			}
 
 			string carol = Unique("carol");
-			mServer.SignUpAndIn(carol, carol + "@example.com", "secret");
+			GalleryServerFixture.SignUpAndIn(carol, carol + "@example.com", "secret");
 			string download = TestPaths.NewTempDir();
 			using (EngineService service = new EngineService()) {
 				PlanEventRecorder recorder = new PlanEventRecorder();
@@ -268,7 +268,7 @@ namespace Gartelix.Tests
 		public void BlacklistedAndRuleExcludedFilesAreLeftAlone ()
 		{
 			string user = Unique("dave");
-			mServer.SignUpAndIn(user, user + "@example.com", "secret");
+			GalleryServerFixture.SignUpAndIn(user, user + "@example.com", "secret");
 			string folder = TestPaths.NewTempDir();
 			File.WriteAllBytes(Path.Combine(folder, "~$draft.jpg"), new byte[] { 1 });
 			File.WriteAllBytes(Path.Combine(folder, "notes.txt"), new byte[] { 2 });

@@ -52,7 +52,7 @@ namespace Gartelix.Tests
 		}
 
 		/// <summary>Registers the client and signs up and in a new user, as the sign-in dialog does.</summary>
-		public void SignUpAndIn (string userName, string email, string password)
+		public static void SignUpAndIn (string userName, string email, string password)
 		{
 			ConfigManager config = ConfigManager.Instance;
 			config.AccessToken = string.Empty;
@@ -100,7 +100,7 @@ namespace Gartelix.Tests
 		/// <summary>A signed-in user with a share holding one uploaded file; returns the file's pathcode.</summary>
 		string ShareWithFile (string user, string shareName, byte[] content)
 		{
-			mServer.SignUpAndIn(user, user + "@example.com", "secret-" + user);
+			GalleryServerFixture.SignUpAndIn(user, user + "@example.com", "secret-" + user);
 			using (WebClientManager web = new WebClientManager()) {
 				Assert.True(new ResponseParser(web.DoCreateShare(user + "@example.com", shareName, "Holiday", "friend@example.com", "Look", "Hello",
 					"1", "1", 0, string.Empty, string.Empty, string.Empty, true, false, 3)).isValidStatus());
@@ -115,7 +115,7 @@ namespace Gartelix.Tests
 		public void SignUpThenLoginRefusesWrongPassword ()
 		{
 			string user = Unique("ann");
-			mServer.SignUpAndIn(user, user + "@example.com", "right-password");
+			GalleryServerFixture.SignUpAndIn(user, user + "@example.com", "right-password");
 			Assert.False(string.IsNullOrEmpty(ConfigManager.Instance.AccessToken));
 
 			using (WebClientManager web = new WebClientManager()) {

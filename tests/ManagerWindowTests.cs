@@ -115,11 +115,11 @@ namespace Gartelix.Tests
 			return Circles();
 		}
 
-		public string Describe (string share)
+		public string Describe (string owner, string share)
 		{
 			return Ui(delegate {
 				string text = " circles:" + string.Join(",", Circles()) + " user:" + ConfigManager.Instance.UserName;
-				GallerySharingCircle c = GalleryCacheManager.Instance.GetGallerySharingCircle(ConfigManager.Instance.UserName, share);
+				GallerySharingCircle c = GalleryCacheManager.Instance.GetGallerySharingCircle(owner, share);
 				text += " circle:" + (c == null ? "null" : c.ShareId + " perm " + c.ShareSummaryInfo.share_perm + " guid " + c.ShareSummaryInfo.share_guid);
 				List<GalleryFileInfo> files = c == null ? null : GalleryCacheManager.Instance.GetShareFilesList(c.ShareId);
 				text += " files:" + (files == null ? "null" : files.Count.ToString());
@@ -293,6 +293,25 @@ namespace Gartelix.Tests
 			return status;
 		}
 
+		/// <summary>The manager's Join button: the circles the wizard offers as owner/share; the one given is joined into the folder.</summary>
+		public string[] JoinShare (string owner, string share, string folder)
+		{
+			Ui(delegate { Call(Get(Window, "mShareTool"), "btnJoinShare_Click", null, EventArgs.Empty); });
+			GalleryJoinShareWizard wizard = WaitForm<GalleryJoinShareWizard>(30);
+			return Ui(delegate {
+				ListBox list = (ListBox)Get(wizard.mJoinSharingCircleCtrl, "mSharesList");
+				List<string> offered = new List<string>();
+				foreach (ShareSummary summary in list.Items) {
+					offered.Add(summary.user_name + "/" + summary.share_name);
+					if (summary.user_name == owner && summary.share_name == share)
+						list.SelectedItem = summary;
+				}
+				((TextBox)Get(wizard.mJoinSharingCircleCtrl, "mFolderText")).Text = folder;
+				Call(wizard, list.SelectedItem != null ? "btnBackOrNext_Click" : "btnCancelOrNext_Click", null, EventArgs.Empty);
+				return offered.ToArray();
+			});
+		}
+
 		/// <summary>
 		/// The manager's Create button: the wizard, given a name and the folder's files, then Next
 		/// and Finish; the wizard's status line when it stays open, else null.
@@ -321,6 +340,45 @@ namespace Gartelix.Tests
 			string status = Ui(delegate { return ((EmbosedLabel)Get(wizard, "mStatusCtrl")).LabelText; });
 			Ui(delegate { wizard.Close(); });
 			return status;
+		}
+	}
+
+	/// <summary>Another user of the stand-in server, signed in inside an application domain with a settings folder of its own.</summary>
+	public class OtherUser : MarshalByRefObject
+	{
+		public override object InitializeLifetimeService ()
+		{
+			return null;
+		}
+
+		public static OtherUser Start (string serverUrl)
+		{
+			string config = Path.Combine(TestPaths.NewTempDir(), "other.config");
+			File.WriteAllText(config, "<configuration><appSettings><add key=\"ProductName\" value=\"Other User\" /></appSettings></configuration>");
+			AppDomainSetup setup = new AppDomainSetup();
+			setup.ApplicationBase = Path.GetDirectoryName(typeof(OtherUser).Assembly.Location);
+			setup.ConfigurationFile = config;
+			OtherUser other = (OtherUser)AppDomain.CreateDomain("OtherUser", null, setup).CreateInstanceAndUnwrap(typeof(OtherUser).Assembly.FullName, typeof(OtherUser).FullName);
+			other.Connect(serverUrl);
+			return other;
+		}
+
+		void Connect (string serverUrl)
+		{
+			ConfigManager.Instance.SaveSettingStr(ConfigManager.ConfigFile.Client, "AutoShareSettings", "ServerUrl", serverUrl + "/api");
+			using (WebClientManager web = new WebClientManager())
+				new HttpConnect(AutoShareSettingsManager.Instance.ServerUrl).ConfigureServerConfiguration(web.DoGetServerConfiguration(3));
+		}
+
+		/// <summary>A new user's share that invites the address, with the photo uploaded.</summary>
+		public void ShareWith (string user, string share, string invite, string photo)
+		{
+			GalleryServerFixture.SignUpAndIn(user, user + "@example.com", "secret");
+			using (WebClientManager web = new WebClientManager()) {
+				Assert.True(new ResponseParser(web.DoCreateShare(user + "@example.com", share, string.Empty, invite, "Look", "Hello",
+					"1", "0", 0, string.Empty, string.Empty, string.Empty, true, false, 3)).isValidStatus());
+				Assert.True(new ResponseParser(web.DoUploadFile(user, share, photo, string.Empty, string.Empty, string.Empty, 3)).isValidStatus());
+			}
 		}
 	}
 
@@ -408,7 +466,7 @@ namespace Gartelix.Tests
 			mDriver.CloseManager();
 
 			Assert.Contains(mHost.User + "/" + name, mDriver.OpenManager());
-			Assert.True(mDriver.ShowShare(mHost.User, name, 2, 30).Length > 0, mDriver.Describe(name));
+			Assert.True(mDriver.ShowShare(mHost.User, name, 2, 30).Length > 0, mDriver.Describe(mHost.User, name));
 			Assert.Contains("palm.jpg", mDriver.ShowShare(mHost.User, name, 2, 30));
 		}
 
@@ -475,6 +533,25 @@ namespace Gartelix.Tests
 			mDriver.Invite(mHost.User, name, email);
 			using (WebClientManager web = new WebClientManager())
 				Assert.Contains(email, new ResponseParser(web.DoGetShareDetails(name, 3)).getShareDetails().recipients);
+		}
+
+		[Fact]
+		public void JoinInvitedShareDownloadsItsPhotos ()
+		{
+			string bob = Unique("bob"), share = Unique("Port");
+			string photo = Path.Combine(NewPhotoFolder("harbour.jpg"), "harbour.jpg");
+			OtherUser.Start(mServer.BaseUrl).ShareWith(bob, share, mHost.User + "@example.com", photo);
+			// the client's background pass over the server brings the invitation into the left navigation
+			mHost.Driver.RunServerSync();
+
+			string folder = TestPaths.NewTempDir();
+			Assert.Contains(bob + "/" + share, mDriver.JoinShare(bob, share, folder));
+			DateTime until = DateTime.Now.AddSeconds(90);
+			string[] downloaded;
+			while ((downloaded = Directory.GetFiles(folder, "harbour.jpg", SearchOption.AllDirectories)).Length == 0 && DateTime.Now < until)
+				Thread.Sleep(1000);
+			Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(downloaded[0]));
+			Assert.Contains("harbour.jpg", mDriver.ShowShare(bob, share, 1, 60));
 		}
 
 		[Fact]

@@ -28,7 +28,7 @@ namespace Gartelix.Tests
 		public void AccountDialogSavesChangedNameOnServer ()
 		{
 			string user = "reg" + Guid.NewGuid().ToString("N").Substring(0, 8);
-			mServer.SignUpAndIn(user, user + "@example.com", "secret-" + user);
+			GalleryServerFixture.SignUpAndIn(user, user + "@example.com", "secret-" + user);
 			ConfigManager.Instance.FirstName = "First " + user;
 			ConfigManager.Instance.LastName = "Last";
 

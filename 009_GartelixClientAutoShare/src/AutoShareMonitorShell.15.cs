@@ -324,20 +324,29 @@ namespace Gartelix.Client.AutoShare
             }
         }
 
-        /// <summary>The join-share wizard for the shares the user was invited to.</summary>
+        /// <summary>The join-share wizard for the shares the user was invited to: the chosen one becomes a download plan into the chosen folder.</summary>
         private void LaunchSubscribeWizard()
         {
             Hashtable joinedShareDetails = new Hashtable();
+            foreach (ShareSummary summary in GetShareListWithoutUsedShares())
+            {
+                joinedShareDetails[summary.user_name + "/" + summary.share_name] = summary;
+            }
             using (mGalleryJoinShareWizard = new GalleryJoinShareWizard(joinedShareDetails))
             {
-                if (mGalleryJoinShareWizard.ShowDialog(mGartelixMain) == DialogResult.OK)
+                if (mGalleryJoinShareWizard.ShowDialog(mGartelixMain) == DialogResult.OK && mGalleryJoinShareWizard.SelectedShareSummary != null)
                 {
-                    foreach (DictionaryEntry entry in joinedShareDetails)
+                    ShareSummary summary = mGalleryJoinShareWizard.SelectedShareSummary;
+                    Hashtable ruleConfig = new Hashtable();
+                    ruleConfig["subscribe_share_list"] = new string[] { "rss/" + summary.user_name + "/" + summary.share_name };
+                    ruleConfig["ShareName"] = summary.share_name;
+                    ruleConfig["ShareOwner"] = summary.user_name;
+                    if (CreateSubscribePlan(ruleConfig, mGalleryJoinShareWizard.DownloadFolder))
                     {
-                        ShareSummary summary = entry.Value as ShareSummary;
-                        if (summary != null)
+                        ShowDownloadConfirmationMessage();
+                        if (mGartelixMain != null)
                         {
-                            AutoSubscribePlan("rss/" + summary.user_name + "/" + summary.share_name, summary.share_name, summary.user_name, true);
+                            mGartelixMain.ShowJoinedShare(summary);
                         }
                     }
                 }
@@ -733,6 +742,8 @@ namespace Gartelix.Client.AutoShare
                 ruleConfig["provider_type"] = ShareProviderTypeId;
                 ruleConfig["InstanceID"] = instanceGuid;
                 ruleConfig["task"] = RuleTask.Download;
+                // the plan watches the share's feed, as well as its folder
+                ruleConfig["EnableSubscribe"] = true;
 
                 ProcessingRules rules = new ProcessingRules();
                 ProcessingRulesHelper.AddRuleWithFilters(rules, Guid.NewGuid(), true, false, string.Empty, folder,

@@ -478,17 +478,23 @@ namespace Gartelix.Client.AutoShare
 		private void mGallery_ShareJoinRequestInvoked(JoinShareRequestedInfo info)
 		{
 			mShell.AutoSubscribePlan("rss/" + info.UserName + "/" + info.ShareName, info.ShareName, info.UserName, true);
-			Guid planGuid = FindSharePlan(info.UserName, info.ShareName);
+			ShowJoinedShare(info.ShareSummaryInfo);
+		}
+
+		/// <summary>A circle just joined (its download plan made): its row takes the plan and the circle is shown.</summary>
+		public void ShowJoinedShare(ShareSummary summary)
+		{
+			Guid planGuid = FindSharePlan(summary.user_name, summary.share_name);
 			if (planGuid == Guid.Empty)
 			{
 				return;
 			}
-			GalleryCacheManager.Instance.UpdateShareGuid(planGuid, info.UserName, info.ShareName);
-			if (!IsShareAdded(info.UserName, info.ShareName))
+			GalleryCacheManager.Instance.UpdateShareGuid(planGuid, summary.user_name, summary.share_name);
+			if (!IsShareAdded(summary.user_name, summary.share_name))
 			{
-				AddShareToLeftNavigation(info.ShareSummaryInfo);
+				AddShareToLeftNavigation(summary);
 			}
-			SharingCircleCtrlEx userCtrl = mLeftNavigation.GetUserSharingCircleControl(info.UserName);
+			SharingCircleCtrlEx userCtrl = mLeftNavigation.GetUserSharingCircleControl(summary.user_name);
 			TableLayoutPanelEx group = userCtrl != null ? userCtrl.Parent as TableLayoutPanelEx : null;
 			if (group == null)
 			{
@@ -497,7 +503,7 @@ namespace Gartelix.Client.AutoShare
 			foreach (Control control in group.Controls)
 			{
 				ShareTitleCtrlEx shareCtrl = control as ShareTitleCtrlEx;
-				if (shareCtrl != null && shareCtrl.ShareName == info.ShareName)
+				if (shareCtrl != null && shareCtrl.ShareName == summary.share_name)
 				{
 					shareCtrl.ShareGuid = planGuid;
 					shareCtrl.UpdateShareDetails();
