@@ -203,7 +203,13 @@ namespace Gartelix.Tests
 			ConfigManager.Instance.ClientEmail = User + "@example.com";
 			using (WebClientManager web = new WebClientManager())
 				Assert.True(new ResponseParser(web.DoCreateShare(User + "@example.com", "Beach", "Sand", string.Empty, string.Empty, string.Empty)).isValidStatus());
+			Launch();
+			Assert.True(Driver.Start(new string[] { "--silent" }), "the tray window did not load");
+		}
 
+		/// <summary>Copies the client's output and makes its application domain and driver (the client is not started).</summary>
+		public void Launch ()
+		{
 			string output = Path.GetDirectoryName(TestPaths.Output("009_GartelixClientAutoShare", "GartelixShare.exe"));
 			string dir = TestPaths.NewTempDir();
 			foreach (string file in Directory.GetFiles(output, "*", SearchOption.AllDirectories)) {
@@ -231,8 +237,13 @@ namespace Gartelix.Tests
 			setup.ApplicationBase = dir;
 			setup.ConfigurationFile = config;
 			mDomain = AppDomain.CreateDomain("GartelixShare", null, setup);
-			Driver = (ClientDriver)mDomain.CreateInstanceFromAndUnwrap(Path.Combine(dir, Path.GetFileName(typeof(ClientDriver).Assembly.Location)), typeof(ClientDriver).FullName);
-			Assert.True(Driver.Start(new string[] { "--silent" }), "the tray window did not load");
+			Driver = Create<ClientDriver>();
+		}
+
+		/// <summary>An object of the test assembly made inside the client's application domain.</summary>
+		public T Create<T> () where T : MarshalByRefObject
+		{
+			return (T)mDomain.CreateInstanceFromAndUnwrap(Path.Combine(mDomain.BaseDirectory, Path.GetFileName(typeof(T).Assembly.Location)), typeof(T).FullName);
 		}
 
 		public void Dispose ()

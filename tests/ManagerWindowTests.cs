@@ -273,11 +273,20 @@ namespace Gartelix.Tests
 			return names;
 		}
 
-		/// <summary>The sign-up screen, filled and confirmed; its status line, and whether it closed signed up.</summary>
-		public string SignUp (string email, string userName, string password, out bool done)
+		public bool HasShell {
+			get { return mShell != null; }
+		}
+
+		/// <summary>The sign-up / sign-in screen, as the tray's registration opens it.</summary>
+		public void OpenSignInScreen ()
 		{
 			mShell.BeginInvoke(new MethodInvoker(delegate { mShell.ShowRegisterUserForm(); }));
-			RegisterGalleryUser form = WaitForm<RegisterGalleryUser>(20);
+		}
+
+		/// <summary>The open screen's sign-up page, filled and confirmed; its status line, and whether it closed signed up.</summary>
+		public string SignUp (string email, string userName, string password, out bool done)
+		{
+			RegisterGalleryUser form = WaitForm<RegisterGalleryUser>(60);
 			Ui(delegate {
 				CreateUserCtrl create = (CreateUserCtrl)Get(form, "createUserCtrl");
 				create.mTextEmail.Text = email;
@@ -286,6 +295,25 @@ namespace Gartelix.Tests
 				create.mTextConfirm.Text = password;
 				Call(form, "btnOK_Click", null, EventArgs.Empty);
 			});
+			return Confirmed(form, out done);
+		}
+
+		/// <summary>The open screen's sign-in page, filled and confirmed; its status line, and whether it closed signed in.</summary>
+		public string SignIn (string userName, string password, out bool done)
+		{
+			RegisterGalleryUser form = WaitForm<RegisterGalleryUser>(60);
+			Ui(delegate {
+				Call(form, "createUserCtrl_OnSignInUserClicked", null, null);
+				UserLoginCtrl login = (UserLoginCtrl)Get(form, "userLoginCtrl");
+				login.mTextEmail.Text = userName;
+				login.mTextPass.Text = password;
+				Call(form, "btnOK_Click", null, EventArgs.Empty);
+			});
+			return Confirmed(form, out done);
+		}
+
+		string Confirmed (RegisterGalleryUser form, out bool done)
+		{
 			done = WaitClosed(form, 5);
 			string status = Ui(delegate { return ((EmbosedLabel)Get(form, "mStatusCtrl")).LabelText; });
 			if (!done)
@@ -396,9 +424,7 @@ namespace Gartelix.Tests
 			mServer = server;
 			mHost = host;
 			host.EnsureStarted(server);
-			AppDomain domain = (AppDomain)typeof(ClientHost).GetField("mDomain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host);
-			mDriver = (ManagerDriver)domain.CreateInstanceFromAndUnwrap(Path.Combine(domain.BaseDirectory, Path.GetFileName(typeof(ManagerDriver).Assembly.Location)),
-				typeof(ManagerDriver).FullName);
+			mDriver = host.Create<ManagerDriver>();
 			mDriver.OpenManager();
 		}
 
@@ -474,6 +500,7 @@ namespace Gartelix.Tests
 		public void SignUpScreenRefusesBadEmail ()
 		{
 			bool done;
+			mDriver.OpenSignInScreen();
 			Assert.Contains("E-mail", mDriver.SignUp("not-an-address", Unique("signup"), "secret1", out done));
 			Assert.False(done);
 		}
@@ -565,6 +592,43 @@ namespace Gartelix.Tests
 
 			Assert.DoesNotContain("gone.jpg", mDriver.DeleteFirstFile());
 			Assert.True(WaitDigest(mHost.User, name, "gone.jpg", false, 10));
+		}
+	}
+
+	/// <summary>A client started where no account is stored: the sign-up screen of its first start, then the sign-in screen.</summary>
+	[Collection("GalleryServer")]
+	public class SignInScreensTests
+	{
+		public SignInScreensTests (GalleryServerFixture server)
+		{
+		}
+
+		[Fact]
+		public void FirstStartSignsUpThenSignInScreenSignsIn ()
+		{
+			string user = "new" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			ConfigManager config = ConfigManager.Instance;
+			config.UserName = config.AccessToken = config.AccessTokenSecret = config.ConsumerKey = config.ConsumerSecret = string.Empty;
+			using (ClientHost host = new ClientHost()) {
+				host.Launch();
+				System.Threading.Tasks.Task<bool> started = System.Threading.Tasks.Task.Run(() => host.Driver.Start(new string[] { "--silent" }));
+				ManagerDriver screen = host.Create<ManagerDriver>();
+				for (DateTime until = DateTime.Now.AddSeconds(60); !screen.HasShell && DateTime.Now < until; screen = host.Create<ManagerDriver>())
+					Thread.Sleep(500);
+
+				bool done;
+				string status = screen.SignUp(user + "@example.com", user, "secret1", out done);
+				Assert.True(done, status);
+				Assert.True(started.Result, "the tray window did not load");
+				Assert.Equal(user, config.UserName);
+
+				// as on a machine where the account's tokens are not stored yet
+				config.AccessToken = config.AccessTokenSecret = string.Empty;
+				screen.OpenSignInScreen();
+				status = screen.SignIn(user, "secret1", out done);
+				Assert.True(done, status);
+				Assert.False(string.IsNullOrEmpty(config.AccessToken));
+			}
 		}
 	}
 }
