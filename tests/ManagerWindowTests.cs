@@ -588,10 +588,10 @@ namespace Gartelix.Tests
 			string name = Unique("Old");
 			Assert.Null(mDriver.CreateShare(name, folder));
 			mDriver.ShowShare(mHost.User, name, 1, 30);
-			Assert.True(WaitDigest(mHost.User, name, "gone.jpg", true, 90));
+			Assert.True(WaitDigest(mHost.User, name, "gone.jpg", true, 90), "not uploaded");
 
 			Assert.DoesNotContain("gone.jpg", mDriver.DeleteFirstFile());
-			Assert.True(WaitDigest(mHost.User, name, "gone.jpg", false, 10));
+			Assert.True(WaitDigest(mHost.User, name, "gone.jpg", false, 10), "still on server: " + Digest(mHost.User, name));
 		}
 	}
 

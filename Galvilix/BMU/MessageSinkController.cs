@@ -313,7 +313,8 @@ namespace Galvilix.BMU
 		{
 			lock (mLock)
 			{
-				if (mQueued.ContainsKey(msg.Path))
+				// a file waiting, or the one being sent now, is not queued twice
+				if (mQueued.ContainsKey(msg.Path) || (mCurrent != null && mCurrent.Path == msg.Path))
 				{
 					return;
 				}
