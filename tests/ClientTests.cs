@@ -210,6 +210,8 @@ namespace Gartelix.Tests
 		/// <summary>Copies the client's output and makes its application domain and driver (the client is not started).</summary>
 		public void Launch ()
 		{
+			// each client starts as on a machine of its own user: no gallery database of an earlier client's user
+			File.Delete(ConfigManager.Instance.AppDataPath("Gallery.db3"));
 			string output = Path.GetDirectoryName(TestPaths.Output("009_GartelixClientAutoShare", "GartelixShare.exe"));
 			string dir = TestPaths.NewTempDir();
 			foreach (string file in Directory.GetFiles(output, "*", SearchOption.AllDirectories)) {

@@ -155,7 +155,7 @@ namespace Gartelix.Tests
 				Assert.Equal(user, file.uploader);
 
 				string local = Path.Combine(mServer.Dir, Unique("download") + ".jpg");
-				Assert.True(web.DoDownloadFile("/getfile/" + file.pathcode + "/" + file.file_name, local, file.file_name, 0, null, 3));
+				Assert.True(web.DoDownloadFile("/getfile/" + file.pathcode + "/" + Path.GetFileName(file.file_name), local, Path.GetFileName(file.file_name), 0, null, 3));
 				Assert.Equal(content, File.ReadAllBytes(local));
 
 				Assert.Equal("301", new ResponseParser(web.DoGetShareSummary(user, "Winter", 3)).getCode());

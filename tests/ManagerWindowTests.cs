@@ -103,6 +103,14 @@ namespace Gartelix.Tests
 			return false;
 		}
 
+		/// <summary>Waits for the client's first pass over the server, which puts the signed-in user in the gallery cache.</summary>
+		public void WaitFirstServerPass (int seconds)
+		{
+			DateTime until = DateTime.Now.AddSeconds(seconds);
+			while (GalleryCacheManager.Instance.GetGalleryUserInfo(ConfigManager.Instance.UserName) == null && DateTime.Now < until)
+				Thread.Sleep(250);
+		}
+
 		/// <summary>The tray's "Open Manager"; the circles of the left navigation as owner/share.</summary>
 		public string[] OpenManager ()
 		{
@@ -425,6 +433,7 @@ namespace Gartelix.Tests
 			mHost = host;
 			host.EnsureStarted(server);
 			mDriver = host.Create<ManagerDriver>();
+			mDriver.WaitFirstServerPass(60);
 			mDriver.OpenManager();
 		}
 

@@ -788,7 +788,8 @@ namespace GalleryServer
 		{
 			Dictionary<string, object> digest = new Dictionary<string, object>();
 			digest["pathcode"] = file.pathcode;
-			digest["file_name"] = file.file_name;
+			// the client reads a digest's file name as the path the uploader sent, and takes the name from it
+			digest["file_name"] = file.file_path;
 			digest["file_size"] = Text(file.size);
 			digest["file_type"] = IsVideo(file.file_name) ? "video" : "photo";
 			digest["uploader"] = file.uploader;
