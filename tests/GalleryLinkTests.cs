@@ -44,9 +44,14 @@ namespace Gartelix.Tests
 			info.RedirectStandardOutput = true;
 			mServer = Process.Start(info);
 			mServer.StandardOutput.ReadLine();
+			Connect(BaseUrl);
+		}
 
-			ConfigManager.Instance.SaveSettingStr(ConfigManager.ConfigFile.Client, "AutoShareSettings", "ServerUrl", BaseUrl + "/api");
-			ConfigManager.Instance.SaveSettingStr(ConfigManager.ConfigFile.Application, "ServerConfiguration", "eSellerateUrl", BaseUrl + "/esellerate/validate");
+		/// <summary>Points this application domain's settings at the stand-in server and takes its configuration.</summary>
+		public static void Connect (string baseUrl)
+		{
+			ConfigManager.Instance.SaveSettingStr(ConfigManager.ConfigFile.Client, "AutoShareSettings", "ServerUrl", baseUrl + "/api");
+			ConfigManager.Instance.SaveSettingStr(ConfigManager.ConfigFile.Application, "ServerConfiguration", "eSellerateUrl", baseUrl + "/esellerate/validate");
 			using (WebClientManager web = new WebClientManager())
 				Assert.True(new HttpConnect(AutoShareSettingsManager.Instance.ServerUrl).ConfigureServerConfiguration(web.DoGetServerConfiguration(3)));
 		}

@@ -401,9 +401,7 @@ namespace Gartelix.Tests
 
 		void Connect (string serverUrl)
 		{
-			ConfigManager.Instance.SaveSettingStr(ConfigManager.ConfigFile.Client, "AutoShareSettings", "ServerUrl", serverUrl + "/api");
-			using (WebClientManager web = new WebClientManager())
-				new HttpConnect(AutoShareSettingsManager.Instance.ServerUrl).ConfigureServerConfiguration(web.DoGetServerConfiguration(3));
+			GalleryServerFixture.Connect(serverUrl);
 		}
 
 		/// <summary>A new user's share that invites the address, with the photo uploaded.</summary>

@@ -337,17 +337,10 @@ namespace Gartelix.Client.AutoShare
                 if (mGalleryJoinShareWizard.ShowDialog(mGartelixMain) == DialogResult.OK && mGalleryJoinShareWizard.SelectedShareSummary != null)
                 {
                     ShareSummary summary = mGalleryJoinShareWizard.SelectedShareSummary;
-                    Hashtable ruleConfig = new Hashtable();
-                    ruleConfig["subscribe_share_list"] = new string[] { "rss/" + summary.user_name + "/" + summary.share_name };
-                    ruleConfig["ShareName"] = summary.share_name;
-                    ruleConfig["ShareOwner"] = summary.user_name;
-                    if (CreateSubscribePlan(ruleConfig, mGalleryJoinShareWizard.DownloadFolder))
+                    if (AutoSubscribePlan("rss/" + summary.user_name + "/" + summary.share_name, summary.share_name, summary.user_name,
+                        mGalleryJoinShareWizard.DownloadFolder, true) && mGartelixMain != null)
                     {
-                        ShowDownloadConfirmationMessage();
-                        if (mGartelixMain != null)
-                        {
-                            mGartelixMain.ShowJoinedShare(summary);
-                        }
+                        mGartelixMain.ShowJoinedShare(summary);
                     }
                 }
             }
@@ -684,15 +677,23 @@ namespace Gartelix.Client.AutoShare
         /// </summary>
         public void AutoSubscribePlan(string rssPath, string shareName, string shareOwner, bool showConfirmation)
         {
+            AutoSubscribePlan(rssPath, shareName, shareOwner, GetDownloadFolderPath(), showConfirmation);
+        }
+
+        /// <summary>The same, into {downloadPath}\{owner}\{share}; false when the plan could not be made.</summary>
+        private bool AutoSubscribePlan(string rssPath, string shareName, string shareOwner, string downloadPath, bool showConfirmation)
+        {
             Hashtable ruleConfig = new Hashtable();
             ruleConfig["subscribe_share_list"] = new string[] { rssPath };
             ruleConfig["ShareName"] = shareName;
             ruleConfig["ShareOwner"] = shareOwner;
             ruleConfig["ShareId"] = rssPath;
-            if (CreateSubscribePlan(ruleConfig, GetDownloadFolderPath()) && showConfirmation)
+            bool made = CreateSubscribePlan(ruleConfig, downloadPath);
+            if (made && showConfirmation)
             {
                 ShowDownloadConfirmationMessage();
             }
+            return made;
         }
 
         /// <summary>
