@@ -190,16 +190,66 @@ namespace Gartelix.Tests
 			return WaitForm<T>(20);
 		}
 
-		/// <summary>"Change Permissions": who may add photos (the people invited, or only the owner); the circle's permission code afterwards.</summary>
-		public string SetAddPermission (string owner, string share, bool invitedMayAdd)
+		/// <summary>
+		/// "Change Permissions": the options shown as chosen when it opens, then who may view (1 the
+		/// people invited, 2 anyone) and who may add (3 the people invited, 4 only the owner), saved;
+		/// the circle's is_public/share_perm afterwards in the gallery cache and the gallery database.
+		/// </summary>
+		public string ChangePermissions (string owner, string share, int view, int add)
 		{
 			SharePermissionsForm form = OpenFromMenu<SharePermissionsForm>(owner, share, GalleryActionOptions.SharePermission);
-			Ui(delegate {
-				Call(form, invitedMayAdd ? "LabelOption3_Click" : "LabelOption4_Click", null, EventArgs.Empty);
+			string shown = Ui(delegate {
+				string chosen = string.Empty;
+				for (int option = 1; option <= 4; option++)
+					chosen += ((RadioButton)Get(form, "mRadioButton" + option)).Checked ? option.ToString() : string.Empty;
+				Call(form, "LabelOption" + view + "_Click", null, EventArgs.Empty);
+				Call(form, "LabelOption" + add + "_Click", null, EventArgs.Empty);
 				Call(form, "btnSave_Click", null, EventArgs.Empty);
+				return chosen;
 			});
 			WaitClosed(form, 30);
-			return Ui(delegate { return GalleryCacheManager.Instance.GetGallerySharingCircle(owner, share).ShareSummaryInfo.share_perm; });
+			ShareSummary cached = GalleryCacheManager.Instance.GetGallerySharingCircle(owner, share).ShareSummaryInfo;
+			ShareSummary stored = mShell.GetGallerySharingCircles().Find(delegate (GallerySharingCircle c) {
+				return c.ShareSummaryInfo.user_name == owner && c.ShareSummaryInfo.share_name == share;
+			}).ShareSummaryInfo;
+			return string.Format("shown {0}, cache {1}/{2}, db {3}/{4}", shown, cached.is_public, cached.share_perm, stored.is_public, stored.share_perm);
+		}
+
+		/// <summary>The circle menu's "Add Photos or Videos", given the files, then OK.</summary>
+		public void AddFiles (string owner, string share, params string[] files)
+		{
+			AddMoreFilesForm form = OpenFromMenu<AddMoreFilesForm>(owner, share, GalleryActionOptions.AddFiles);
+			CreateSharingCircleCtrl drop = (CreateSharingCircleCtrl)Get(form, "mCreateSharingCircleCtrl");
+			Ui(delegate { Call(drop, "DragAndDropFiles", new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)); });
+			// the files are added by a thread of the form's control
+			for (DateTime until = DateTime.Now.AddSeconds(20); DateTime.Now < until && Ui(delegate { return drop.GalleryFileMetadataList == null || drop.GalleryFileMetadataList.Count < files.Length; }); )
+				Thread.Sleep(250);
+			Ui(delegate { Call(form, "btnSave_Click", null, EventArgs.Empty); });
+			WaitClosed(form, 10);
+		}
+
+		/// <summary>The gallery's search box given the text and the option, then Enter; the files shown once "Searching..." is gone (null while it stays).</summary>
+		public string[] Search (string text, GallerySearchOptions option)
+		{
+			TopHoverCtrlOne bar = (TopHoverCtrlOne)Get(Gallery, "topHoverCtrlOne1");
+			Label searching = (Label)Get(bar, "mSearchingLabel");
+			Ui(delegate {
+				((TextBox)Get(bar, "mSearchText")).Text = text;
+				((ComboBox)Get(bar, "mSearchOption")).SelectedIndex = (int)option;
+				Call(bar, "mSearchText_KeyDown", null, new KeyEventArgs(Keys.Enter));
+			});
+			for (DateTime until = DateTime.Now.AddSeconds(20); DateTime.Now < until && Ui(delegate { return searching.Visible; }); )
+				Thread.Sleep(250);
+			return Ui(delegate { return searching.Visible; }) ? null : GalleryFiles(0, 0);
+		}
+
+		/// <summary>The news feed items in the gallery database, as the client reads them at its start: event code and share name.</summary>
+		public string[] StoredFeeds ()
+		{
+			List<string> names = new List<string>();
+			foreach (ShareFeed feed in ((GalleryDBManager)Get(mShell, "mGalleryDB")).GetShareFeedList())
+				names.Add(feed.EventCode + " " + feed.ShareName);
+			return names.ToArray();
 		}
 
 		/// <summary>"View / Edit Members", then the invitees page's add: the address picked in the invitees form.</summary>
@@ -329,10 +379,25 @@ namespace Gartelix.Tests
 			return status;
 		}
 
+		/// <summary>A click on the manager's toolbar over its caption (Create or Join), which must show in full.</summary>
+		void ClickToolbar (string caption)
+		{
+			Ui(delegate {
+				Control tool = (Control)Get(Window, "mShareTool");
+				foreach (EmbosedLabel label in All<EmbosedLabel>(tool)) {
+					if (label.LabelText != caption)
+						continue;
+					if (label.Bottom > tool.Height)
+						throw new InvalidOperationException(caption + " is cut off");
+					Call(tool.GetChildAtPoint(new System.Drawing.Point(label.Left + label.Width / 2, label.Top - 10), GetChildAtPointSkip.Invisible), "OnClick", EventArgs.Empty);
+				}
+			});
+		}
+
 		/// <summary>The manager's Join button: the circles the wizard offers as owner/share; the one given is joined into the folder.</summary>
 		public string[] JoinShare (string owner, string share, string folder)
 		{
-			Ui(delegate { Call(Get(Window, "mShareTool"), "btnJoinShare_Click", null, EventArgs.Empty); });
+			ClickToolbar("Join");
 			GalleryJoinShareWizard wizard = WaitForm<GalleryJoinShareWizard>(30);
 			return Ui(delegate {
 				ListBox list = (ListBox)Get(wizard.mJoinSharingCircleCtrl, "mSharesList");
@@ -354,7 +419,7 @@ namespace Gartelix.Tests
 		/// </summary>
 		public string CreateShare (string name, string folder)
 		{
-			Ui(delegate { Call(Get(Window, "mShareTool"), "btnAddShare_Click", null, EventArgs.Empty); });
+			ClickToolbar("Create");
 			GalleryCreateShareWizard wizard = WaitForm<GalleryCreateShareWizard>(20);
 			Ui(delegate {
 				((TextBox)Get(wizard.mCreateSharingCircleCtrl, "textBox1")).Text = name;
@@ -404,13 +469,13 @@ namespace Gartelix.Tests
 			GalleryServerFixture.Connect(serverUrl);
 		}
 
-		/// <summary>A new user's share that invites the address, with the photo uploaded.</summary>
+		/// <summary>A new user's share that invites the address, who may add to it, with the photo uploaded.</summary>
 		public void ShareWith (string user, string share, string invite, string photo)
 		{
 			GalleryServerFixture.SignUpAndIn(user, user + "@example.com", "secret");
 			using (WebClientManager web = new WebClientManager()) {
 				Assert.True(new ResponseParser(web.DoCreateShare(user + "@example.com", share, string.Empty, invite, "Look", "Hello",
-					"1", "0", 0, string.Empty, string.Empty, string.Empty, true, false, 3)).isValidStatus());
+					"3", "0", 0, string.Empty, string.Empty, string.Empty, true, false, 3)).isValidStatus());
 				Assert.True(new ResponseParser(web.DoUploadFile(user, share, photo, string.Empty, string.Empty, string.Empty, 3)).isValidStatus());
 			}
 		}
@@ -546,17 +611,46 @@ namespace Gartelix.Tests
 		public void ChangePermissionReachesServer ()
 		{
 			string name = OwnShare();
-			// the wizard made the circle on the server with its default: the people invited may add
-			Assert.True(SharePermission(name) == "3", SharePermission(name));
+			// the wizard made the circle on the server with its defaults: only the people invited view it, and they may add
+			Assert.Equal("0/3", ServerPermissions(name));
 
-			Assert.Equal("1", mDriver.SetAddPermission(mHost.User, name, false));
-			Assert.Equal("1", SharePermission(name));
+			Assert.Equal("shown 13, cache 1/1, db 1/1", mDriver.ChangePermissions(mHost.User, name, 2, 4));
+			Assert.Equal("1/1", ServerPermissions(name));
+			Assert.Equal("shown 24, cache 0/3, db 0/3", mDriver.ChangePermissions(mHost.User, name, 1, 3));
+			Assert.Equal("0/3", ServerPermissions(name));
 		}
 
-		string SharePermission (string name)
+		string ServerPermissions (string name)
 		{
-			using (WebClientManager web = new WebClientManager())
-				return new ResponseParser(web.DoGetShareSummary(mHost.User, name, 1)).getShareInfo()[0].share_perm;
+			using (WebClientManager web = new WebClientManager()) {
+				ShareSummary summary = new ResponseParser(web.DoGetShareSummary(mHost.User, name, 1)).getShareInfo()[0];
+				return summary.is_public + "/" + summary.share_perm;
+			}
+		}
+
+		[Fact]
+		public void AddPhotosToCircleUploadsThem ()
+		{
+			string name = OwnShare();
+			mDriver.AddFiles(mHost.User, name, Path.Combine(NewPhotoFolder("reef.jpg"), "reef.jpg"));
+			Assert.True(WaitDigest(mHost.User, name, "reef.jpg", true, 90), Digest(mHost.User, name));
+		}
+
+		[Fact]
+		public void SearchShowsMatchingFiles ()
+		{
+			string name = OwnShare();
+			Assert.True(WaitDigest(mHost.User, name, "palm.jpg", true, 90));
+			mDriver.ShowShare(mHost.User, name, 2, 30);
+			string tagged = mDriver.Preview(), tag = Unique("red");
+			mDriver.AddNotes(string.Empty, tag, 3);
+			mDriver.ShowShare(mHost.User, name, 2, 30);
+
+			Assert.Equal(new[] { tagged + ".jpg" }, mDriver.Search(tag.ToUpper(), GallerySearchOptions.All));
+			Assert.Equal(new[] { tagged + ".jpg" }, mDriver.Search(tag, GallerySearchOptions.Tag));
+			Assert.Empty(mDriver.Search(tag, GallerySearchOptions.Filename));
+			Assert.Equal(new[] { "dune.jpg" }, mDriver.Search("dune", GallerySearchOptions.Filename));
+			Assert.Empty(mDriver.Search("zzz", GallerySearchOptions.All));
 		}
 
 		[Fact]
@@ -586,6 +680,15 @@ namespace Gartelix.Tests
 				Thread.Sleep(1000);
 			Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(downloaded[0]));
 			Assert.Contains("harbour.jpg", mDriver.ShowShare(bob, share, 1, 60));
+
+			// the invitee may add to it
+			mDriver.AddFiles(bob, share, Path.Combine(NewPhotoFolder("quay.jpg"), "quay.jpg"));
+			Assert.True(WaitDigest(bob, share, "quay.jpg", true, 90), Digest(bob, share));
+			// the invitation, in the user's news feed, is kept in the gallery database (it is polled once a minute)
+			until = DateTime.Now.AddSeconds(70);
+			while (Array.IndexOf(mDriver.StoredFeeds(), "311 " + share) < 0 && DateTime.Now < until)
+				Thread.Sleep(1000);
+			Assert.Contains("311 " + share, mDriver.StoredFeeds());
 		}
 
 		[Fact]

@@ -754,6 +754,15 @@ namespace Gartelix.Client.AutoShare
 
                 AutoShareShell.Instance.Facade.AddJob(ruleConfig, rules);
                 SubscribeShareName(shareOwner, shareName);
+                // the server counts the user among the share's members from now on (as the subscribe panel tells it)
+                Subscription subscription = new Subscription();
+                subscription.owner_name = shareOwner;
+                subscription.share_names.Add(shareName);
+                using (WebClientManager client = new WebClientManager())
+                {
+                    client.DoUpdateSubscription("POST", ConfigManager.Instance.UserName, ConfigManager.Instance.ClientEmail,
+                        new ResponseParser().getSubscriptionObject(new List<Subscription>(new Subscription[] { subscription })), 3);
+                }
                 return true;
             }
             catch (Exception ex)

@@ -55,7 +55,7 @@ namespace Gartelix.Client.AutoShare
 			this.mLeftPanel.Dock = DockStyle.Left;
 			this.mLeftPanel.Width = 240;
 			this.mShareTool.Dock = DockStyle.Top;
-			this.mShareTool.Height = 26;
+			this.mShareTool.Height = 50;
 			this.mLeftNavigation.Dock = DockStyle.Fill;
 			this.mLeftPanel.Controls.Add(this.mLeftNavigation);
 			this.mLeftPanel.Controls.Add(this.mShareTool);
@@ -321,6 +321,7 @@ namespace Gartelix.Client.AutoShare
 			mGallery.ShareJoinRequestInvoked += new ShareJoinRequestHandler(mGallery_ShareJoinRequestInvoked);
 			mGallery.OnUpdateSendStatus += new UpdateSendStatusHandler(UpdateStatusMessage);
 			mGallery.OnGalleryActionClicked += delegate(GalleryActionOptions option) { DoShareAction(mSelectedShare, option); };
+			mGallery.OnGallerySearchClicked += new GallerySearchHandler(mGallery_OnGallerySearchClicked);
 		}
 
 		/// <summary>The user's own circles and those shared with the user, from the gallery database.</summary>
@@ -418,13 +419,14 @@ namespace Gartelix.Client.AutoShare
 			}
 			ShareSummary summary = shareCtrl.ShareSummaryInfo;
 			bool own = summary.user_name == ConfigManager.Instance.UserName;
-			ShareType shareType = summary.is_public == "0" ? ShareType.Public : ShareType.Private;
+			ShareType shareType = summary.is_public == "1" ? ShareType.Public : ShareType.Private;
 			// the permissions form calls "people I invite may add" Specific, the gallery database "3" (Member), and "only me" "1" (Viewer)
 			SharePermission sharePerm = summary.share_perm == "3" ? SharePermission.Specific : SharePermission.Private;
 			switch (option)
 			{
 				case GalleryActionOptions.AddFiles:
-					using (AddMoreFilesForm form = new AddMoreFilesForm(shareType, sharePerm, shareCtrl.Task))
+					// the form hands the files back on CAN_COMPLETE: the owner's, and the invitees' where they may add ("3")
+					using (AddMoreFilesForm form = new AddMoreFilesForm(shareType, own || summary.share_perm == "3" ? SharePermission.CAN_COMPLETE : SharePermission.Viewer, shareCtrl.Task))
 					{
 						if (form.ShowDialog(this) == DialogResult.OK && form.GalleryFileMetadataList != null)
 						{
@@ -540,6 +542,29 @@ namespace Gartelix.Client.AutoShare
 				String.Format("<f><te>{0}</te><t>{1}</t><re>{2}</re><r>{3}</r><fe>{4}</fe><fs>{5}</fs><fst>{6}</fst></f>",
 					photo.TagsEnabled, photo.Tags, photo.RatingEnabled, photo.Rating, photo.SizeEnabled, photo.Filesize, photo.FileSizeOptions);
 			mShell.UpdateShareFilter(photo.ShareOwner, photo.ShareName, Convert.ToInt32(photo.FilterOption), filterText);
+		}
+
+		/// <summary>The gallery's search: the selected circle's files in the gallery cache whose name, comments, ratings or tags (All: any of them) hold the text.</summary>
+		private void mGallery_OnGallerySearchClicked(string searchText, GallerySearchOptions option)
+		{
+			List<GalleryFileInfo> found = new List<GalleryFileInfo>();
+			List<GalleryFileInfo> files = mSelectedShare == null ? null : GalleryCacheManager.Instance.GetShareFilesList(
+				GalleryCacheManager.Instance.GetSharingCircleId(mSelectedShare.ShareSummaryInfo.share_name, mSelectedShare.ShareSummaryInfo.user_name));
+			foreach (GalleryFileInfo file in files ?? new List<GalleryFileInfo>())
+			{
+				List<string> texts = new List<string>();
+				if (option == GallerySearchOptions.All || option == GallerySearchOptions.Filename)
+					texts.Add(file.FileName);
+				if ((option == GallerySearchOptions.All || option == GallerySearchOptions.Comment) && file.GalleryCommentInfo != null)
+					texts.AddRange(file.GalleryCommentInfo.ConvertAll(delegate(GalleryCommentInfo comment) { return comment.Commenttext; }));
+				if ((option == GallerySearchOptions.All || option == GallerySearchOptions.Rating) && file.GalleryRatingInfo != null)
+					texts.AddRange(file.GalleryRatingInfo.ConvertAll(delegate(GalleryRatingInfo rating) { return rating.RatingValue.ToString(); }));
+				if ((option == GallerySearchOptions.All || option == GallerySearchOptions.Tag) && file.GalleryTagInfo != null)
+					texts.AddRange(file.GalleryTagInfo.ConvertAll(delegate(GalleryTagInfo tag) { return tag.TagText; }));
+				if (texts.Exists(delegate(string text) { return text != null && text.IndexOf(searchText, StringComparison.OrdinalIgnoreCase) >= 0; }))
+					found.Add(file);
+			}
+			mGallery.PopulateGalleryImages(found, found.Count, true);
 		}
 
 		private void mGallery_OnDeleteFileItem(GalleryFileInfo fileInfo)

@@ -525,9 +525,9 @@ namespace Gartelix.Client.AutoShare
                         wcManager.IsTimoutIncreased = true;
                         wcManager.SetInitialTimeout(60 * 1000);
                         // The permission is sent as "3" for Member and "1" otherwise. The share
-                        // type is sent as "0" for a public share and "1" otherwise.
+                        // type is sent as "1" for a public share and "0" otherwise, as the create path has it.
                         jsonResponse = wcManager.DoCreateShare(string.Empty, shareName, string.Empty, string.Empty, string.Empty,
-                                                                        string.Empty, (sharePerm == SharePermission.Member) ? "3" : "1", (shareType == ShareType.PublicShare) ? "0" : "1");
+                                                                        string.Empty, (sharePerm == SharePermission.Member) ? "3" : "1", (shareType == ShareType.PublicShare) ? "1" : "0");
                     }
 
                     if (!string.IsNullOrEmpty(jsonResponse))

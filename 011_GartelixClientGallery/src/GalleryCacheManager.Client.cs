@@ -253,7 +253,7 @@ namespace Gartelix.Client.Gallery
 			}
 		}
 
-		/// <summary>The same codes the gallery database keeps: is_public "0" public, share_perm "1" viewer, "3" member.</summary>
+		/// <summary>The same codes the gallery database keeps: is_public "1" public, share_perm "1" viewer, "3" member.</summary>
 		public void UpdateSharePermission( long shareId, string shareName, string userName, ShareType shareType, SharePermission sharePerm )
 		{
 			lock( mCacheLock )
@@ -261,7 +261,7 @@ namespace Gartelix.Client.Gallery
 				GallerySharingCircle circle = FindCircle( userName, shareName );
 				if( circle != null )
 				{
-					circle.ShareSummaryInfo.is_public = ( shareType == ShareType.Public ) ? "0" : "1";
+					circle.ShareSummaryInfo.is_public = ( shareType == ShareType.Public ) ? "1" : "0";
 					circle.ShareSummaryInfo.share_perm = ( sharePerm == SharePermission.Viewer ) ? "1" : "3";
 				}
 			}

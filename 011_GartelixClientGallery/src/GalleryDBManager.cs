@@ -203,7 +203,7 @@ namespace Gartelix.Client.Gallery
 			if( shareId != -1 )
 			{
 				//Set ispublic and shareperm tag to the sharing circle table.
-				string isPublic = ( shareType == ShareType.Public ) ? "0" : "1";
+				string isPublic = ( shareType == ShareType.Public ) ? "1" : "0";
 				// Every permission other than Viewer is stored as "3".
 				string shareperm = ( sharePerm == SharePermission.Viewer ) ? "1" : "3"; // 1 is Viewer and 3 is Admin.
 				using( IDbCommand cmd = conn.CreateCommand( ) )

@@ -6,8 +6,7 @@ namespace Gartelix.Client.Gallery
 
     /// <summary>
     /// Toolbar panel with Create and Join picture buttons that raises ToolbarButtonClicked with the
-    /// chosen GalleryToolbarOptions value. The Join button and the separator start hidden, so only
-    /// Create is shown at first.
+    /// chosen GalleryToolbarOptions value, with the captions "Create" and "Join" under them.
     /// </summary>
     public class ShareToolCtrl : UserControl
     {
@@ -104,7 +103,6 @@ namespace Gartelix.Client.Gallery
 			this.superTooltip1.SetSuperTooltip(this.btnJoinShare, new DevComponents.DotNetBar.SuperTooltipInfo("Join Sharing Circle", "", "Click here to join a Sharing Circle", null, null, (DevComponents.DotNetBar.eTooltipColor)16));
 			this.btnJoinShare.TabIndex = 1;
 			this.btnJoinShare.TabStop = false;
-			this.btnJoinShare.Visible = false;
 			this.btnJoinShare.Click += new System.EventHandler(this.btnJoinShare_Click);
 			// 
 			// btnAddShare
@@ -131,7 +129,6 @@ namespace Gartelix.Client.Gallery
 			this.btnSep.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 			this.btnSep.TabIndex = 2;
 			this.btnSep.TabStop = false;
-			this.btnSep.Visible = false;
 			// 
 			// embosedLabel2
 			// 

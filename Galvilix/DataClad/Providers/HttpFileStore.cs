@@ -18,16 +18,16 @@ namespace Galvilix.DataClad.Providers
 		private readonly string mShareName;
 		private WebClientManager mTransfer;
 
-		/// <param name="shareId">The share's name, or its feed address (…/rss/{owner}/{share}).</param>
+		/// <param name="shareId">The share's name, or its feed path or address (rss/{owner}/{share}, …/rss/{owner}/{share}).</param>
 		public HttpFileStore(string serverUrl, string userName, string shareId)
 		{
 			mServerUrl = serverUrl;
 			mUserName = userName;
 			mShareName = shareId ?? string.Empty;
-			int rss = mShareName.IndexOf("/rss/", StringComparison.OrdinalIgnoreCase);
+			int rss = ("/" + mShareName).IndexOf("/rss/", StringComparison.OrdinalIgnoreCase);
 			if (rss >= 0)
 			{
-				string[] parts = mShareName.Substring(rss + 5).Split('/');
+				string[] parts = mShareName.Substring(rss + 4).Split('/');
 				mShareName = Uri.UnescapeDataString(parts[parts.Length - 1]);
 			}
 		}
