@@ -634,6 +634,7 @@ namespace Gartelix.Tests
 			string name = OwnShare();
 			mDriver.AddFiles(mHost.User, name, Path.Combine(NewPhotoFolder("reef.jpg"), "reef.jpg"));
 			Assert.True(WaitDigest(mHost.User, name, "reef.jpg", true, 90), Digest(mHost.User, name));
+			Assert.Contains("reef.jpg", mDriver.ShowShare(mHost.User, name, 3, 60));
 		}
 
 		[Fact]
@@ -684,6 +685,7 @@ namespace Gartelix.Tests
 			// the invitee may add to it
 			mDriver.AddFiles(bob, share, Path.Combine(NewPhotoFolder("quay.jpg"), "quay.jpg"));
 			Assert.True(WaitDigest(bob, share, "quay.jpg", true, 90), Digest(bob, share));
+			Assert.Contains("quay.jpg", mDriver.ShowShare(bob, share, 2, 60));
 			// the invitation, in the user's news feed, is kept in the gallery database (it is polled once a minute)
 			until = DateTime.Now.AddSeconds(70);
 			while (Array.IndexOf(mDriver.StoredFeeds(), "311 " + share) < 0 && DateTime.Now < until)
