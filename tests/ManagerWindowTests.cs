@@ -215,10 +215,18 @@ namespace Gartelix.Tests
 			return string.Format("shown {0}, cache {1}/{2}, db {3}/{4}", shown, cached.is_public, cached.share_perm, stored.is_public, stored.share_perm);
 		}
 
-		/// <summary>The circle menu's "Add Photos or Videos", given the files, then OK.</summary>
+		/// <summary>The circle menu's "Add Photos or Videos" (a right click on the circle), given the files, then OK.</summary>
 		public void AddFiles (string owner, string share, params string[] files)
 		{
-			AddMoreFilesForm form = OpenFromMenu<AddMoreFilesForm>(owner, share, GalleryActionOptions.AddFiles);
+			ShareTitleCtrlEx row = ShareRow(owner, share);
+			ToolStripMenuItem item = (ToolStripMenuItem)Get(row, "mnuAddPhotos");
+			if (!Ui(delegate {
+				Call(row, "ShareTitleCtrlEx_MouseDown", row, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+				return item.Enabled;
+			}))
+				throw new InvalidOperationException("Add Photos or Videos is disabled");
+			mShell.BeginInvoke(new MethodInvoker(item.PerformClick));
+			AddMoreFilesForm form = WaitForm<AddMoreFilesForm>(20);
 			CreateSharingCircleCtrl drop = (CreateSharingCircleCtrl)Get(form, "mCreateSharingCircleCtrl");
 			Ui(delegate { Call(drop, "DragAndDropFiles", new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)); });
 			// the files are added by a thread of the form's control
@@ -331,6 +339,25 @@ namespace Gartelix.Tests
 			return names;
 		}
 
+		/// <summary>Files dropped onto the circle's gallery; false when the gallery refuses them.</summary>
+		public bool DropOnGallery (params string[] files)
+		{
+			Control panel = (Control)Get(Gallery, "mShareGalleryPanel");
+			return Ui(delegate {
+				DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+				Call(Gallery, "mShareGalleryPanel_DragEnter", panel, e);
+				if (!panel.AllowDrop || e.Effect == DragDropEffects.None)
+					return false;
+				Call(Gallery, "mShareGalleryPanel_DragDrop", panel, e);
+				return true;
+			});
+		}
+
+		public bool GalleryAddFilesShown ()
+		{
+			return Ui(delegate { return ((Control)Get(Get(Gallery, "topHoverCtrlOne1"), "mAddFilesButton")).Visible; });
+		}
+
 		public bool HasShell {
 			get { return mShell != null; }
 		}
@@ -403,7 +430,7 @@ namespace Gartelix.Tests
 				ListBox list = (ListBox)Get(wizard.mJoinSharingCircleCtrl, "mSharesList");
 				List<string> offered = new List<string>();
 				foreach (ShareSummary summary in list.Items) {
-					offered.Add(summary.user_name + "/" + summary.share_name);
+					offered.Add(summary.user_name + "/" + list.GetItemText(summary));
 					if (summary.user_name == owner && summary.share_name == share)
 						list.SelectedItem = summary;
 				}
@@ -476,7 +503,17 @@ namespace Gartelix.Tests
 			using (WebClientManager web = new WebClientManager()) {
 				Assert.True(new ResponseParser(web.DoCreateShare(user + "@example.com", share, string.Empty, invite, "Look", "Hello",
 					"3", "0", 0, string.Empty, string.Empty, string.Empty, true, false, 3)).isValidStatus());
+				// the client keeps one news item per circle and second: the invitation and the upload are a second apart
+				Thread.Sleep(1100);
 				Assert.True(new ResponseParser(web.DoUploadFile(user, share, photo, string.Empty, string.Empty, string.Empty, 3)).isValidStatus());
+			}
+		}
+
+		/// <summary>The user's share, now with only its owner adding ("Only you", share_perm "1").</summary>
+		public void LetOnlyOwnerAdd (string user, string share)
+		{
+			using (WebClientManager web = new WebClientManager()) {
+				Assert.True(new ResponseParser(web.DoCreateShare(user + "@example.com", share, string.Empty, string.Empty, string.Empty, string.Empty, "1", "0")).isValidStatus());
 			}
 		}
 	}
@@ -669,7 +706,8 @@ namespace Gartelix.Tests
 		{
 			string bob = Unique("bob"), share = Unique("Port");
 			string photo = Path.Combine(NewPhotoFolder("harbour.jpg"), "harbour.jpg");
-			OtherUser.Start(mServer.BaseUrl).ShareWith(bob, share, mHost.User + "@example.com", photo);
+			OtherUser other = OtherUser.Start(mServer.BaseUrl);
+			other.ShareWith(bob, share, mHost.User + "@example.com", photo);
 			// the client's background pass over the server brings the invitation into the left navigation
 			mHost.Driver.RunServerSync();
 
@@ -682,10 +720,19 @@ namespace Gartelix.Tests
 			Assert.Equal(File.ReadAllBytes(photo), File.ReadAllBytes(downloaded[0]));
 			Assert.Contains("harbour.jpg", mDriver.ShowShare(bob, share, 1, 60));
 
-			// the invitee may add to it
+			// the invitee may add to it: the gallery shows Add Files, the circle menu's Add Photos is enabled
+			Assert.True(mDriver.GalleryAddFilesShown());
 			mDriver.AddFiles(bob, share, Path.Combine(NewPhotoFolder("quay.jpg"), "quay.jpg"));
 			Assert.True(WaitDigest(bob, share, "quay.jpg", true, 90), Digest(bob, share));
-			Assert.Contains("quay.jpg", mDriver.ShowShare(bob, share, 2, 60));
+			Assert.True(mDriver.DropOnGallery(Path.Combine(NewPhotoFolder("pier.jpg"), "pier.jpg")), "the drop was refused");
+			Assert.True(WaitDigest(bob, share, "pier.jpg", true, 90), Digest(bob, share));
+			Assert.Contains("quay.jpg", mDriver.ShowShare(bob, share, 3, 60));
+			// once the owner lets only herself add, the next pass takes both away
+			other.LetOnlyOwnerAdd(bob, share);
+			mHost.Driver.RunServerSync();
+			mDriver.ShowShare(bob, share, 3, 10);
+			Assert.False(mDriver.GalleryAddFilesShown());
+			Assert.False(mDriver.DropOnGallery(photo));
 			// the invitation, in the user's news feed, is kept in the gallery database (it is polled once a minute)
 			until = DateTime.Now.AddSeconds(70);
 			while (Array.IndexOf(mDriver.StoredFeeds(), "311 " + share) < 0 && DateTime.Now < until)

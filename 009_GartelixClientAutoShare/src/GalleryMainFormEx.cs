@@ -396,6 +396,9 @@ namespace Gartelix.Client.AutoShare
 				return;
 			}
 			mGallery.EnableGalleryNavigation(summary, true);
+			// drops: always into the user's own circle, into another's when the server lets the user upload
+			mGallery.UpdateSharePermission(summary.user_name == ConfigManager.Instance.UserName ? AutoShareTask.UPDATE_SHARE : AutoShareTask.REMOVE_SHARE,
+				summary.is_public, summary.share_perm, summary.can_upload);
 			mGallery.ClearGalleryImages();
 			mGallery.ShowGalleryImagesPanel();
 			List<GalleryFileInfo> files = GalleryCacheManager.Instance.GetShareFilesList(GalleryCacheManager.Instance.GetSharingCircleId(summary.share_name, summary.user_name));
@@ -508,6 +511,8 @@ namespace Gartelix.Client.AutoShare
 				if (shareCtrl != null && shareCtrl.ShareName == summary.share_name)
 				{
 					shareCtrl.ShareGuid = planGuid;
+					// a member now: whether the user may add is the server's answer after the join
+					shareCtrl.ShareSummaryInfo.can_upload = ShareMan.SingleInstance.GetShareStatus(summary.share_name, summary.user_name, shareCtrl.ShareSummaryInfo).can_upload;
 					shareCtrl.UpdateShareDetails();
 					shareCtrl.LoadAndUpdateShareController();
 					ShowShare(shareCtrl, shareCtrl.GetShareListInfo());

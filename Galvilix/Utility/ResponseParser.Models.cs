@@ -21,7 +21,8 @@ namespace Galvilix.Utility
 		}
 
 		public string share_guid;
-		public string share_name;
+		/// <summary>A property, so that a list's DisplayMember shows it.</summary>
+		public string share_name { get; set; }
 		/// <summary>The owner's user name.</summary>
 		public string user_name;
 		public string share_owner;
@@ -29,7 +30,7 @@ namespace Galvilix.Utility
 		public string description;
 		public string subject;
 		public string message;
-		/// <summary>"1": members add files and invite; "3": members may also share onwards (community access).</summary>
+		/// <summary>"1": members only view; "3": members may also add files.</summary>
 		public string share_perm;
 		/// <summary>"1" or "0" as the creator sent it.</summary>
 		public string is_public;

@@ -462,7 +462,7 @@ namespace GalleryServer
 			summary["message"] = share.message;
 			summary["share_perm"] = share.share_perm;
 			summary["is_public"] = share.is_public;
-			summary["can_upload"] = mState.CanUpload(share, mUser) ? "1" : "0";
+			summary["can_upload"] = mState.CanUpload(share, mUser) ? "true" : "false";
 			summary["has_joined"] = owner || (me != null && me.has_joined == 1) ? "1" : "0";
 			summary["is_invited"] = me != null ? "1" : "0";
 			summary["auto_join"] = me != null && me.has_joined == 0 ? "1" : "0";

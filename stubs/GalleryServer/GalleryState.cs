@@ -217,11 +217,11 @@ namespace GalleryServer
 			return user != null && string.Equals(share.owner, user.user_name, StringComparison.OrdinalIgnoreCase);
 		}
 
-		/// <summary>The owner, or a member who joined.</summary>
+		/// <summary>The owner, or a member who joined a share whose share_perm ("3") lets members add.</summary>
 		public bool CanUpload (Share share, User user)
 		{
 			Recipient recipient = FindRecipient(share, user);
-			return IsOwner(share, user) || (recipient != null && recipient.has_joined == 1);
+			return IsOwner(share, user) || (recipient != null && recipient.has_joined == 1 && share.share_perm == "3");
 		}
 
 		public void AddNews (string feed, string shareGuid, string userName, Dictionary<string, object> item)
