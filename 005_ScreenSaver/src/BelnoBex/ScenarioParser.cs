@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Xml;
 
 namespace BelnoBex
@@ -321,9 +322,9 @@ namespace BelnoBex
                                     p.name = attrib.Value;
                                     break;
                                 case "size":
-                                    // Double.Parse uses the current culture, so a value like "0.5"
-                                    // fails where the decimal separator is a comma.
-                                    p.size = Double.Parse(attrib.Value);
+                                    // Parsed with the invariant culture, so "0.5" reads the same
+                                    // whatever the local decimal separator.
+                                    p.size = Double.Parse(attrib.Value, CultureInfo.InvariantCulture);
                                     break;
 
                             }
@@ -428,10 +429,10 @@ namespace BelnoBex
                                                 switch (attrib.Name)
                                                 {
                                                     case "from":
-                                                        aniSize.fromSize = Double.Parse(attrib.Value);
+                                                        aniSize.fromSize = Double.Parse(attrib.Value, CultureInfo.InvariantCulture);
                                                         break;
                                                     case "to":
-                                                        aniSize.toSize = Double.Parse(attrib.Value);
+                                                        aniSize.toSize = Double.Parse(attrib.Value, CultureInfo.InvariantCulture);
                                                         break;
                                                     case "duration":
                                                         aniSize.duration = Int32.Parse(attrib.Value);
@@ -455,10 +456,10 @@ namespace BelnoBex
                                                 switch (attrib.Name)
                                                 {
                                                     case "from":
-                                                        aniOpacity.fromOpacity = Double.Parse(attrib.Value);
+                                                        aniOpacity.fromOpacity = Double.Parse(attrib.Value, CultureInfo.InvariantCulture);
                                                         break;
                                                     case "to":
-                                                        aniOpacity.toOpacity = Double.Parse(attrib.Value);
+                                                        aniOpacity.toOpacity = Double.Parse(attrib.Value, CultureInfo.InvariantCulture);
                                                         break;
                                                     case "duration":
                                                         aniOpacity.duration = Int32.Parse(attrib.Value);
@@ -487,8 +488,8 @@ namespace BelnoBex
         // parse root 'Gartelix' element node to Scenarios, Sequencesets and Motions
         private bool parseGartelixElement(XmlNode node)
         {
-            // Returns false when there are no children. Unrecognised elements leave the previous
-            // result unchanged. The loop stops at the first false result, which in practice only a
+            // Returns false when nothing was parsed. Unrecognised elements, such as comments, are
+            // skipped. The loop stops at the first false result, which in practice only a
             // nested SlideshowML with no usable content returns.
             bool result = false;
             XmlNodeList itemList = node.ChildNodes;
@@ -513,6 +514,8 @@ namespace BelnoBex
                     case "motion":
                         result = parseMotion(item);
                         break;
+                    default:
+                        continue;
                 }
                 if (!result)
                 {

@@ -250,8 +250,8 @@ namespace BelnoBex
         }
 
         /// <summary>
-        /// Walks top-level children and nested SlideshowML groups; stops at the first false result,
-        /// and returns false when there are no children at all.
+        /// Walks top-level children and nested SlideshowML groups; skips other elements, stops at the
+        /// first false result, and returns false when nothing was parsed.
         /// </summary>
         private bool parseGartelixElement( XmlNode node ) {
             bool isSuccess = false;
@@ -270,9 +270,10 @@ namespace BelnoBex
                     case "motion":
                         isSuccess = parseMotion( childNode );
                         break;
+                    default:
+                        continue;
                 }
-                // Elements with other names leave isSuccess unchanged, so an unknown element
-                // passes only if something before it succeeded.
+                // Elements with other names, such as comments, are skipped.
                 if ( !isSuccess ) break;
             }
             return isSuccess;
