@@ -6,20 +6,23 @@ using System.Globalization;
 namespace Gartelix.Server.Providers
 {
     /// <summary>
-    /// Equality goes through CaseInsensitiveComparer under the given culture, but hashing
-    /// lowercases with the current culture, so the two can disagree.
+    /// Equality goes through CaseInsensitiveComparer under the given culture, and hashing
+    /// lowercases with that same culture.
     /// </summary>
     public class CultureComparer : IEqualityComparer
     {
         public CaseInsensitiveComparer myComparer;
+        private TextInfo myTextInfo;
         public CultureComparer()
         {
             myComparer = CaseInsensitiveComparer.DefaultInvariant;
+            myTextInfo = CultureInfo.InvariantCulture.TextInfo;
         }
 
         public CultureComparer(CultureInfo myCulture)
         {
             myComparer = new CaseInsensitiveComparer(myCulture);
+            myTextInfo = myCulture.TextInfo;
         }
 
         public bool Equals(object x, object y)
@@ -31,7 +34,7 @@ namespace Gartelix.Server.Providers
         public int GetHashCode(Object obj)
         {
             // Throws on a null key.
-            return obj.ToString().ToLower().GetHashCode();
+            return myTextInfo.ToLower(obj.ToString()).GetHashCode();
         }
 
     }
