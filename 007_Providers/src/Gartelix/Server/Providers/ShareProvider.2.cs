@@ -295,7 +295,7 @@ namespace Gartelix.Server.Providers
                 if (preconfigtype == AutoShareTask.Upload.ToString())
                 {
                     string checkhttp = mShareId.ToLower();
-                    if (!checkhttp.StartsWith("http://"))
+                    if (!checkhttp.StartsWith("http://") && !checkhttp.StartsWith("https://"))
                     {
                         // Drop one leading slash so the format below does not produce a double
                         // slash. For example, "/abc" becomes ".../rss/abc".
@@ -872,11 +872,6 @@ namespace Gartelix.Server.Providers
                 {
                     if (File.Exists(tempFile))
                     {
-                        if (File.Exists(localFileFullPath))
-                        {
-                            File.Delete(localFileFullPath);
-                        }
-
                         if (!System.IO.Directory.Exists(downloadFolder))
                         {
                             System.IO.Directory.CreateDirectory(downloadFolder);
@@ -911,8 +906,12 @@ namespace Gartelix.Server.Providers
 
                         if (checkDownload.Length > 0)
                         {
-                            // File.Move fails if the target exists. The earlier delete of
-                            // localFileFullPath makes the move possible.
+                            // File.Move fails if the target exists. The delete of
+                            // localFileFullPath just before makes the move possible.
+                            if (File.Exists(localFileFullPath))
+                            {
+                                File.Delete(localFileFullPath);
+                            }
                             File.Move(tempFile, localFileFullPath);
                             FileInstance curInst = GetNewFileInstance(localFileFullPath);
                             // The manifest write time is set to the feed publish time, so later
