@@ -808,7 +808,7 @@ namespace Gartelix.Server.Providers
 
                 if (videoRatingEnabled)
                 {
-                    rating = s.GetSettingStr("VideoFilter", "StarRating", SpecialPaths.GetSpecialPath("[GartelixShare]"));
+                    rating = s.GetSettingStr("VideoFilter", "VideoStarRating", SpecialPaths.GetSpecialPath("[GartelixShare]"));
                     tmpSelectedVideoRating.Rating = Convert.ToDouble(rating);
                 }
 
@@ -1765,6 +1765,10 @@ namespace Gartelix.Server.Providers
                 lstShareSummary = parser.getShareSummary();
                 if ((lstShareSummary != null) && (lstShareSummary.Count > 0))
                 {
+                    if (mShareSummaryList == null)
+                    {
+                        mShareSummaryList = new List<ShareSummary>();
+                    }
                     foreach (ShareSummary info in lstShareSummary)
                     {
                         // The summaries are appended, not replaced, so GetNodeSummary can find the
@@ -2054,9 +2058,9 @@ namespace Gartelix.Server.Providers
                             if ((((NodeSummary)node.Tag).ImageCount != null) && (((NodeSummary)node.Tag).VideoCount != null) && (((NodeSummary)node.Tag).ImageSize != null) && (((NodeSummary)node.Tag).VideoSize != null))
                             {
                                 mPhotoCount = Convert.ToInt64(((NodeSummary)node.Tag).ImageCount);
-                                mPhotoSize = (long)GetSizeInMB(Convert.ToInt64(((NodeSummary)node.Tag).ImageSize));
+                                mPhotoSize = Convert.ToInt64(((NodeSummary)node.Tag).ImageSize);
                                 mVideoCount = Convert.ToInt64(((NodeSummary)node.Tag).VideoCount);
-                                mVideoSize = (long)GetSizeInMB(Convert.ToInt64(((NodeSummary)node.Tag).VideoSize));
+                                mVideoSize = Convert.ToInt64(((NodeSummary)node.Tag).VideoSize);
 
                                 // Shows the filtered figures loaded from settings against the
                                 // totals just taken from the node summary.
