@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
+using System.Globalization;
 using System.IO;
 
 namespace BelnoBex
@@ -122,7 +123,7 @@ namespace BelnoBex
                                     photo.name = att.Value;
                                     break;
                                 case "size":
-                                    photo.size = double.Parse(att.Value);
+                                    photo.size = double.Parse(att.Value, CultureInfo.InvariantCulture);
                                     break;
                             }
                         }
@@ -209,10 +210,10 @@ namespace BelnoBex
                                                 // "from"/"to" here mean size; the same names under
                                                 // opacity mean opacity, so the element name picks
                                                 // the field.
-                                                animationS.fromSize = double.Parse(att.Value);
+                                                animationS.fromSize = double.Parse(att.Value, CultureInfo.InvariantCulture);
                                                 break;
                                             case "to":
-                                                animationS.toSize = double.Parse(att.Value);
+                                                animationS.toSize = double.Parse(att.Value, CultureInfo.InvariantCulture);
 								                break;
                                             case "duration":
                                                 animationS.duration = int.Parse(att.Value);
@@ -229,10 +230,10 @@ namespace BelnoBex
                                             switch (att.Name)
                                             {
                                                 case "from":
-                                                    animationO.fromOpacity = double.Parse(att.Value);
+                                                    animationO.fromOpacity = double.Parse(att.Value, CultureInfo.InvariantCulture);
                                                     break;
                                                 case "to":
-                                                    animationO.toOpacity = double.Parse(att.Value);
+                                                    animationO.toOpacity = double.Parse(att.Value, CultureInfo.InvariantCulture);
                                                     break;
                                                 case "duration":
                                                     animationO.duration = int.Parse(att.Value);
