@@ -150,7 +150,7 @@ namespace SlideshowEngine
 		}
 
 		/// <summary>
-		/// Each non-primary screen gets a cover window sized to its bounds in screen pixels.
+		/// Each non-primary screen gets a cover window sized to its bounds in device-independent units.
 		/// </summary>
 		void CoverOtherScreens()
 		{
@@ -164,10 +164,17 @@ namespace SlideshowEngine
 
 				System.Drawing.Rectangle bounds = screen.Bounds;
 
-				cover.Left = bounds.Left;
-				cover.Top = bounds.Top;
-				cover.Width = bounds.Width;
-				cover.Height = bounds.Height;
+				double scaleX = 1.0;
+				double scaleY = 1.0;
+				using ( System.Drawing.Graphics g = System.Drawing.Graphics.FromHwnd( IntPtr.Zero ) ) {
+					scaleX = 96.0 / g.DpiX;
+					scaleY = 96.0 / g.DpiY;
+				}
+
+				cover.Left = bounds.Left * scaleX;
+				cover.Top = bounds.Top * scaleY;
+				cover.Width = bounds.Width * scaleX;
+				cover.Height = bounds.Height * scaleY;
 
 				cover.Show();
 			}
