@@ -129,6 +129,7 @@ namespace Gartelix.Client.AutoShare {
 			// for this culture. A missing CurrentUICulture setting throws here.
 			Thread.CurrentThread.CurrentUICulture = new CultureInfo(ConfigurationManager.AppSettings["CurrentUICulture"]);
 			InitializeComponent();
+			DoBranding();
 			// The resource string supplies the format and the build version fills its {0}
 			// placeholder.
 			mVersion.Text = string.Format(resourcesFormStrings.GetString("AboutMessageVersion.Text"), VersionInfo.GetBuildVersion());
