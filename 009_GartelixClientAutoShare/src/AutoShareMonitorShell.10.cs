@@ -192,6 +192,8 @@ namespace Gartelix.Client.AutoShare
                         break;
                     }
 
+                    try
+                    {
                     string summarizeShareResponse = string.Empty;
                     using (WebClientManager webClient = new WebClientManager())
                     {
@@ -262,6 +264,12 @@ namespace Gartelix.Client.AutoShare
                                 }                                
                             }                            
                         }                        
+                    }
+
+                    }
+                    catch (Exception ex)
+                    {
+                        DBG.ERROR(ex.ToString());
                     }
 
                     // Sleeps 10 min = 600000 ms between passes. Disposal is checked only after the
@@ -342,7 +350,7 @@ namespace Gartelix.Client.AutoShare
 
                             // The feed is expected to list the newest item first. The first parsed
                             // item's timestamp becomes the starting mark, and the loop stops at
-                            // the first item whose mark is no newer than the stored one.
+                            // the first item that is no newer than the stored mark.
                             if (feed.Items.Count > 0)
                             {
                                 long pollingTimeStamp = 0;
@@ -376,7 +384,7 @@ namespace Gartelix.Client.AutoShare
 
                                         // Stopping here keeps items already handled in an earlier
                                         // pass from being added to the list again.
-                                        if (pollingTimeStamp <= mLastProcessedAccountActivities.ShareNewsRssPollingTimeStamp)
+                                        if (shareFeed.TimeStamp <= mLastProcessedAccountActivities.ShareNewsRssPollingTimeStamp)
                                         {
                                             break;
                                         }
@@ -387,7 +395,7 @@ namespace Gartelix.Client.AutoShare
                                         if (shareFeed.NewsText != null && !shareFeed.ShareName.Contains("Made Up Memories"))
                                         {
                                             AddToShareList(shareFeed);
-                                            pollingTimeStamp = shareFeed.TimeStamp;
+                                            pollingTimeStamp = Math.Max(pollingTimeStamp, shareFeed.TimeStamp);
                                         }
                                     }
                                 }
@@ -493,7 +501,7 @@ namespace Gartelix.Client.AutoShare
                                                 pollingTimeStamp = shareNews.TimeStamp;
                                             }
 
-                                            if (pollingTimeStamp <= mLastProcessedAccountActivities.UserNewsRssPollingTimeStamp)
+                                            if (shareNews.TimeStamp <= mLastProcessedAccountActivities.UserNewsRssPollingTimeStamp)
                                             {
                                                 break;
                                             }
@@ -553,7 +561,7 @@ namespace Gartelix.Client.AutoShare
 
                                             // During the first full sync the loop never stops
                                             // early, so every item in the feed is examined once.
-                                            if (pollingTimeStamp <= mLastProcessedAccountActivities.AccountNewsRssPollingTimeStamp && !alwaysSyncAccountNews)
+                                            if (shareNews.TimeStamp <= mLastProcessedAccountActivities.AccountNewsRssPollingTimeStamp && !alwaysSyncAccountNews)
                                             {
                                                 break;
                                             }
@@ -571,7 +579,7 @@ namespace Gartelix.Client.AutoShare
                                                     mXmppClient_ShareUserNewsNotifier(userNews);
                                                 }
                                             }
-                                            else if (shareNews != null && shareNews.EventCode != (int)ACCOUNT_EVENTS.ACCT_ASSIGNED_GROUP_PLAN && pollingTimeStamp > mLastProcessedAccountActivities.AccountNewsRssPollingTimeStamp)
+                                            else if (shareNews != null && shareNews.EventCode != (int)ACCOUNT_EVENTS.ACCT_ASSIGNED_GROUP_PLAN && shareNews.TimeStamp > mLastProcessedAccountActivities.AccountNewsRssPollingTimeStamp)
                                             {
                                                 mXmppClient_ShareAccountNewsNotifier(shareNews);
                                             }
