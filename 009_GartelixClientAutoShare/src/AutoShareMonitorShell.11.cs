@@ -181,9 +181,11 @@ namespace Gartelix.Client.AutoShare
 
         public void PerformSharingCircleCleanup(System.Guid shareGuid, string shareOwner, string shareName, string uniqueName)
         {
+            bool paused = false;
             try
             {
                 this.PauseBackgroundSyncThread();
+                paused = true;
                 // We need to track the deleted guys so that we don't accidentally add
                 // them just when background thread starts..
                 mGalleryDB.AddDeletedSharingCircle(shareName, shareOwner);
@@ -210,12 +212,15 @@ namespace Gartelix.Client.AutoShare
                     AutoShareShell.Instance.Facade.RemoveJob(shareGuid);
                 }
 
-                this.ResumeBackgroundSyncThread();
-
             }
             catch (System.Exception ex)
             {
                 DBG.ERROR("PerformSharingCircleCleanup()  " + ex.ToString());
+            }
+            finally
+            {
+                if (paused)
+                    this.ResumeBackgroundSyncThread();
             }
         }
 
