@@ -427,6 +427,11 @@ namespace Gartelix.Client.AutoShare
                             AddSelectedFileToGalleryDB(gsc, file, galleryDB);
                         }
                     }
+                    else if (gsc.UserId == 0)
+                    {
+                        //No file list from the server. Use local information to update the db
+                        AddSelectedFileToGalleryDB(gsc, file, galleryDB);
+                    }
                 }
             }
             catch (Exception e)
