@@ -833,9 +833,9 @@ namespace Gartelix.Client.AutoShare
                             GalleryCacheManager.Instance.AddUserSharingCircle(gsc, summaryObj);
                         }
 
-                        // Circles whose filter is DownloadThumbnailImage fetch the full image for
+                        // Circles whose filter is DownloadFullImage fetch the full image for
                         // each file already flagged IsThumbnail == 1.
-                        if (gsc.ShareSummaryInfo.filter_type == downloadFilter)
+                        if (gsc.ShareSummaryInfo.filter_type == downloadFilterFull)
                         {
                             if (galleryFileInfoList != null && galleryFileInfoList.Count > 0)
                             {
