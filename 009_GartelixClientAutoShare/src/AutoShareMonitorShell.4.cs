@@ -108,7 +108,7 @@ namespace Gartelix.Client.AutoShare
 
                             galleryFileInfo.FileLocalPath = downloadNotify.FileLocalPath;
                             galleryFileInfo.FileName = Path.GetFileName(downloadNotify.FileLocalPath);
-                            galleryFileInfo.FilePathcode = fileDigest[0].pathcode;
+                            galleryFileInfo.FilePathcode = (fileDigest != null && fileDigest.Count > 0) ? fileDigest[0].pathcode : rssItem.PathCode;
                             galleryFileInfo.FileExtension = Path.GetExtension(downloadNotify.FileLocalPath);
                             galleryFileInfo.FileType = FindFileType(galleryFileInfo.FileName);
                             galleryFileInfo.ShareId = shareId;
@@ -228,7 +228,7 @@ namespace Gartelix.Client.AutoShare
                                     galleryTagInfo.TagText = value[2];
                                     galleryTagInfo.UserName = value[3];
                                     galleryTagInfo.ShareName = downloadNotify.ShareName;
-                                    galleryTagInfo.ShareOwner = value[3];
+                                    galleryTagInfo.ShareOwner = downloadNotify.ShareOwner;
                                     galleryTagInfoList.Add(galleryTagInfo);
                                     Gartelix.Client.Gallery.GalleryCacheManager.Instance.AddFileTagInfo(galleryFileInfo.FileId, galleryTagInfo);
                                 }

@@ -611,10 +611,9 @@ namespace Gartelix.Client.AutoShare {
                                                                         tInfo.TagText = tagInfoCollection[2];
                                                                         tInfo.UserName = tagInfoCollection[3];
                                                                         tInfo.ShareName = summary.share_name;
-                                                                        // For tags, ShareOwner is set to the tag author's
-                                                                        // user name (slot 3), not to the share owner user
-                                                                        // name that comments use.
-                                                                        tInfo.ShareOwner = tagInfoCollection[3];
+                                                                        // ShareOwner is the share owner's user name, as for
+                                                                        // comments; the tag author is in UserName.
+                                                                        tInfo.ShareOwner = summary.user_name;
 
                                                                         tagInfoList.Add(tInfo);
 
