@@ -701,7 +701,7 @@ namespace Gartelix.Client.AutoShare
 						else
 						{
 							string rules = sharedetails.plan_rules.Trim();
-							if (!rules.Contains("<Rules") && rules.StartsWith("<Rules"))
+							if (!rules.StartsWith("<"))
 							{
 								/* Below is a bug fix for the following reported problem -
 								 * After creating a new SC from MM and sharing, we are getting the following error:
@@ -774,7 +774,7 @@ namespace Gartelix.Client.AutoShare
 				else
 				{
 					string rules = sharedetails.plan_rules.Trim();
-					if (!rules.Contains("<Rules") && rules.StartsWith("<Rules"))
+					if (!rules.StartsWith("<"))
 					{
 						/* Below is a bug fix for the following reported problem -
 						 * After creating a new SC from MM and sharing, we are getting the following error:
