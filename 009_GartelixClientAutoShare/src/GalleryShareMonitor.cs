@@ -331,9 +331,9 @@ namespace Gartelix.Client.AutoShare
                                         List<ShareSummary> shareinfo = parser.getShareInfo();
                                         if (shareinfo != null && shareinfo.Count > 0)
                                         {
-                                            // The addresses are split on ',' only, so each entry
-                                            // must match a server email exactly; surrounding
-                                            // spaces would make Find miss it.
+                                            // The addresses are split on ',' only; each entry is
+                                            // trimmed of surrounding spaces before it is matched
+                                            // against the server emails.
                                             string[] new_email_ids = new_emails.Split(',');
                                             // Only the first summary returned is used; it is taken
                                             // to be the share that was just updated.
@@ -341,10 +341,10 @@ namespace Gartelix.Client.AutoShare
                                             foreach (string email in new_email_ids)
                                             {
                                                 // Find returns null when the server's recipient list
-                                                // lacks this address. The next line then throws, the
-                                                // outer catch logs it, and recipients already added
-                                                // in this loop stay in the database.
-                                                ShareRecipient recipient = newList.Find(recip => recip.email == email);
+                                                // lacks this address; such an address is skipped.
+                                                ShareRecipient recipient = newList.Find(recip => recip.email == email.Trim());
+                                                if (recipient == null)
+                                                    continue;
                                                 recipient.shareId = shareId;
                                                 recipient.share_name = shareinfo[0].share_name;
                                                 recipient.share_owner = userName;
