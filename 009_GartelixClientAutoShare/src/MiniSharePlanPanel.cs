@@ -104,6 +104,15 @@ namespace Gartelix.Client.AutoShare
                 {
                     components.Dispose();
                 }
+                if (this.mMessageSinkController != null)
+                {
+                    this.mMessageSinkController.OnProcessingBegin -= this.mOnProcessingBeginDelegate;
+                    this.mMessageSinkController.OnProcessingProgress -= this.mOnProcessingProgressDelegate;
+                    this.mMessageSinkController.OnStatusChanged -= this.mOnStatusChangedDelegate;
+                    this.mMessageSinkController.OnNotifyDestinationStatus -= this.mOnNotifyDestinationStatusDelegate;
+                    this.mMessageSinkController.OnProcessingFinish -= new ProcessingEventHandler(MessageSinkController_OnProcessingFinish);
+                    this.mMessageSinkController.OnNotifyUser -= new MessageSinkControllerNotifyUserHandler(MessageSinkController_OnNotifyUser);
+                }
             }
             base.Dispose( disposing );
         }
