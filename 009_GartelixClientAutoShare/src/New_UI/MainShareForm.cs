@@ -37,8 +37,8 @@ namespace Gartelix.Client.AutoShare.New_UI {
         /// </summary>
         private void explorerBarGroupItem1_Click(object sender, EventArgs e) {
             UserSharingCircles temp = new UserSharingCircles();
-            // Clear detaches the previous view but does not dispose it.
-            mContentPanelEx.Controls.Clear();
+            // Disposing the previous view also detaches it.
+            while (mContentPanelEx.Controls.Count > 0) mContentPanelEx.Controls[0].Dispose();
             mContentPanelEx.Controls.Add(temp);
             temp.Dock = DockStyle.Fill;
         }
@@ -49,7 +49,7 @@ namespace Gartelix.Client.AutoShare.New_UI {
         /// </summary>
         private void buttonItem1_Click(object sender, EventArgs e) {
             CircleInformation temp = new CircleInformation();
-            mContentPanelEx.Controls.Clear();
+            while (mContentPanelEx.Controls.Count > 0) mContentPanelEx.Controls[0].Dispose();
             mContentPanelEx.Controls.Add(temp);
             temp.Dock = DockStyle.Fill;
 
