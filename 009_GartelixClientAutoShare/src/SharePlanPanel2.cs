@@ -768,8 +768,8 @@ namespace Gartelix.Client.AutoShare
             try 
             {
                 // The timer is stopped while UpdateView runs, so a slow refresh cannot overlap the
-                // next tick. Any exception skips the Start call, and no further ticks run after
-                // that.
+                // next tick. After any exception other than disposal the catch below starts the
+                // timer again.
                 mUpdateTimer.Stop();
                 UpdateView();
                 mUpdateTimer.Start();
@@ -779,7 +779,10 @@ namespace Gartelix.Client.AutoShare
                 if ( ex is ObjectDisposedException )
                     DBG.WARNING( "SharePlanPanel2::mUpdateTimer_Tick() - object disposed." );
                 else
+                {
                     DBG.WARNING( "SharePlanPanel2::mUpdateTimer_Tick() - " + ex.ToString() );
+                    mUpdateTimer.Start();
+                }
             }
         }
 
