@@ -107,14 +107,16 @@ namespace Gartelix.Client.AutoShare
 				throw new System.ObjectDisposedException("WaitOnHandleDialogBox");
 			}
 
-			// Start the thread to wait for the work to be completed
+			// Start the thread to wait for the work to be completed once the dialog is shown
 			Thread waitThread = new Thread(new ThreadStart(ThreadProc));
 			waitThread.Name = "WaitOnHandleThread";
-			waitThread.Start();
+			EventHandler startWait = delegate { waitThread.Start(); };
+			Shown += startWait;
 
 			// Display the dialog until the wait thread closes it because the
 			// wait handle has been signaled.
 			mDialogResult = base.ShowDialog(owner);
+			Shown -= startWait;
 
 			// If the dialog was dismissed before the handle was signaled, the wait thread is still
 			// blocked in WaitOne. Interrupt wakes it, and ThreadProc catches the resulting
@@ -278,8 +280,8 @@ namespace Gartelix.Client.AutoShare
 					mCancelled = false;
 				}
 
-				// Close the dialog
-				Close();
+				// Close the dialog on the UI thread
+				BeginInvoke( new MethodInvoker(Close) );
 			}
 			catch( ThreadAbortException ex )
 			{
