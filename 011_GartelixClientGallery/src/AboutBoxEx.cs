@@ -21,6 +21,7 @@ namespace Gartelix.Client.Gallery
             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(System.Configuration.ConfigurationManager.AppSettings["CurrentUICulture"]);
             // Required designer support. 
             InitializeComponent();
+            DoBranding();
 
             // Set any version info.
             mVersion.Text = versionText;
