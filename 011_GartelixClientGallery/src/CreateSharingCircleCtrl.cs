@@ -160,6 +160,30 @@ namespace Gartelix.Client.Gallery
             return list;
         }
 
+        internal static string[] GetFilesInReadableFolders(string root)
+        {
+            List<string> result = new List<string>();
+            Queue<string> pending = new Queue<string>();
+            pending.Enqueue(root);
+            while (pending.Count > 0)
+            {
+                string dir = pending.Dequeue();
+                try
+                {
+                    result.AddRange(System.IO.Directory.GetFiles(dir));
+                    foreach (string sub in System.IO.Directory.GetDirectories(dir))
+                    {
+                        pending.Enqueue(sub);
+                    }
+                }
+                catch (Exception exception)
+                {
+                    Galvilix.Utility.DBG.ERROR(exception.ToString());
+                }
+            }
+            return result.ToArray();
+        }
+
         private ArrayList FilterValidFiles(string[] filesList)
         {
             ArrayList list = new ArrayList();
@@ -169,7 +193,7 @@ namespace Gartelix.Client.Gallery
                 {
                     // Folders are expanded recursively through all subfolders, so one dropped
                     // folder can add many files.
-                    string[] files = System.IO.Directory.GetFiles(str, "*", SearchOption.AllDirectories);
+                    string[] files = GetFilesInReadableFolders(str);
                     if ((files != null) && (files.Length > 0))
                     {
                         foreach (string str2 in files)

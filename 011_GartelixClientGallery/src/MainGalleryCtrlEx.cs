@@ -2062,11 +2062,10 @@ namespace Gartelix.Client.Gallery
             {
                 if (Directory.Exists(folderPath))
                 {
-                    // With AllDirectories, the call throws if any subfolder cannot be read, and
-                    // the catch then returns the list empty. Dot-named files are skipped, and
+                    // Subfolders that cannot be read are skipped. Dot-named files are skipped, and
                     // extensions are checked as "*.jpg"-style patterns against the list from
                     // GalleryCreateShareWizard.
-                    string[] folders = Directory.GetFiles(folderPath, "*", SearchOption.AllDirectories);
+                    string[] folders = CreateSharingCircleCtrl.GetFilesInReadableFolders(folderPath);
                     if (folders != null && folders.Length > 0)
                     {
                         string extn;
@@ -3035,7 +3034,7 @@ namespace Gartelix.Client.Gallery
                                 // levels.
                                 if (Directory.Exists(file))
                                 {
-                                    folders = Directory.GetFiles(file, "*", SearchOption.AllDirectories);
+                                    folders = CreateSharingCircleCtrl.GetFilesInReadableFolders(file);
                                     if (folders != null && folders.Length > 0)
                                     {
                                         foreach (string innerFile in folders)
