@@ -234,9 +234,8 @@ namespace Gartelix.Client.Gallery
                         string tagsText = NewFilterInfo.Photo.Tags;
                         if (!String.IsNullOrEmpty(tagsText))
                         {
-                            // The presence test is a substring match on the whole list, not a
-                            // per-item match.
-                            if (!tagsText.Contains(lblTag.LabelText))
+                            // The presence test is a per-item match on the comma list.
+                            if (Array.IndexOf(tagsText.Split(','), lblTag.LabelText) < 0)
                                 tagsText = tagsText + "," + lblTag.LabelText;
                             tagsText = tagsText.TrimStart(new Char[] { ',' });
                             tagsText = tagsText.TrimEnd(new Char[] { ',' });
@@ -257,7 +256,7 @@ namespace Gartelix.Client.Gallery
                         if (!String.IsNullOrEmpty(tagsText))
                         {
                             if (tagsText.Contains(lblTag.LabelText))
-                                tagsText = tagsText.Replace(lblTag.LabelText,"");
+                                tagsText = ("," + tagsText + ",").Replace("," + lblTag.LabelText + ",", ",");
                             tagsText = tagsText.Replace(",,", ",");
                             tagsText = tagsText.TrimStart(new Char[] { ',' });
                             tagsText = tagsText.TrimEnd(new Char[] { ',' });
