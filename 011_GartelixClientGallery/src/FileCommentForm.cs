@@ -153,6 +153,9 @@ namespace Gartelix.Client.Gallery
             // images fall to the default branch and are centred horizontally.
             panelImageHolder.BackgroundImage = CropImage(SelectedImage, panelImageHolder.Width, panelImageHolder.Height, AnchorStyles.Top);
             lblFileName.LabelText = ImageFileName;
+            lblFileType.LabelText = ImageType;
+            lblFileSize.LabelText = ImageSize;
+            fileRatings.Rating = ImageRating;
             if (GalleryFileInfoObj != null)
             {
                 // The timestamp is Unix seconds as text. Empty or "0" means no date, and any other
@@ -240,7 +243,7 @@ namespace Gartelix.Client.Gallery
                         newInfo.UserName = ConfigManager.Instance.UserName;
                         newInfo.FullName = ConfigManager.Instance.FirstName + " " + ConfigManager.Instance.LastName;
                         newInfo.Fileid = GalleryFileInfoObj.FileId;
-                        string avatarPath = System.IO.Path.Combine(ConfigManager.Instance.UserDataDir, string.Format("GalleryCache\\Avatar\\{0}_small.jpg", shareOwner));
+                        string avatarPath = System.IO.Path.Combine(ConfigManager.Instance.UserDataDir, string.Format("GalleryCache\\Avatar\\{0}_small.jpg", ConfigManager.Instance.UserName));
                         newInfo.AvatarPath = avatarPath;
                         int outCommentid = -1;
 
