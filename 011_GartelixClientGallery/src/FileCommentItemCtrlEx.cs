@@ -41,16 +41,10 @@ namespace Gartelix.Client.Gallery
       if (int.TryParse(info.Timestamp, out testvalidity))
       {
           long timesStamp = Convert.ToInt64(info.Timestamp);
-          int val = 0;
-          DateTime localTime = DateTime.Now;
-          // "zz" gives the local UTC offset in whole hours, e.g. "+05" parses to 5; on failure it
-          // stays 0.
-          int.TryParse(localTime.ToString("zz"), out val);
-
-          // Seconds since 1 Jan 1970, shifted by that offset: 86400 with offset 5 gives "02 Jan
-          // 70, 05:00 AM".
-          DateTime dtResult = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(timesStamp);
-          dtResult = dtResult.AddHours(val);
+          // Seconds since 1 Jan 1970 UTC, shifted by the local offset in effect on that date: 86400
+          // with offset 5 gives "02 Jan 70, 05:00 AM".
+          DateTime dtResult = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(timesStamp);
+          dtResult = dtResult.ToLocalTime();
           timestampstr = dtResult.ToString("dd MMM yy, hh:mm tt");
       }
       this.lblUserName.LabelTextList[1].LabelText = timestampstr;
