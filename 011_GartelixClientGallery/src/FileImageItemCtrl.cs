@@ -51,6 +51,7 @@ namespace Gartelix.Client.Gallery
             this.btnRemove.TabIndex = 3;
             this.btnRemove.TabStop = false;
             this.btnRemove.Click += new EventHandler(this.btnRemove_Click);
+            this.btnRemove.MouseLeave += new EventHandler(this.Control_MouseLeave);
             // 
             // pictureBox1
             // 
@@ -164,6 +165,10 @@ namespace Gartelix.Client.Gallery
         /// </summary>
         private void Control_MouseLeave(object sender, EventArgs e)
         {
+            if (this.btnRemove.Image != null && this.btnRemove.Bounds.Contains(this.PointToClient(Cursor.Position)))
+            {
+                return;
+            }
             this.BackgroundImage = null;
             this.btnRemove.Image = null;
             this.pictureBox1.BringToFront();
