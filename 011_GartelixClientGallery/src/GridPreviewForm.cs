@@ -15,6 +15,8 @@ namespace Gartelix.Client.Gallery
         {
             InitializeComponent();
             mImagePathList = pathList;
+            // The window handle must exist so the loading thread marshals to this thread.
+            IntPtr handle = this.Handle;
             System.Threading.ThreadStart populateImages = new System.Threading.ThreadStart(PopulateImages);
             System.Threading.Thread threadPopulate = new System.Threading.Thread(populateImages);
             threadPopulate.Start();
@@ -86,6 +88,7 @@ namespace Gartelix.Client.Gallery
                 ((ThumbnailCtrl)sender).Focus();
                 mImagePreviewPanel.Controls.Clear();
                 PictureBox pictureBox = new PictureBox();
+                pictureBox.Image = new Bitmap(((ThumbnailCtrl)sender).Image);
                 pictureBox.Margin = new Padding(0);
                 pictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
                 pictureBox.Anchor = AnchorStyles.None;
