@@ -369,7 +369,10 @@ namespace Gartelix.Client.Gallery
                     if (System.IO.File.Exists(strImageFile))
                     {
                         fileImageStream = new FileStream(strImageFile, FileMode.Open, FileAccess.Read);
-                        mBackgroundImage = Image.FromStream(fileImageStream);
+                        using (Image objLoadedImage = Image.FromStream(fileImageStream))
+                        {
+                            mBackgroundImage = new Bitmap(objLoadedImage);
+                        }
                         fileImageStream.Close();
 
                         this.BackgroundImage = mBackgroundImage;
@@ -377,6 +380,11 @@ namespace Gartelix.Client.Gallery
                         {
                             objTempImage.Dispose();
                         }
+                    }
+                    else if (objTempImage != null)
+                    {
+                        mBackgroundImage = objTempImage;
+                        this.BackgroundImage = mBackgroundImage;
                     }
                 }
                 catch (Exception ex)
