@@ -697,6 +697,12 @@ namespace Gartelix.Client.Gallery
 
                         tp.ResumeLayout();
 
+                        List<string> ownerShares = mUserShares[shareOwner] as List<string>;
+                        if (ownerShares != null)
+                        {
+                            ownerShares.Remove(shareName);
+                        }
+
                         ((SharingCircleCtrlEx)tp.Controls[0]).PerformCleanup(shareName);
                     }
 
@@ -707,6 +713,7 @@ namespace Gartelix.Client.Gallery
                         //Remove parent only if there are no other shares and its not owner's parent            
                         tp.Controls.RemoveAt(0);
                         tableLayoutPanel1.Controls.Remove(tp);
+                        mUserShares.Remove(shareOwner);
 
                         // Reverses the 69 px added by AddUser for the header row.
                         mScrollMaximum -= 69;
@@ -950,11 +957,11 @@ namespace Gartelix.Client.Gallery
         /// <summary>
         /// Handles arrow keys on key-down (0x100 is WM_KEYDOWN). Each arrow case sets processed to
         /// false so the key still reaches normal processing after navigation. Every other message
-        /// returns true.
+        /// goes to base processing.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            bool processed = true;
+            bool processed = false;
 
             if (msg.Msg == 0x100) //WM_KEYDOWN
             {
@@ -1076,7 +1083,7 @@ namespace Gartelix.Client.Gallery
                 }
             }
 
-            return processed;
+            return processed || base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>
@@ -1187,7 +1194,10 @@ namespace Gartelix.Client.Gallery
                 if (moveDirection == MoveDirection.Down)
                 {
                     TableLayoutPanelEx tp = (TableLayoutPanelEx)userCtrl.Parent;
-                    mLastSelectedControl = tp.Controls[1];
+                    if (tp.Controls.Count > 1)
+                    {
+                        mLastSelectedControl = tp.Controls[1];
+                    }
                 }
                 else if (moveDirection == MoveDirection.Up)
                 {
