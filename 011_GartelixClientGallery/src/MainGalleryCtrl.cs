@@ -107,7 +107,7 @@ namespace Gartelix.Client.Gallery
         /// Patterns are applied one after another by AddFilesWithMultipleFileFilter, each adding
         /// its own matches.
         /// </summary>
-        string[] mExtensionFilter = new string[] { "*.jpg", "*.jpeg", "*.png", "*.gif", "*.png", "*.bmp" };
+        string[] mExtensionFilter = new string[] { "*.jpg", "*.jpeg", "*.png", "*.gif", "*.bmp" };
         List<FileInfo> mImageFilesInfoList = new List<FileInfo>();
 
         /// <summary>
