@@ -545,7 +545,7 @@ namespace Gartelix.Client.AutoShare
 			AutoDownloadFileFilterInfo.PhotoFilter photo = filterInfo.Photo;
 			string filterText = photo.FilterOption != AutoDownloadFilterOptions.ByAttribute ? string.Empty :
 				String.Format("<f><te>{0}</te><t>{1}</t><re>{2}</re><r>{3}</r><fe>{4}</fe><fs>{5}</fs><fst>{6}</fst></f>",
-					photo.TagsEnabled, photo.Tags, photo.RatingEnabled, photo.Rating, photo.SizeEnabled, photo.Filesize, photo.FileSizeOptions);
+					photo.TagsEnabled, System.Web.HttpUtility.HtmlEncode(photo.Tags), photo.RatingEnabled, photo.Rating, photo.SizeEnabled, photo.Filesize, photo.FileSizeOptions);
 			mShell.UpdateShareFilter(photo.ShareOwner, photo.ShareName, Convert.ToInt32(photo.FilterOption), filterText);
 		}
 

@@ -76,7 +76,7 @@ namespace Gartelix.Client.Gallery
         /// Patterns for the top-level scan in AddFilesWithMultipleFileFilter. Folder scans use the
         /// extension list from GalleryCreateShareWizard instead.
         /// </summary>
-        private string[] mExtensionFilter = new string[] { "*.jpg","*.jpeg","*.png","*.gif","*.png","*.bmp" };
+        private string[] mExtensionFilter = new string[] { "*.jpg","*.jpeg","*.png","*.gif","*.bmp" };
         public string GalleryPath
         {
             get { return mGalleryPath; }
@@ -315,7 +315,7 @@ namespace Gartelix.Client.Gallery
                         // followed by the FileSizeOptions name and "</fst></f>". The element names
                         // must match the readers above.
                         filterXml = String.Format("<f><te>{0}</te><t>{1}</t><re>{2}</re><r>{3}</r><fe>{4}</fe><fs>{5}</fs><fst>{6}</fst></f>",
-                            eForm.NewFilterInfo.Photo.TagsEnabled, eForm.NewFilterInfo.Photo.Tags,
+                            eForm.NewFilterInfo.Photo.TagsEnabled, HttpUtility.HtmlEncode(eForm.NewFilterInfo.Photo.Tags),
                             eForm.NewFilterInfo.Photo.RatingEnabled, eForm.NewFilterInfo.Photo.Rating,
                             eForm.NewFilterInfo.Photo.SizeEnabled, eForm.NewFilterInfo.Photo.Filesize,
                             eForm.NewFilterInfo.Photo.FileSizeOptions);
@@ -343,7 +343,7 @@ namespace Gartelix.Client.Gallery
                 {
                     string filterXml = string.Empty;
                     filterXml = String.Format("<f><te>{0}</te><t>{1}</t><re>{2}</re><r>{3}</r><fe>{4}</fe><fs>{5}</fs><fst>{6}</fst></f>",
-                        filterInfo.Photo.TagsEnabled, filterInfo.Photo.Tags,
+                        filterInfo.Photo.TagsEnabled, HttpUtility.HtmlEncode(filterInfo.Photo.Tags),
                         filterInfo.Photo.RatingEnabled, filterInfo.Photo.Rating,
                         filterInfo.Photo.SizeEnabled, filterInfo.Photo.Filesize,
                         filterInfo.Photo.FileSizeOptions);
@@ -948,7 +948,7 @@ namespace Gartelix.Client.Gallery
                             {
                                 string filterXml = string.Empty;
                                 filterXml = String.Format("<f><te>{0}</te><t>{1}</t><re>{2}</re><r>{3}</r><fe>{4}</fe><fs>{5}</fs><fst>{6}</fst></f>",
-                                    eForm.NewFilterInfo.Photo.TagsEnabled, eForm.NewFilterInfo.Photo.Tags,
+                                    eForm.NewFilterInfo.Photo.TagsEnabled, HttpUtility.HtmlEncode(eForm.NewFilterInfo.Photo.Tags),
                                     eForm.NewFilterInfo.Photo.RatingEnabled, eForm.NewFilterInfo.Photo.Rating,
                                     eForm.NewFilterInfo.Photo.SizeEnabled, eForm.NewFilterInfo.Photo.Filesize,
                                     eForm.NewFilterInfo.Photo.FileSizeOptions);
@@ -1584,7 +1584,7 @@ namespace Gartelix.Client.Gallery
                 this.ClearGalleryImages();
                 foreach (string folderPath in folderPathList)
                 {
-                    this.GetImagesPathList(folderPath);
+                    mImageFilesInfoList.AddRange(FilterValidFiles(folderPath));
                 }
                 this.bottomHoverCtrlOne1.SetFilesCount(mImageFilesInfoList.Count, 0);
                 this.PopulateImages();
