@@ -346,6 +346,8 @@ namespace Gartelix.Client.Gallery
             this.btnOK.Enabled = false;
             this.btnQuit.Enabled = false;
             #endregion
+            try
+            {
             this.ShowStatus("Verifying Registration Status...", true, StatusMessageIconType.IconLoading);
             // Application registration is checked before every attempt. Without a consumer key and
             // secret, neither sign-in nor sign-up is tried.
@@ -379,8 +381,8 @@ namespace Gartelix.Client.Gallery
                             Application.DoEvents();
                         } while (res1.IsCompleted == false);
                         // EndInvoke completes the asynchronous call and rethrows any exception
-                        // from the handler here, on the UI thread. Nothing in this method catches
-                        // it.
+                        // from the handler here, on the UI thread. The catch at the end of this
+                        // method logs it.
                         OnNotifyStatus.EndInvoke(res1);
 
                         // The steps run in this fixed order, each starting only after the previous
@@ -517,6 +519,12 @@ namespace Gartelix.Client.Gallery
                 this.createUserCtrl.EnableFields(true);
                 Cursor.Current = Cursors.Default;
             }
+            }
+            catch (Exception ex)
+            {
+                DBG.ERROR("RegisterUser::btnOK_Click" + ex.ToString());
+            }
+            mAutoLogin = false;
 
             #region Issue(s) Associated with Bug Fix on Issue-> (BMIS-419) & (BMIS-299)
             // Reached on every path through the method, including the failures, so the buttons
