@@ -51,6 +51,14 @@ namespace Gartelix.Client.Gallery
         // Clean up any resources being used.
         protected override void Dispose(bool disposing) {
             if (disposing) {
+                if (mMessageSinkController != null) {
+                    mMessageSinkController.OnProcessingBegin -= mOnProcessingBeginDelegate;
+                    mMessageSinkController.OnProcessingProgress -= mOnProcessingProgressDelegate;
+                    mMessageSinkController.OnStatusChanged -= mOnStatusChangedDelegate;
+                    mMessageSinkController.OnNotifyDestinationStatus -= mOnNotifyDestinationStatusDelegate;
+                    mMessageSinkController.OnProcessingFinish -= new ProcessingEventHandler(MessageSinkController_OnProcessingFinish);
+                    mMessageSinkController.OnNotifyUser -= new MessageSinkControllerNotifyUserHandler(MessageSinkController_OnNotifyUser);
+                }
                 if ( components != null ) {
                     components.Dispose();
                 }
@@ -346,12 +354,12 @@ namespace Gartelix.Client.Gallery
         }
 
         /// <summary>
-        /// ShareSummaryInfo must not be null here. An owner name equal to the configured user gives
+        /// ShareSummaryInfo may be null here; it then gives no count. An owner name equal to the configured user gives
         /// the "own" tag. Otherwise an empty ShareGuid gives "newInvite" and any other value gives
         /// "joined". "own" uses the same image as "joined".
         /// </summary>
         public void UpdateShareDetails() {
-            if (mShareSummaryInfo.user_name != ConfigManager.Instance.UserName) {
+            if (mShareSummaryInfo == null || mShareSummaryInfo.user_name != ConfigManager.Instance.UserName) {
                 if (ShareGuid == System.Guid.Empty) {
                     this.btnJoinInvitation.Image = Resource.newInvite;
                     btnJoinInvitation.Tag = "newInvite";
@@ -366,7 +374,7 @@ namespace Gartelix.Client.Gallery
             this.embosedLabel1.LabelText = this.ShareName;
             // The count is passed as the total_count string in Tag. Invalidate makes the control
             // repaint with it.
-            mShareCountCtrl.Tag = this.ShareSummaryInfo.total_count;
+            mShareCountCtrl.Tag = this.ShareSummaryInfo != null ? this.ShareSummaryInfo.total_count : null;
             mShareCountCtrl.Invalidate();
         }
 
@@ -398,6 +406,7 @@ namespace Gartelix.Client.Gallery
         void PerformControlClick(object sender) {
             this.Focus();           
             if (ie != null) {
+                ie(sender, new ShareTitleCtrlArgs(mShareSummaryInfo, bJoinClicked, IsJoined(), null), mParentCtrl != null ? mParentCtrl.GetShareListInfo() : null);
                 if (bJoinClicked == true) {
                     bJoinClicked = false;
                 }
@@ -464,6 +473,7 @@ namespace Gartelix.Client.Gallery
         /// response status is valid. The label and count shown on screen are not refreshed here.
         /// </summary>
         private void UpdateShareSummary() {
+            try {
             using (WebClientManager wc = new WebClientManager()) {
                 string xmlResult = wc.DoGetShareSummary(this.OwnerName, this.ShareName, 3);
                 ResponseParser resp = new ResponseParser(xmlResult);
@@ -476,6 +486,9 @@ namespace Gartelix.Client.Gallery
                         this.ShareSummaryInfo = summary;                        
                     }
                 }
+            }
+            } catch (System.Exception ex) {
+                DBG.ERROR(ex.ToString());
             }
             Application.DoEvents();
             this.RestoreTimer();

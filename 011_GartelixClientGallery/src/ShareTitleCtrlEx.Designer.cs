@@ -13,6 +13,15 @@ namespace Gartelix.Client.Gallery
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && mMessageSinkController != null)
+            {
+                mMessageSinkController.OnProcessingBegin -= mOnProcessingBeginDelegate;
+                mMessageSinkController.OnProcessingProgress -= mOnProcessingProgressDelegate;
+                mMessageSinkController.OnStatusChanged -= mOnStatusChangedDelegate;
+                mMessageSinkController.OnNotifyDestinationStatus -= mOnNotifyDestinationStatusDelegate;
+                mMessageSinkController.OnProcessingFinish -= new Galvilix.DataClad.ProcessingEventHandler(MessageSinkController_OnProcessingFinish);
+                mMessageSinkController.OnNotifyUser -= new Galvilix.DataClad.MessageSinkControllerNotifyUserHandler(MessageSinkController_OnNotifyUser);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
