@@ -565,9 +565,9 @@ namespace Gartelix.Client.Gallery
         }
 
         /// <summary>
-        /// Returning true marks a key as handled. Every command key that reaches here is consumed,
-        /// except the four arrows on a key-down message, which return false and continue through
-        /// normal processing.
+        /// Returning true marks a key as handled. Every command key that reaches here is passed to
+        /// base processing, except the four arrows on a key-down message, which return false and
+        /// continue through normal processing.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
@@ -591,7 +591,7 @@ namespace Gartelix.Client.Gallery
                 }
 
             }
-            return bItemNavigated;
+            return bItemNavigated && base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void btnJoinInvitation_MouseEnter(object sender, EventArgs e)
