@@ -460,7 +460,12 @@ namespace Gartelix.Client.Gallery
             try
             {
                 Image myImage = Image.FromFile(mShareInfo.ProfileImagePath);
+                Image oldImage = this.panel1.BackgroundImage;
                 this.panel1.BackgroundImage = myImage;
+                if (oldImage != null && oldImage != myImage)
+                {
+                    oldImage.Dispose();
+                }
             }
             catch (global::System.Exception ex)
             {
