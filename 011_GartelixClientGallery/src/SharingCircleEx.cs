@@ -82,10 +82,17 @@ namespace Gartelix.Client.Gallery
                 if (File.Exists(mShareInfo.ProfileImagePath))
                 {
                     FileStream fs = new FileStream(mShareInfo.ProfileImagePath, FileMode.Open, FileAccess.Read);
-                    Image fsImage = Image.FromStream(fs);
+                    Image srcImage = Image.FromStream(fs);
+                    Image fsImage = new Bitmap(srcImage);
+                    srcImage.Dispose();
                     fs.Close();
 
+                    Image oldImage = this.panel1.BackgroundImage;
                     this.panel1.BackgroundImage = fsImage;
+                    if (oldImage != null)
+                    {
+                        oldImage.Dispose();
+                    }
                 }
             }
             catch (System.Exception ex)
