@@ -46,6 +46,7 @@ namespace Gartelix.Client.Gallery
         public TallyMessageEx()
         {
             InitializeComponent();
+            DoBranding();
         }
 
         /// <summary>
