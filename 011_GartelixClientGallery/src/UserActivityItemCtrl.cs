@@ -65,15 +65,12 @@ namespace Gartelix.Client.Gallery
                 //Receive time which comes in seconds and convert it to desired string format and assign it to control
                 long Timestamp = mShareFeed.TimeStamp;
 
-                int timeZoneOffset = 0;
-                // "zz" gives the current UTC offset as signed whole hours, so "-08" parses to -8.
-                // If parsing fails, the offset stays 0 and UTC is shown.
-                int.TryParse(DateTime.Now.ToString("zz"), out timeZoneOffset);
                 // The timestamp counts seconds from this 1970 start point. For example, 86400
-                // gives Jan 02, 1970 00:00 before the offset is added.
-                DateTime sdate = new DateTime(1970, 1, 1, 0, 0, 0);
+                // gives Jan 02, 1970 00:00 in UTC, before conversion to local time with the zone
+                // rules for that date.
+                DateTime sdate = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
                 sdate =   sdate.AddSeconds(Timestamp);
-                sdate = sdate.AddHours(timeZoneOffset);
+                sdate = sdate.ToLocalTime();
                   
                 // This prints, for example, "Jan 02, 1970  12:00 AM " with two spaces before the
                 // time and a trailing space. The month name follows the current culture.
