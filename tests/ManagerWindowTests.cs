@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using Galvilix.Utility;
 using Gartelix.Client.AutoShare;
 using Gartelix.Client.Gallery;
@@ -274,6 +275,23 @@ namespace Gartelix.Tests
 				Call(form, "btnSave_Click", null, EventArgs.Empty);
 			});
 			WaitClosed(form, 30);
+		}
+
+		/// <summary>The filter screen's answer for a circle, to download only photos with these tags, as the window takes it; the tags of the filter that the gallery keeps and its filter screen reads back.</summary>
+		public string FilterByTags (string owner, string share, string tags)
+		{
+			AutoDownloadFileFilterInfo filter = new AutoDownloadFileFilterInfo();
+			filter.Photo.ShareOwner = owner;
+			filter.Photo.ShareName = share;
+			filter.Photo.FilterOption = AutoDownloadFilterOptions.ByAttribute;
+			filter.Photo.TagsEnabled = true;
+			filter.Photo.Tags = tags;
+			filter.Photo.Rating = "0";
+			filter.Photo.Filesize = "0";
+			Ui(delegate { Call(Window, "mGallery_OnShareFilterUpdated", filter); });
+			XmlDocument kept = new XmlDocument();
+			kept.LoadXml(GalleryCacheManager.Instance.GetGallerySharingCircle(owner, share).ShareSummaryInfo.filter_text);
+			return kept.SelectSingleNode("//f/t").InnerText;
 		}
 
 		/// <summary>The gallery's delete on its first file, answered Yes; the files shown afterwards.</summary>
@@ -672,6 +690,12 @@ namespace Gartelix.Tests
 			mDriver.AddFiles(mHost.User, name, Path.Combine(NewPhotoFolder("reef.jpg"), "reef.jpg"));
 			Assert.True(WaitDigest(mHost.User, name, "reef.jpg", true, 90), Digest(mHost.User, name));
 			Assert.Contains("reef.jpg", mDriver.ShowShare(mHost.User, name, 3, 60));
+		}
+
+		[Fact]
+		public void DownloadFilterByTagsIsKept ()
+		{
+			Assert.Equal("sea & sand", mDriver.FilterByTags(mHost.User, OwnShare(), "sea & sand"));
 		}
 
 		[Fact]
