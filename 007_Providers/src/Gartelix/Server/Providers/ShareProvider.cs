@@ -12,7 +12,7 @@ namespace Gartelix.Server.Providers
 	/// <summary>
 	/// Share provider that reports a fixed OK status and needs no configuration checks. The engine
 	/// part of the class (its base, the id constructor's body, uploads and downloads) is in
-	/// ShareProvider.2.cs.
+	/// ShareProvider.Engine.cs.
 	/// </summary>
 	public partial class ShareProvider : BackupProviderBase
 	{
