@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Gartelix.Tests
 {
-	/// <summary>The client's screens of issue 9 that the tray reaches, against the stand-in gallery server.</summary>
+	/// <summary>The client's screens that the tray reaches, against the stand-in gallery server.</summary>
 	[Collection("GalleryServer")]
 	public class ScreensTests
 	{
