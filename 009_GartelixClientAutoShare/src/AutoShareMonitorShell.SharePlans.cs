@@ -413,7 +413,7 @@ namespace Gartelix.Client.AutoShare
                 string response;
                 using (WebClientManager client = new WebClientManager())
                 {
-                    response = client.DoListMyShares(false, true, false, 0, 3);
+                    response = client.DoListMyShares(false, true, false, 0, (int)WebClientManager.SharingEnvironment.Auto);
                 }
                 ResponseParser parser = new ResponseParser(response);
                 if (!parser.isValidStatus())
@@ -479,13 +479,13 @@ namespace Gartelix.Client.AutoShare
             {
                 using (WebClientManager client = new WebClientManager())
                 {
-                    ResponseParser parser = new ResponseParser(client.DoGetShareDetails(shareName, 3));
+                    ResponseParser parser = new ResponseParser(client.DoGetShareDetails(shareName, (int)WebClientManager.SharingEnvironment.Auto));
                     if (parser.isValidStatus())
                     {
                         ShareDetails details = parser.getShareDetails();
                         if (details != null && details.recipients != null && details.recipients.Count > 0)
                         {
-                            client.DoRemoveMember(shareName, string.Join(",", details.recipients.ToArray()), 1, 3);
+                            client.DoRemoveMember(shareName, string.Join(",", details.recipients.ToArray()), 1, (int)WebClientManager.SharingEnvironment.Auto);
                         }
                     }
                 }
@@ -761,7 +761,7 @@ namespace Gartelix.Client.AutoShare
                 using (WebClientManager client = new WebClientManager())
                 {
                     client.DoUpdateSubscription("POST", ConfigManager.Instance.UserName, ConfigManager.Instance.ClientEmail,
-                        new ResponseParser().getSubscriptionObject(new List<Subscription>(new Subscription[] { subscription })), 3);
+                        new ResponseParser().getSubscriptionObject(new List<Subscription>(new Subscription[] { subscription })), (int)WebClientManager.SharingEnvironment.Auto);
                 }
                 return true;
             }
@@ -829,7 +829,7 @@ namespace Gartelix.Client.AutoShare
                 using (WebClientManager client = new WebClientManager())
                 {
                     client.DoDownloadFile(ConfigManager.Instance.Gallery_Base_Url.TrimEnd('/') + "/thumb/500/" + pathcode,
-                        Path.GetDirectoryName(cachePath), Path.GetFileName(cachePath), 0, null, 3);
+                        Path.GetDirectoryName(cachePath), Path.GetFileName(cachePath), 0, null, (int)WebClientManager.SharingEnvironment.Auto);
                 }
             }
             catch (Exception ex)

@@ -589,8 +589,8 @@ namespace Gartelix.Client.AutoShare
 			using (WebClientManager client = new WebClientManager())
 			{
 				string response = file != null && !string.IsNullOrEmpty(file.FilePathcode) ?
-					client.DoAddFileComment(string.Empty, string.Empty, string.Empty, file.FilePathcode, info.Commenttext, 3) :
-					client.DoAddFileComment(info.ShareOwner, info.ShareName, file != null ? file.FileLocalPath : string.Empty, string.Empty, info.Commenttext, 3);
+					client.DoAddFileComment(string.Empty, string.Empty, string.Empty, file.FilePathcode, info.Commenttext, (int)WebClientManager.SharingEnvironment.Auto) :
+					client.DoAddFileComment(info.ShareOwner, info.ShareName, file != null ? file.FileLocalPath : string.Empty, string.Empty, info.Commenttext, (int)WebClientManager.SharingEnvironment.Auto);
 				if (!new ResponseParser(response).isValidStatus())
 				{
 					UpdateStatusMessage("The comment could not be sent to the server", false);
@@ -623,7 +623,7 @@ namespace Gartelix.Client.AutoShare
 			{
 				using (WebClientManager client = new WebClientManager())
 				{
-					client.DoUploadFile(shareOwner, shareName, file.FileLocalPath, file.Title, tags, rating, 3);
+					client.DoUploadFile(shareOwner, shareName, file.FileLocalPath, file.Title, tags, rating, (int)WebClientManager.SharingEnvironment.Auto);
 				}
 			}
 			catch (Exception ex)

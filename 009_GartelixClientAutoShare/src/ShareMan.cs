@@ -39,7 +39,7 @@ namespace Gartelix.Client.AutoShare
                 string response;
                 using (WebClientManager client = new WebClientManager())
                 {
-                    response = client.DoGetShareSummary(shareOwner, shareName, 3);
+                    response = client.DoGetShareSummary(shareOwner, shareName, (int)WebClientManager.SharingEnvironment.Auto);
                 }
                 if (!string.IsNullOrEmpty(response))
                 {

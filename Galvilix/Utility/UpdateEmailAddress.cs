@@ -55,7 +55,7 @@ namespace Galvilix.Utility
 			ResponseParser answer;
 			using (WebClientManager web = new WebClientManager())
 			{
-				answer = new ResponseParser(web.DoModifyUser(config.UserName, config.FirstName, config.LastName, email, 3));
+				answer = new ResponseParser(web.DoModifyUser(config.UserName, config.FirstName, config.LastName, email, (int)WebClientManager.SharingEnvironment.Auto));
 			}
 			if (!answer.isValidStatus())
 			{

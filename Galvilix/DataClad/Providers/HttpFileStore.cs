@@ -56,7 +56,7 @@ namespace Galvilix.DataClad.Providers
 				mTransfer = wcm;
 				try
 				{
-					response = wcm.DoUploadFile(string.IsNullOrEmpty(owner) ? mUserName : owner, mShareName, file, string.Empty, string.Empty, string.Empty, 3);
+					response = wcm.DoUploadFile(string.IsNullOrEmpty(owner) ? mUserName : owner, mShareName, file, string.Empty, string.Empty, string.Empty, (int)WebClientManager.SharingEnvironment.Auto);
 				}
 				finally
 				{
@@ -93,7 +93,7 @@ namespace Galvilix.DataClad.Providers
 					return wcm.DoDownloadFile(url, destFile, name, size, delegate(DownloadProgressInfo info)
 					{
 						Progress(name, info.CurrneProgress);
-					}, 3);
+					}, (int)WebClientManager.SharingEnvironment.Auto);
 				}
 				finally
 				{
