@@ -34,12 +34,12 @@ namespace Gartelix.Tests
 			lock (sChannelLock) {
 				if (!sChannelRegistered) {
 					// The test's own channel: the engine calls back on it to raise events.
-					BinaryServerFormatterSinkProvider server = new BinaryServerFormatterSinkProvider();
-					server.TypeFilterLevel = TypeFilterLevel.Full;
+					BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
+					serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
 					Hashtable props = new Hashtable();
 					props["name"] = "EngineTests";
 					props["portName"] = "GartelixEngineTests" + Process.GetCurrentProcess().Id;
-					ChannelServices.RegisterChannel(new IpcChannel(props, new BinaryClientFormatterSinkProvider(), server), false);
+					ChannelServices.RegisterChannel(new IpcChannel(props, new BinaryClientFormatterSinkProvider(), serverProvider), false);
 					sChannelRegistered = true;
 				}
 			}

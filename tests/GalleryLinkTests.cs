@@ -63,9 +63,9 @@ namespace Gartelix.Tests
 			config.AccessToken = string.Empty;
 			config.AccessTokenSecret = string.Empty;
 			using (WebClientManager web = new WebClientManager()) {
-				ResponseParser client = new ResponseParser(web.DoRegisterClient(3));
-				config.ConsumerKey = client.getConsumerKey();
-				config.ConsumerSecret = client.getConsumerSecret();
+				ResponseParser registration = new ResponseParser(web.DoRegisterClient(3));
+				config.ConsumerKey = registration.getConsumerKey();
+				config.ConsumerSecret = registration.getConsumerSecret();
 				Assert.True(new ResponseParser(web.DoCreateNewUser(userName, "First " + userName, "Last", email, password, true, 3)).isValidStatus());
 				string token, secret;
 				Assert.True(web.DoGenerateRequestTokens(out token, out secret, 3));

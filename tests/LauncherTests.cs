@@ -100,10 +100,10 @@ namespace Gartelix.Tests
 				"<update><version>" + version + "</version><url>update/GartelixShareSetup.exe</url><directDownload>True</directDownload><description>Faster uploads</description></update>");
 			File.WriteAllText(Path.Combine(data, "update", "GartelixShareSetup.exe"), "installer");
 
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			int port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
 
 			string home = TestPaths.NewTempDir();
 			string updater = Install("010_ElneRel", "ElneRel.exe", "UpdateServiceUrl", "http://127.0.0.1:" + port);

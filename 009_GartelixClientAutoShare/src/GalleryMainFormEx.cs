@@ -122,9 +122,9 @@ namespace Gartelix.Client.AutoShare
 			mSharesPaused = paused;
 		}
 
-		public void SetPauseShareButtonText(bool resume)
+		public void SetPauseShareButtonText(bool setTextToPause)
 		{
-			mSharesPaused = !resume;
+			mSharesPaused = !setTextToPause;
 		}
 
 		public void UpdateRunAtStartupCheck(bool check)

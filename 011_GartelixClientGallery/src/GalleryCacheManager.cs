@@ -40,25 +40,25 @@ namespace Gartelix.Client.Gallery
 			}
 		}
 
-		/// <summary>Scales the image to cover Width x Height and cuts off the overflow at the anchored side.</summary>
-		public Bitmap CropImage( Image imgPhoto, int Width, int Height, AnchorStyles Anchor )
+		/// <summary>Scales the image to cover width x height and cuts off the overflow at the anchored side.</summary>
+		public Bitmap CropImage( Image imgPhoto, int width, int height, AnchorStyles anchor )
 		{
-			float nPercent = Math.Max( (float)Width / imgPhoto.Width, (float)Height / imgPhoto.Height );
-			int destWidth = (int)( imgPhoto.Width * nPercent );
-			int destHeight = (int)( imgPhoto.Height * nPercent );
-			int destX = ( Width - destWidth ) / 2;
-			int destY = ( Height - destHeight ) / 2;
-			if( Anchor == AnchorStyles.Top || Anchor == AnchorStyles.Left )
+			float scale = Math.Max( (float)width / imgPhoto.Width, (float)height / imgPhoto.Height );
+			int destWidth = (int)( imgPhoto.Width * scale );
+			int destHeight = (int)( imgPhoto.Height * scale );
+			int destX = ( width - destWidth ) / 2;
+			int destY = ( height - destHeight ) / 2;
+			if( anchor == AnchorStyles.Top || anchor == AnchorStyles.Left )
 			{
-				destX = Anchor == AnchorStyles.Left ? 0 : destX;
-				destY = Anchor == AnchorStyles.Top ? 0 : destY;
+				destX = anchor == AnchorStyles.Left ? 0 : destX;
+				destY = anchor == AnchorStyles.Top ? 0 : destY;
 			}
-			else if( Anchor == AnchorStyles.Bottom )
-				destY = Height - destHeight;
-			else if( Anchor == AnchorStyles.Right )
-				destX = Width - destWidth;
+			else if( anchor == AnchorStyles.Bottom )
+				destY = height - destHeight;
+			else if( anchor == AnchorStyles.Right )
+				destX = width - destWidth;
 
-			Bitmap bmPhoto = new Bitmap( Width, Height, PixelFormat.Format24bppRgb );
+			Bitmap bmPhoto = new Bitmap( width, height, PixelFormat.Format24bppRgb );
 			bmPhoto.SetResolution( imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution );
 			using( Graphics grPhoto = Graphics.FromImage( bmPhoto ) )
 			{

@@ -83,12 +83,12 @@ namespace Gartelix.Client.Gallery
                 {
                     FileStream fs = new FileStream(mShareInfo.ProfileImagePath, FileMode.Open, FileAccess.Read);
                     Image srcImage = Image.FromStream(fs);
-                    Image fsImage = new Bitmap(srcImage);
+                    Image picture = new Bitmap(srcImage);
                     srcImage.Dispose();
                     fs.Close();
 
                     Image oldImage = this.panel1.BackgroundImage;
-                    this.panel1.BackgroundImage = fsImage;
+                    this.panel1.BackgroundImage = picture;
                     if (oldImage != null)
                     {
                         oldImage.Dispose();

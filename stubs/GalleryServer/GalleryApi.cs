@@ -98,7 +98,7 @@ namespace GalleryServer
 
 		#region Answers
 
-		string P (string name)
+		string Param (string name)
 		{
 			string value;
 			return mParams.TryGetValue(name, out value) ? value.Trim() : string.Empty;
@@ -186,7 +186,7 @@ namespace GalleryServer
 
 		Dictionary<string, object> CreateUser ()
 		{
-			string name = P("user_name"), email = P("email"), password = P("password");
+			string name = Param("user_name"), email = Param("email"), password = Param("password");
 			if (name.Length == 0 || email.Length == 0 || password.Length == 0)
 				return Fail("400", "User name, e-mail address and password are required");
 			if (mState.FindUser(name) != null)
@@ -195,8 +195,8 @@ namespace GalleryServer
 				return Fail("211", string.Format("The e-mail address {0} is already taken", email));
 			User user = new User();
 			user.user_name = name;
-			user.first_name = P("first_name");
-			user.last_name = P("last_name");
+			user.first_name = Param("first_name");
+			user.last_name = Param("last_name");
 			user.salt = GalleryState.NewId();
 			user.password_hash = GalleryState.Hash(user.salt, password);
 			user.emails.Add(email);
@@ -224,7 +224,7 @@ namespace GalleryServer
 		Dictionary<string, object> VerifyLogin ()
 		{
 			List<User> candidates;
-			User user = CheckPassword(P("user_name"), P("password"), out candidates);
+			User user = CheckPassword(Param("user_name"), Param("password"), out candidates);
 			if (user == null)
 				return Fail("201", "Invalid user name or password");
 			if (candidates.Count > 1) {
@@ -238,10 +238,10 @@ namespace GalleryServer
 		Dictionary<string, object> VerifyUsername ()
 		{
 			List<User> candidates;
-			User user = CheckPassword(P("user_name"), P("password"), out candidates);
+			User user = CheckPassword(Param("user_name"), Param("password"), out candidates);
 			if (user == null)
 				return Fail("201", "Invalid user name or password");
-			string value = P("request_token");
+			string value = Param("request_token");
 			Token token = mState.tokens.Find(t => t.token == value && t.consumer_key == mConsumer.key);
 			if (token == null || (token.kind == "access" && token.user_name != user.user_name))
 				return Fail("28", "Authentication failed: unknown token");
@@ -252,11 +252,11 @@ namespace GalleryServer
 
 		Dictionary<string, object> SendConfirmation ()
 		{
-			List<User> users = mState.FindUsersByEmail(P("email"));
+			List<User> users = mState.FindUsersByEmail(Param("email"));
 			if (users.Count == 0)
 				return Fail("202", "No account uses this e-mail address");
 			if (users.TrueForAll(u => u.verified))
-				return Fail("207", string.Format("The e-mail address {0} is already confirmed", P("email")));
+				return Fail("207", string.Format("The e-mail address {0} is already confirmed", Param("email")));
 			// This stand-in sends no mail: the confirmation counts as followed at once.
 			foreach (User user in users)
 				user.verified = true;
@@ -267,7 +267,7 @@ namespace GalleryServer
 		Dictionary<string, object> VerifyEmail ()
 		{
 			bool free = true, verified = true, any = false;
-			foreach (string email in SplitEmails(P("email"))) {
+			foreach (string email in SplitEmails(Param("email"))) {
 				List<User> users = mState.FindUsersByEmail(email);
 				any = true;
 				if (users.Count > 0)
@@ -315,7 +315,7 @@ namespace GalleryServer
 
 		Dictionary<string, object> GetUserInfo ()
 		{
-			User user = mState.FindUser(P("user_name"));
+			User user = mState.FindUser(Param("user_name"));
 			if (user == null)
 				return Fail("202", "User not found");
 			Dictionary<string, object> answer = Ok("user_name", user.user_name);
@@ -329,9 +329,9 @@ namespace GalleryServer
 
 		Dictionary<string, object> ModifyUser ()
 		{
-			if (!string.Equals(P("user_name"), mUser.user_name, StringComparison.OrdinalIgnoreCase))
+			if (!string.Equals(Param("user_name"), mUser.user_name, StringComparison.OrdinalIgnoreCase))
 				return Fail("50", "Permission denied");
-			string email = P("email");
+			string email = Param("email");
 			if (email.Length > 0 && !mUser.emails.Exists(e => string.Equals(e, email, StringComparison.OrdinalIgnoreCase))) {
 				if (mState.FindUsersByEmail(email).Count > 0)
 					return Fail("211", string.Format("The e-mail address {0} is already taken", email));
@@ -339,9 +339,9 @@ namespace GalleryServer
 				Dictionary<string, object> added = AccountNews(502, email, string.Format("The e-mail address {0} was added", email));
 				mState.AddNews("account", null, mUser.user_name, added);
 			}
-			if (mUser.first_name != P("first_name") || mUser.last_name != P("last_name")) {
-				mUser.first_name = P("first_name");
-				mUser.last_name = P("last_name");
+			if (mUser.first_name != Param("first_name") || mUser.last_name != Param("last_name")) {
+				mUser.first_name = Param("first_name");
+				mUser.last_name = Param("last_name");
 				mState.AddNews("account", null, mUser.user_name, AccountNews(501, PersonName(mUser), "Your name is now " + PersonName(mUser)));
 			}
 			mState.Save();
@@ -364,7 +364,7 @@ namespace GalleryServer
 		/// <summary>The signed-in user, when the call names that user; otherwise a failure answer.</summary>
 		Dictionary<string, object> CheckSelf ()
 		{
-			User named = mState.FindUser(P("user_name"));
+			User named = mState.FindUser(Param("user_name"));
 			if (named == null)
 				return Fail("202", "User not found");
 			return named == mUser ? null : Fail("50", "Permission denied");
@@ -395,10 +395,10 @@ namespace GalleryServer
 			Dictionary<string, object> refused = CheckSelf();
 			if (refused != null)
 				return refused;
-			if (P("license").Length == 0)
+			if (Param("license").Length == 0)
 				return Fail("400", "A licence is required");
-			mUser.licenses.Remove(P("license"));
-			mUser.licenses.Add(P("license"));
+			mUser.licenses.Remove(Param("license"));
+			mUser.licenses.Add(Param("license"));
 			mState.Save();
 			return Ok();
 		}
@@ -408,10 +408,10 @@ namespace GalleryServer
 			Dictionary<string, object> refused = CheckSelf();
 			if (refused != null)
 				return refused;
-			int index = mUser.licenses.IndexOf(P("old_license"));
+			int index = mUser.licenses.IndexOf(Param("old_license"));
 			if (index < 0)
 				return Fail("904", "Subscription account not found");
-			mUser.licenses[index] = P("license");
+			mUser.licenses[index] = Param("license");
 			mState.Save();
 			return Ok();
 		}
@@ -421,7 +421,7 @@ namespace GalleryServer
 			Dictionary<string, object> refused = CheckSelf();
 			if (refused != null)
 				return refused;
-			if (!mUser.licenses.Remove(P("license")))
+			if (!mUser.licenses.Remove(Param("license")))
 				return Fail("904", "Subscription account not found");
 			mState.Save();
 			return Ok();
@@ -527,8 +527,8 @@ namespace GalleryServer
 
 		Share OwnShare (out Dictionary<string, object> refused)
 		{
-			Share share = mState.FindShare(mUser.user_name, P("share_name"));
-			refused = share == null ? Fail("301", string.Format("Share {0} not found", P("share_name"))) : null;
+			Share share = mState.FindShare(mUser.user_name, Param("share_name"));
+			refused = share == null ? Fail("301", string.Format("Share {0} not found", Param("share_name"))) : null;
 			return share;
 		}
 
@@ -576,35 +576,35 @@ namespace GalleryServer
 
 		Dictionary<string, object> CreateShare ()
 		{
-			string name = P("share_name");
+			string name = Param("share_name");
 			if (name.Length == 0)
 				return Fail("400", "A share name is required");
 			Share share = mState.FindShare(mUser.user_name, name);
-			if (share != null && P("update") != "1")
+			if (share != null && Param("update") != "1")
 				return Fail("302", string.Format("Share {0} already exists", name));
 			if (share == null) {
 				share = new Share();
 				share.guid = Guid.NewGuid().ToString();
 				share.name = name;
 				share.owner = mUser.user_name;
-				share.creator_email = P("email").Length > 0 ? P("email") : (mUser.emails.Count > 0 ? mUser.emails[0] : string.Empty);
-				share.provider_type = P("provider_type");
-				share.plan_rules = P("plan_rules");
-				share.plan_def = P("plan_def");
+				share.creator_email = Param("email").Length > 0 ? Param("email") : (mUser.emails.Count > 0 ? mUser.emails[0] : string.Empty);
+				share.provider_type = Param("provider_type");
+				share.plan_rules = Param("plan_rules");
+				share.plan_def = Param("plan_def");
 				share.created = GalleryState.Now();
 				mState.shares.Add(share);
 			}
-			if (P("description").Length > 0)
-				share.description = P("description");
-			if (P("subject").Length > 0)
-				share.subject = P("subject");
-			if (P("message").Length > 0)
-				share.message = P("message");
-			if (P("share_perm").Length > 0)
-				share.share_perm = P("share_perm");
-			if (P("is_public").Length > 0)
-				share.is_public = P("is_public");
-			Invite(share, P("invite_emails"));
+			if (Param("description").Length > 0)
+				share.description = Param("description");
+			if (Param("subject").Length > 0)
+				share.subject = Param("subject");
+			if (Param("message").Length > 0)
+				share.message = Param("message");
+			if (Param("share_perm").Length > 0)
+				share.share_perm = Param("share_perm");
+			if (Param("is_public").Length > 0)
+				share.is_public = Param("is_public");
+			Invite(share, Param("invite_emails"));
 			share.timestamp = GalleryState.Now();
 			mState.Save();
 			Dictionary<string, object> answer = Ok("share_guid", share.guid);
@@ -615,28 +615,28 @@ namespace GalleryServer
 		Dictionary<string, object> GetShareSummary ()
 		{
 			Dictionary<string, object> refused;
-			Share share = VisibleShare(P("owner"), P("share_name"), out refused);
+			Share share = VisibleShare(Param("owner"), Param("share_name"), out refused);
 			return refused ?? Ok("shares", Summaries(new Share[] { share }, true));
 		}
 
 		Dictionary<string, object> ListMyShares ()
 		{
-			bool own = P("own") == "1", invited = P("invited") == "1", joined = P("joined") == "1";
+			bool own = Param("own") == "1", invited = Param("invited") == "1", joined = Param("joined") == "1";
 			List<Share> list = mState.shares.FindAll(delegate(Share share) {
 				if (mState.IsOwner(share, mUser))
 					return own;
 				Recipient me = mState.FindRecipient(share, mUser);
 				return me != null && ((invited && me.has_joined == 0) || (joined && me.has_joined == 1));
 			});
-			return Ok("shares", Summaries(list, P("recipients") != "0"));
+			return Ok("shares", Summaries(list, Param("recipients") != "0"));
 		}
 
 		Dictionary<string, object> SummarizeShares ()
 		{
-			string key = P("user");
+			string key = Param("user");
 			User target = mState.FindUserByNameOrEmail(key);
 			List<string> addresses = SplitEmails(key);
-			bool ownerOnly = P("owner_only") == "1";
+			bool ownerOnly = Param("owner_only") == "1";
 			List<Share> list = mState.shares.FindAll(delegate(Share share) {
 				if (!mState.CanSee(share, mUser))
 					return false;
@@ -652,7 +652,7 @@ namespace GalleryServer
 			List<string> topics = new List<string>();
 			foreach (Share share in mState.shares) {
 				Recipient me = mState.FindRecipient(share, mUser);
-				if ((mState.IsOwner(share, mUser) || (me != null && me.has_joined == 1)) && (P("share_name").Length == 0 || share.name == P("share_name")))
+				if ((mState.IsOwner(share, mUser) || (me != null && me.has_joined == 1)) && (Param("share_name").Length == 0 || share.name == Param("share_name")))
 					topics.Add("share/" + share.guid);
 			}
 			return Ok("topics", topics);
@@ -679,7 +679,7 @@ namespace GalleryServer
 		Dictionary<string, object> GetShareInvitationInfo ()
 		{
 			Dictionary<string, object> refused;
-			Share share = VisibleShare(P("owner"), P("share_name"), out refused);
+			Share share = VisibleShare(Param("owner"), Param("share_name"), out refused);
 			return refused ?? Ok("recipients", Recipients(share));
 		}
 
@@ -689,7 +689,7 @@ namespace GalleryServer
 			Share share = OwnShare(out refused);
 			if (refused != null)
 				return refused;
-			List<string> emails = SplitEmails(P("emails"));
+			List<string> emails = SplitEmails(Param("emails"));
 			share.recipients.RemoveAll(r => emails.Exists(e => string.Equals(e, r.email, StringComparison.OrdinalIgnoreCase)));
 			share.timestamp = GalleryState.Now();
 			mState.Save();
@@ -698,10 +698,10 @@ namespace GalleryServer
 
 		Dictionary<string, object> DeclineInvitation ()
 		{
-			Share share = mState.FindShare(P("owner"), P("share_name"));
+			Share share = mState.FindShare(Param("owner"), Param("share_name"));
 			if (share == null)
-				return Fail("301", string.Format("Share {0} not found", P("share_name")));
-			string email = P("email");
+				return Fail("301", string.Format("Share {0} not found", Param("share_name")));
+			string email = Param("email");
 			Recipient recipient = share.recipients.Find(r => string.Equals(r.email, email, StringComparison.OrdinalIgnoreCase));
 			if (recipient == null)
 				return Fail("301", string.Format("{0} is not invited to {1}", email, share.name));
@@ -720,13 +720,13 @@ namespace GalleryServer
 		{
 			object[] request;
 			try {
-				request = new JavaScriptSerializer().DeserializeObject(P("request")) as object[];
+				request = new JavaScriptSerializer().DeserializeObject(Param("request")) as object[];
 			} catch (ArgumentException) {
 				request = null;
 			}
 			if (request == null)
 				return Fail("400", "The subscription request is no list");
-			bool leave = string.Equals(P("method"), "DELETE", StringComparison.OrdinalIgnoreCase);
+			bool leave = string.Equals(Param("method"), "DELETE", StringComparison.OrdinalIgnoreCase);
 			List<Share> changed = new List<Share>();
 			foreach (object entry in request) {
 				Dictionary<string, object> subscription = entry as Dictionary<string, object>;
@@ -814,11 +814,11 @@ namespace GalleryServer
 		/// <summary>A file named by pathcode, or by owner, share and uploaded path.</summary>
 		StoredFile FindFile ()
 		{
-			string pathcode = P("pathcode");
+			string pathcode = Param("pathcode");
 			if (pathcode.Length > 0)
 				return mState.files.Find(f => f.pathcode == pathcode);
-			Share share = mState.FindShare(P("owner"), P("share_name"));
-			return share == null ? null : mState.files.Find(f => f.share_guid == share.guid && f.file_path == P("file_path"));
+			Share share = mState.FindShare(Param("owner"), Param("share_name"));
+			return share == null ? null : mState.files.Find(f => f.share_guid == share.guid && f.file_path == Param("file_path"));
 		}
 
 		Share ShareOf (StoredFile file)
@@ -829,24 +829,24 @@ namespace GalleryServer
 		Dictionary<string, object> UploadFile ()
 		{
 			Dictionary<string, object> refused;
-			Share share = VisibleShare(P("owner"), P("share_name"), out refused);
+			Share share = VisibleShare(Param("owner"), Param("share_name"), out refused);
 			if (refused != null)
 				return refused;
 			if (!mState.CanUpload(share, mUser))
 				return Fail("50", "Permission denied: join the share first");
-			if (P("file_path").Length == 0)
+			if (Param("file_path").Length == 0)
 				return Fail("400", "The file's path is required");
-			StoredFile file = mState.files.Find(f => f.share_guid == share.guid && f.file_path == P("file_path"));
+			StoredFile file = mState.files.Find(f => f.share_guid == share.guid && f.file_path == Param("file_path"));
 			if (file == null) {
 				file = new StoredFile();
 				file.pathcode = GalleryState.NewId();
 				file.share_guid = share.guid;
-				file.file_path = P("file_path");
+				file.file_path = Param("file_path");
 				mState.files.Add(file);
 			}
-			file.file_name = P("file_name").Length > 0 ? P("file_name") : Path.GetFileName(file.file_path);
+			file.file_name = Param("file_name").Length > 0 ? Param("file_name") : Path.GetFileName(file.file_path);
 			file.uploader = mUser.user_name;
-			file.caption = P("caption");
+			file.caption = Param("caption");
 			file.uploaded = GalleryState.Now();
 			file.meta_updated = file.uploaded;
 			using (FileStream output = File.Create(mState.FilePath(file.pathcode)))
@@ -855,16 +855,16 @@ namespace GalleryServer
 			string thumb = mBaseUrl + "/thumb/100/" + file.pathcode;
 			mState.AddNews("share", share.guid, null, ShareNews(share, IsVideo(file.file_name) ? 353 : 352, file.caption, file.file_name, thumb,
 				string.Format("{0} added {1} to {2}", mUser.user_name, file.file_name, share.name)));
-			if (P("tags").Length > 0) {
+			if (Param("tags").Length > 0) {
 				Note tag = NewNote();
-				tag.t = P("tags");
+				tag.t = Param("tags");
 				file.tags.Add(tag);
 				mState.AddNews("share", share.guid, null, ShareNews(share, 342, tag.t, file.file_name, thumb,
 					string.Format("{0} tagged {1}: {2}", mUser.user_name, file.file_name, tag.t)));
 			}
-			if (P("rating").Length > 0) {
+			if (Param("rating").Length > 0) {
 				Note rating = NewNote();
-				rating.p = P("rating");
+				rating.p = Param("rating");
 				file.ratings.Add(rating);
 				mState.AddNews("share", share.guid, null, ShareNews(share, 343, rating.p, file.file_name, thumb,
 					string.Format("{0} rated {1}: {2}", mUser.user_name, file.file_name, rating.p)));
@@ -877,11 +877,11 @@ namespace GalleryServer
 		Dictionary<string, object> GetShareDigest ()
 		{
 			Dictionary<string, object> refused;
-			Share share = VisibleShare(P("owner"), P("share_name"), out refused);
+			Share share = VisibleShare(Param("owner"), Param("share_name"), out refused);
 			if (refused != null)
 				return refused;
 			int offset;
-			int.TryParse(P("offset"), out offset);
+			int.TryParse(Param("offset"), out offset);
 			List<StoredFile> files = FilesOf(share);
 			List<Dictionary<string, object>> digests = new List<Dictionary<string, object>>();
 			for (int i = Math.Max(0, offset); i < files.Count; i++)
@@ -923,10 +923,10 @@ namespace GalleryServer
 			Share share = ShareOf(file);
 			if (!mState.CanSee(share, mUser))
 				return Fail("50", "Permission denied");
-			if (P("text").Length == 0)
+			if (Param("text").Length == 0)
 				return Fail("400", "The comment is empty");
 			Note comment = NewNote();
-			comment.c = P("text");
+			comment.c = Param("text");
 			file.comments.Add(comment);
 			file.meta_updated = GalleryState.Now();
 			mState.AddNews("share", share.guid, null, ShareNews(share, 341, comment.c, file.file_name, mBaseUrl + "/thumb/100/" + file.pathcode,

@@ -24,10 +24,10 @@ namespace Galvilix.DataClad.Providers
 			mServerUrl = serverUrl;
 			mUserName = userName;
 			mShareName = shareId ?? string.Empty;
-			int rss = ("/" + mShareName).IndexOf("/rss/", StringComparison.OrdinalIgnoreCase);
-			if (rss >= 0)
+			int rssIndex = ("/" + mShareName).IndexOf("/rss/", StringComparison.OrdinalIgnoreCase);
+			if (rssIndex >= 0)
 			{
-				string[] parts = mShareName.Substring(rss + 4).Split('/');
+				string[] parts = mShareName.Substring(rssIndex + 4).Split('/');
 				mShareName = Uri.UnescapeDataString(parts[parts.Length - 1]);
 			}
 		}
