@@ -198,7 +198,7 @@ namespace Gartelix.Tests
 			System.Xml.XmlDocument item = new System.Xml.XmlDocument();
 			item.LoadXml(news.Items[0].Xml);
 			ShareFeed newest = new ShareFeedParser(item.GetElementsByTagName("gartelix:cdata")[0].FirstChild.InnerText).ParseSingleShareFeed();
-			Assert.Equal(341, newest.EventCode);
+			Assert.Equal((int)ShareFeedEventType.COMMENTS, newest.EventCode);
 			Assert.Equal("Great view", newest.EventData);
 			Assert.Equal("Trip", newest.ShareName);
 		}

@@ -759,9 +759,9 @@ namespace Gartelix.Tests
 			Assert.False(mDriver.DropOnGallery(photo));
 			// the invitation, in the user's news feed, is kept in the gallery database (it is polled once a minute)
 			until = DateTime.Now.AddSeconds(70);
-			while (Array.IndexOf(mDriver.StoredFeeds(), "311 " + share) < 0 && DateTime.Now < until)
+			while (Array.IndexOf(mDriver.StoredFeeds(), (int)ShareFeedEventType.INVITATIONS + " " + share) < 0 && DateTime.Now < until)
 				Thread.Sleep(1000);
-			Assert.Contains("311 " + share, mDriver.StoredFeeds());
+			Assert.Contains((int)ShareFeedEventType.INVITATIONS + " " + share, mDriver.StoredFeeds());
 		}
 
 		[Fact]

@@ -289,7 +289,7 @@ namespace Galvilix.BMU
 			try
 			{
 				// A file still being written cannot be opened alone yet; a later scan takes it.
-				using (FileStream fs = fi.Open(FileMode.Open, FileAccess.Read, FileShare.None))
+				using (fi.Open(FileMode.Open, FileAccess.Read, FileShare.None))
 				{
 				}
 			}
@@ -416,7 +416,7 @@ namespace Galvilix.BMU
 			}
 			else if (args is RestoreLocalFileEventArgs)
 			{
-				Raise(OnRestoreLocalFile, (RestoreLocalFileEventArgs)args);
+				Raise(OnRestoreLocalFile, args);
 			}
 		}
 

@@ -117,9 +117,9 @@ namespace Galvilix.DataClad.Utility
 			mTable.Columns.Add("ShortDescription", typeof(string));
 			mTable.Columns.Add("LongDescription", typeof(string));
 			mTable.PrimaryKey = new DataColumn[] { mTable.Columns[0] };
-			mTable.Rows.Add("2", 0, "File could not be read", "{0} could not open the file. It may be in use by another program, or have been moved or deleted.");
-			mTable.Rows.Add("3", 0, "Sign-in failed", "The server did not accept the account of {0}. Check the account and sign in again.");
-			mTable.Rows.Add("4", 0, "Transfer failed", "{0} could not send or receive the file. It will try again later.");
+			mTable.Rows.Add(((int)FileErrorResultCode.CANT_ACCESS_FILE).ToString(), 0, "File could not be read", "{0} could not open the file. It may be in use by another program, or have been moved or deleted.");
+			mTable.Rows.Add(((int)FileErrorResultCode.AUTHENTICATION_FAILED).ToString(), 0, "Sign-in failed", "The server did not accept the account of {0}. Check the account and sign in again.");
+			mTable.Rows.Add(((int)FileErrorResultCode.FAILURE).ToString(), 0, "Transfer failed", "{0} could not send or receive the file. It will try again later.");
 		}
 
 		/// <summary>The row of an error code, or null when the code is unknown.</summary>
