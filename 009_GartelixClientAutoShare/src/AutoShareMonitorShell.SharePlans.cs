@@ -213,10 +213,10 @@ namespace Gartelix.Client.AutoShare
         /// A file was sent or received (target of mDelegateActivityMessage, on the UI thread): the
         /// desktop alert shows it when alerts are on, and a received file is recorded in the gallery.
         /// </summary>
-        public void ActivityMessage(string s, string fileName, ActivityTypes activityType, DownloadNotifyParam dnp)
+        public void ActivityMessage(string message, string fileName, ActivityTypes activityType, DownloadNotifyParam dnp)
         {
             mLastBackupActivity = DateTime.Now;
-            mLastAlertMessage = s;
+            mLastAlertMessage = message;
             if (mShowAlertsMenuItem.Checked)
             {
                 if (mDesktopAlert == null)
@@ -228,7 +228,7 @@ namespace Gartelix.Client.AutoShare
                 {
                     mDesktopAlert.SetImage(fileName);
                 }
-                mDesktopAlert.UpdateMessage(s);
+                mDesktopAlert.UpdateMessage(message);
             }
             if (activityType == ActivityTypes.Download && dnp != null)
             {

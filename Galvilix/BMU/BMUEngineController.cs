@@ -318,18 +318,18 @@ namespace Galvilix.BMU
 			{
 				return;
 			}
-			foreach (Delegate one in handler.GetInvocationList())
+			foreach (Delegate subscriber in handler.GetInvocationList())
 			{
 				try
 				{
-					one.DynamicInvoke(this, args);
+					subscriber.DynamicInvoke(this, args);
 				}
 				catch (Exception e)
 				{
 					DBG.WARNING("BMUEngineController - subscriber failed, removed: " + e.Message);
-					OnMessageSinkAdded = (MessageSinksChangedHandler)Delegate.Remove(OnMessageSinkAdded, one);
-					OnMessageSinkRemoved = (MessageSinksChangedHandler)Delegate.Remove(OnMessageSinkRemoved, one);
-					OnStatusChanged = (EngineControllerStatusChangedHandler)Delegate.Remove(OnStatusChanged, one);
+					OnMessageSinkAdded = (MessageSinksChangedHandler)Delegate.Remove(OnMessageSinkAdded, subscriber);
+					OnMessageSinkRemoved = (MessageSinksChangedHandler)Delegate.Remove(OnMessageSinkRemoved, subscriber);
+					OnStatusChanged = (EngineControllerStatusChangedHandler)Delegate.Remove(OnStatusChanged, subscriber);
 				}
 			}
 		}

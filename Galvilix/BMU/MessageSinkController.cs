@@ -427,35 +427,35 @@ namespace Galvilix.BMU
 			{
 				return;
 			}
-			foreach (Delegate one in handler.GetInvocationList())
+			foreach (Delegate subscriber in handler.GetInvocationList())
 			{
 				try
 				{
-					one.DynamicInvoke(this, args);
+					subscriber.DynamicInvoke(this, args);
 				}
 				catch (Exception e)
 				{
 					DBG.WARNING("MessageSinkController - subscriber failed, removed: " + e.Message);
-					Unsubscribe(one);
+					Unsubscribe(subscriber);
 				}
 			}
 		}
 
-		private void Unsubscribe(Delegate one)
+		private void Unsubscribe(Delegate subscriber)
 		{
-			OnProcessingBegin = Without(OnProcessingBegin, one);
-			OnProcessingFinish = Without(OnProcessingFinish, one);
-			OnProcessingProgress = Without(OnProcessingProgress, one);
-			OnRestoreLocalFile = Without(OnRestoreLocalFile, one);
-			OnNotifyUser = Without(OnNotifyUser, one);
-			OnStatusChanged = Without(OnStatusChanged, one);
-			OnNotifyDestinationStatus = Without(OnNotifyDestinationStatus, one);
+			OnProcessingBegin = Without(OnProcessingBegin, subscriber);
+			OnProcessingFinish = Without(OnProcessingFinish, subscriber);
+			OnProcessingProgress = Without(OnProcessingProgress, subscriber);
+			OnRestoreLocalFile = Without(OnRestoreLocalFile, subscriber);
+			OnNotifyUser = Without(OnNotifyUser, subscriber);
+			OnStatusChanged = Without(OnStatusChanged, subscriber);
+			OnNotifyDestinationStatus = Without(OnNotifyDestinationStatus, subscriber);
 		}
 
-		/// <summary>The handler less <paramref name="one"/>; Delegate.Remove throws across delegate types, so other types are left as they are.</summary>
-		private static T Without<T>(T handler, Delegate one) where T : Delegate
+		/// <summary>The handler less <paramref name="subscriber"/>; Delegate.Remove throws across delegate types, so other types are left as they are.</summary>
+		private static T Without<T>(T handler, Delegate subscriber) where T : Delegate
 		{
-			return handler != null && handler.GetType() == one.GetType() ? (T)Delegate.Remove(handler, one) : handler;
+			return handler != null && handler.GetType() == subscriber.GetType() ? (T)Delegate.Remove(handler, subscriber) : handler;
 		}
 
 		private void RaiseStatusChanged()
