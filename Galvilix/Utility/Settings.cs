@@ -79,9 +79,9 @@ namespace Galvilix.Utility
 		{
 			lock (typeof(Settings))
 			{
-				XmlElement s = FindSection(Load(), section);
-				XmlElement k = s == null ? null : FindKey(s, key);
-				return k == null ? defaultValue : k.InnerText;
+				XmlElement sectionNode = FindSection(Load(), section);
+				XmlElement keyNode = sectionNode == null ? null : FindKey(sectionNode, key);
+				return keyNode == null ? defaultValue : keyNode.InnerText;
 			}
 		}
 
@@ -97,21 +97,21 @@ namespace Galvilix.Utility
 			lock (typeof(Settings))
 			{
 				XmlDocument doc = Load();
-				XmlElement s = FindSection(doc, section);
-				if (s == null)
+				XmlElement sectionNode = FindSection(doc, section);
+				if (sectionNode == null)
 				{
-					s = doc.CreateElement("section");
-					s.SetAttribute("name", section);
-					doc.DocumentElement.AppendChild(s);
+					sectionNode = doc.CreateElement("section");
+					sectionNode.SetAttribute("name", section);
+					doc.DocumentElement.AppendChild(sectionNode);
 				}
-				XmlElement k = FindKey(s, key);
-				if (k == null)
+				XmlElement keyNode = FindKey(sectionNode, key);
+				if (keyNode == null)
 				{
-					k = doc.CreateElement("key");
-					k.SetAttribute("name", key);
-					s.AppendChild(k);
+					keyNode = doc.CreateElement("key");
+					keyNode.SetAttribute("name", key);
+					sectionNode.AppendChild(keyNode);
 				}
-				k.InnerText = value ?? string.Empty;
+				keyNode.InnerText = value ?? string.Empty;
 				string dir = Path.GetDirectoryName(mXmlFile);
 				if (!string.IsNullOrEmpty(dir))
 				{
@@ -126,12 +126,12 @@ namespace Galvilix.Utility
 		{
 			lock (typeof(Settings))
 			{
-				XmlElement s = FindSection(Load(), section);
-				if (s == null)
+				XmlElement sectionNode = FindSection(Load(), section);
+				if (sectionNode == null)
 				{
 					return new string[0, 2];
 				}
-				XmlNodeList keys = s.SelectNodes("key");
+				XmlNodeList keys = sectionNode.SelectNodes("key");
 				string[,] all = new string[keys.Count, 2];
 				for (int i = 0; i < keys.Count; i++)
 				{
