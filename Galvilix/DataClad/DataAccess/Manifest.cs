@@ -60,16 +60,16 @@ namespace Galvilix.DataClad.DataAccess
 			}
 			XmlDocument doc = new XmlDocument();
 			doc.Load(mFile);
-			foreach (XmlElement e in doc.DocumentElement.SelectNodes("file"))
+			foreach (XmlElement fileNode in doc.DocumentElement.SelectNodes("file"))
 			{
 				Entry entry = new Entry();
-				entry.Path = e.GetAttribute("path");
-				entry.Checksum = e.GetAttribute("checksum");
-				entry.Length = long.Parse(e.GetAttribute("length"), CultureInfo.InvariantCulture);
-				entry.LastWriteTimeUtc = new DateTime(long.Parse(e.GetAttribute("written"), CultureInfo.InvariantCulture), DateTimeKind.Utc);
-				entry.MetadataUpdate = long.Parse(e.GetAttribute("metadata"), CultureInfo.InvariantCulture);
-				entry.Uploader = e.GetAttribute("uploader");
-				entry.Selected = e.GetAttribute("selected") == bool.TrueString;
+				entry.Path = fileNode.GetAttribute("path");
+				entry.Checksum = fileNode.GetAttribute("checksum");
+				entry.Length = long.Parse(fileNode.GetAttribute("length"), CultureInfo.InvariantCulture);
+				entry.LastWriteTimeUtc = new DateTime(long.Parse(fileNode.GetAttribute("written"), CultureInfo.InvariantCulture), DateTimeKind.Utc);
+				entry.MetadataUpdate = long.Parse(fileNode.GetAttribute("metadata"), CultureInfo.InvariantCulture);
+				entry.Uploader = fileNode.GetAttribute("uploader");
+				entry.Selected = fileNode.GetAttribute("selected") == bool.TrueString;
 				mEntries[entry.Path] = entry;
 			}
 		}
@@ -82,15 +82,15 @@ namespace Galvilix.DataClad.DataAccess
 			doc.AppendChild(root);
 			foreach (Entry entry in mEntries.Values)
 			{
-				XmlElement e = doc.CreateElement("file");
-				e.SetAttribute("path", entry.Path);
-				e.SetAttribute("checksum", entry.Checksum ?? string.Empty);
-				e.SetAttribute("length", entry.Length.ToString(CultureInfo.InvariantCulture));
-				e.SetAttribute("written", entry.LastWriteTimeUtc.Ticks.ToString(CultureInfo.InvariantCulture));
-				e.SetAttribute("metadata", entry.MetadataUpdate.ToString(CultureInfo.InvariantCulture));
-				e.SetAttribute("uploader", entry.Uploader ?? string.Empty);
-				e.SetAttribute("selected", entry.Selected.ToString());
-				root.AppendChild(e);
+				XmlElement fileNode = doc.CreateElement("file");
+				fileNode.SetAttribute("path", entry.Path);
+				fileNode.SetAttribute("checksum", entry.Checksum ?? string.Empty);
+				fileNode.SetAttribute("length", entry.Length.ToString(CultureInfo.InvariantCulture));
+				fileNode.SetAttribute("written", entry.LastWriteTimeUtc.Ticks.ToString(CultureInfo.InvariantCulture));
+				fileNode.SetAttribute("metadata", entry.MetadataUpdate.ToString(CultureInfo.InvariantCulture));
+				fileNode.SetAttribute("uploader", entry.Uploader ?? string.Empty);
+				fileNode.SetAttribute("selected", entry.Selected.ToString());
+				root.AppendChild(fileNode);
 			}
 			doc.Save(mFile);
 		}
