@@ -13,7 +13,8 @@ namespace Gartelix.Tests
 		[Fact]
 		public void UninstallReadsSurveyUrlAndRemovesUserFolder ()
 		{
-			string appData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Gartelix", "Gartelix Share");
+			// The folder as installutil sees it, run with HOME and no XDG_CONFIG_HOME (which a fixture may set here).
+			string appData = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".config", "Gartelix", "Gartelix Share");
 			Directory.CreateDirectory(appData);
 			File.WriteAllText(Path.Combine(appData, "UserPrefs.xml"), "<prefs/>");
 			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Gartelix\Gartelix Share\CurrentVersion"))

@@ -209,11 +209,14 @@ namespace Gartelix.Tests
 				return chosen;
 			});
 			WaitClosed(form, 30);
-			ShareSummary cached = GalleryCacheManager.Instance.GetGallerySharingCircle(owner, share).ShareSummaryInfo;
-			ShareSummary stored = mShell.GetGallerySharingCircles().Find(delegate (GallerySharingCircle c) {
-				return c.ShareSummaryInfo.user_name == owner && c.ShareSummaryInfo.share_name == share;
-			}).ShareSummaryInfo;
-			return string.Format("shown {0}, cache {1}/{2}, db {3}/{4}", shown, cached.is_public, cached.share_perm, stored.is_public, stored.share_perm);
+			// read on the window's thread, once it has finished what follows the form's closing
+			return Ui(delegate {
+				ShareSummary cached = GalleryCacheManager.Instance.GetGallerySharingCircle(owner, share).ShareSummaryInfo;
+				ShareSummary stored = mShell.GetGallerySharingCircles().Find(delegate (GallerySharingCircle c) {
+					return c.ShareSummaryInfo.user_name == owner && c.ShareSummaryInfo.share_name == share;
+				}).ShareSummaryInfo;
+				return string.Format("shown {0}, cache {1}/{2}, db {3}/{4}", shown, cached.is_public, cached.share_perm, stored.is_public, stored.share_perm);
+			});
 		}
 
 		/// <summary>The circle menu's "Add Photos or Videos" (a right click on the circle), given the files, then OK.</summary>
