@@ -955,13 +955,11 @@ namespace Gartelix.Client.Gallery
         }
 
         /// <summary>
-        /// Handles arrow keys on key-down (0x100 is WM_KEYDOWN). Each arrow case sets processed to
-        /// false so the key still reaches normal processing after navigation. Every other message
+        /// Handles arrow keys on key-down (0x100 is WM_KEYDOWN). Every key, arrows included, then
         /// goes to base processing.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            bool processed = false;
 
             if (msg.Msg == 0x100) //WM_KEYDOWN
             {
@@ -999,7 +997,6 @@ namespace Gartelix.Client.Gallery
                                     }
                                 }
                             }
-                            processed = false;
 
                         }
                         break;
@@ -1038,7 +1035,6 @@ namespace Gartelix.Client.Gallery
                                 }
                             }
 
-                            processed = false;
                         }
                         break;
 
@@ -1059,7 +1055,6 @@ namespace Gartelix.Client.Gallery
                                 }
                             }
 
-                            processed = false;
                         }
                         break;
 
@@ -1077,13 +1072,12 @@ namespace Gartelix.Client.Gallery
                                 }
                             }
 
-                            processed = false;
                         }
                         break;
                 }
             }
 
-            return processed || base.ProcessCmdKey(ref msg, keyData);
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>
