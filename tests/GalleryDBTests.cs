@@ -75,6 +75,13 @@ namespace Gartelix.Tests
 			List<GalleryFileInfo> files = db.GetGalleryFileInfo();
 			Assert.Equal(new string[] { "a.jpg", "b.jpg" }, files.ConvertAll(f => f.FileName).ToArray());
 			Assert.Equal(1, files[0].IsNew);
+
+			// an update finds the user's row by name, whatever id the info holds
+			GalleryUserInfo renamed = new GalleryUserInfo();
+			renamed.UserName = "anna";
+			renamed.FirstName = "Ann";
+			db.UpdateGalleryUserInfo(renamed);
+			Assert.Equal("Ann", Assert.Single(db.GetGalleryUserInfo()).FirstName);
 		}
 
 		[Fact]

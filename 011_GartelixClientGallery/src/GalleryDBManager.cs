@@ -70,8 +70,7 @@ namespace Gartelix.Client.Gallery
 			try
 			{
 				// Updates only; an unknown user name leaves the table untouched and returns -1.
-				// The row is located by name, but the UPDATE targets userInfo.UserId. The name
-				// lookup after the update is what supplies the returned id.
+				// The row is located by name, and the UPDATE targets that row's id.
 				userId = FindUserIdByName( conn, userInfo.UserName );
 				if( userId != -1 )
 				{
@@ -87,7 +86,7 @@ namespace Gartelix.Client.Gallery
 						// read back as "no emails".
 						mDelegate.AddParameter( cmd.Parameters, "@emails", userInfo.Emails == null ? string.Empty : string.Join( ",", userInfo.Emails ) );
 						mDelegate.AddParameter( cmd.Parameters, "@picupdatedate", userInfo.PicUpdateDate );
-						mDelegate.AddParameter( cmd.Parameters, "@userid", userInfo.UserId );
+						mDelegate.AddParameter( cmd.Parameters, "@userid", userId );
 
 						cmd.ExecuteNonQuery( );
 						// Re-reads the id by name so the caller gets the id actually stored, not
