@@ -778,6 +778,11 @@ namespace Gartelix.Tests
 
 			Assert.DoesNotContain("gone.jpg", mDriver.DeleteFirstFile());
 			Assert.True(WaitDigest(mHost.User, name, "gone.jpg", false, 10), "still on server: " + Digest(mHost.User, name));
+
+			// a photo added to the circle that is now empty comes into its gallery
+			mDriver.AddFiles(mHost.User, name, Path.Combine(NewPhotoFolder("new.jpg"), "new.jpg"));
+			Assert.True(WaitDigest(mHost.User, name, "new.jpg", true, 90), Digest(mHost.User, name));
+			Assert.Contains("new.jpg", mDriver.ShowShare(mHost.User, name, 1, 30));
 		}
 	}
 

@@ -368,7 +368,7 @@ namespace Gartelix.Client.AutoShare
 
                             bool isNewFileAdded = false;
                             List<GalleryFileInfo> galleryFileInfoList = GalleryCacheManager.Instance.GetShareFilesList(gsc.ShareId);
-                            if (galleryFileInfoList != null)
+                            if (galleryFileInfoList != null && galleryFileInfoList.Count > 0)
                             {
                                 if (galleryFileInfoList.Count > 0)
                                 {
