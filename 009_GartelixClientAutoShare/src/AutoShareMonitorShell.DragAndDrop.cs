@@ -109,7 +109,7 @@ namespace Gartelix.Client.AutoShare
         {
             if (mXmppClient != null)
             {
-                this.mXmppClient.SubscribeShareFeedByShareTopic(news_topic);
+                this.mXmppClient.UnSubscribeShareFeedByShareTopic(news_topic);
             }
         }
 

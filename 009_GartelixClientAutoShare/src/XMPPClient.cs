@@ -106,6 +106,14 @@ namespace Gartelix.Client.AutoShare
 			}
 		}
 
+		public void UnSubscribeShareFeedByShareTopic(string topic)
+		{
+			lock (mTopics)
+			{
+				mTopics.Remove(topic);
+			}
+		}
+
 		public void AddToFilterList(ShareFeedFilter filter)
 		{
 			lock (mFilters)
