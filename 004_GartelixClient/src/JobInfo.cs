@@ -8,6 +8,7 @@ namespace Gartelix.Client
     /// <summary>
     /// Job information exposed to the UI
     /// </summary>
+    [Serializable]
     public sealed class JobInfo
     {
         private Guid mGuid;
