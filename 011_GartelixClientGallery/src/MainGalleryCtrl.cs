@@ -643,6 +643,9 @@ namespace Gartelix.Client.Gallery
                 if (item != null && mShareGalleryPanel.Controls.Count > 0)
                 {
                     bottomHoverCtrlOne1.EnableGalleryButtons(false);
+                    mImagePreviewCtrl.GalleryImageItemExObject = item;
+                    mImagePreviewCtrl.GalleryFileInfoObj = item.GetGalleryFileInfo();
+                    mImagePreviewCtrl.UpdateFileDisplayInfo();
                     mImagePreviewPanel.BringToFront();
                     mImagePreviewCtrl.Dock = DockStyle.Fill;
 
