@@ -479,9 +479,10 @@ namespace Gartelix.Client.AutoShare
                 this.mJobInfo.Id = this.mMessageSinkController.GetMessageSinkId();
                 this.mJobInfo.Name = this.mMessageSinkController.GetName();
 
-                // A null status counts as a private share without community access. The drop rules
-                // below treat null as having no read-write permission.
-                this.mShareStatus = null;
+                // The server's summary of the share. A null status counts as a private share
+                // without community access, and the drop rules below treat null as having no
+                // read-write permission.
+                this.mShareStatus = ShareMan.SingleInstance.GetShareStatus(this.ShareId, this.ShareOwner);
                 if ((this.mShareStatus != null)
                     && (this.mShareStatus.is_public == "1"))
                 {
