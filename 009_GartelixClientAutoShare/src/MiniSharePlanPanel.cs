@@ -479,9 +479,9 @@ namespace Gartelix.Client.AutoShare
                 this.mJobInfo.Id = this.mMessageSinkController.GetMessageSinkId();
                 this.mJobInfo.Name = this.mMessageSinkController.GetName();
 
-                // The server's summary of the share. A null status counts as a private share
-                // without community access, and the drop rules below treat null as having no
-                // read-write permission.
+                // The server's summary of the share. When the server cannot be asked it is an
+                // empty summary, which counts as a private share without community access and
+                // without read-write permission for the drop rules below.
                 this.mShareStatus = ShareMan.SingleInstance.GetShareStatus(this.ShareId, this.ShareOwner);
                 if ((this.mShareStatus != null)
                     && (this.mShareStatus.is_public == "1"))
